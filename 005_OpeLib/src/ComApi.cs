@@ -859,10 +859,10 @@ namespace OpeLib
             {
                 kpi.bsUse[0] = true;
                 kpi.bsUse[1] = true;
-                kpi.stsViewPosInfo[0].iBasePosType = (int)BasePositionType.LEFTTOP;
+                kpi.stsViewPosInfo[0].iBasePosType = (int)_BasePositionType.SCR_TOP_LEFT;
                 kpi.stsViewPosInfo[0].iY = 2;
                 kpi.stsViewPosInfo[0].iX = 2;
-                kpi.stsViewPosInfo[1].iBasePosType = (int)BasePositionType.RIGHTBOTTOM;
+                kpi.stsViewPosInfo[1].iBasePosType = (int)_BasePositionType.SCR_BOTTOM_RIGHT;
                 kpi.stsViewPosInfo[1].iY = 2;
                 kpi.stsViewPosInfo[1].iX = 2;
             }
@@ -1302,6 +1302,7 @@ namespace OpeLib
             viDst.iSpeed = viSrc.iSpeed;
             viDst.iTune = viSrc.iTune;
             viDst.iVolume = viSrc.iVolume;
+            viDst.iAccent = viSrc.iAccent;
 
             viDst.bInterval = viSrc.bInterval;
 
@@ -1317,6 +1318,7 @@ namespace OpeLib
             if (viDst.iSpeed != viSrc.iSpeed) return false;
             if (viDst.iTune != viSrc.iTune) return false;
             if (viDst.iVolume != viSrc.iVolume) return false;
+            if (viDst.iAccent != viSrc.iAccent) return false;
 
             if (viDst.bInterval != viSrc.bInterval) return false;
 
@@ -1498,11 +1500,11 @@ namespace OpeLib
         {
             string strAppName = "Read";
 
-            ri.iReadType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ReadType", (int)ReadType.NORMALWINDOW, strPath);
+            ri.iReadType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ReadType", (int)_ReadType.VIEW_ON, strPath);
 
             ComApi.InitFontInfo(ref ri.stFontInfo, strPath, strAppName, "", (int)_FontInfoType.READ);
 
-            ri.iViewPosType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ViewPosType", (int)ViewPositionType.TOPRIGHT, strPath);
+            ri.iViewPosType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ViewPosType", (int)_ViewPositionType.SCR_BOTTOM_HORIZON, strPath);
         }
 
         public static void SaveReadInfo(ref ReadInfo ri, string strPath, bool bMemory)
@@ -1560,7 +1562,7 @@ namespace OpeLib
 
             pi.bHighlight = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Highlight", 0, strPath);
             pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "HighlightColor", 0x00ff00, strPath);
-            pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScrEdgeType", (int)PointerScreenEdgeType.REVERSE, strPath);
+            pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScrEdgeType", (int)_PointerScreenEdgeType.RETURN, strPath);
         }
 
         public static void SavePointerInfo(ref PointerInfo pi, string strPath, bool bMemory)
@@ -2008,7 +2010,7 @@ namespace OpeLib
             string strPre = "Key" + iIndexY + "-" + iIndexX + ".";
 
             ki.iKeyTopType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "KeyTopType",
-                                (int)KeyTopType.CHAR, strPath);
+                                (int)_KeyTopViewType.STRONLY, strPath);
 
             ki.strViewText = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "ViewText",
                                 String.Empty, 256, strPath);
@@ -2046,7 +2048,7 @@ namespace OpeLib
 
 
             ki.iCombineType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "CombineType",
-                                (int)CombineType.NONE, strPath);
+                                (int)_KeyCombineType.NONE, strPath);
             ki.iCombineNumY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "CombineNumY", 0, strPath);
             ki.iCombineNumX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "CombineNumX", 0, strPath);
             ki.iParentPosY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "ParentPosY", 0, strPath);
@@ -3083,7 +3085,7 @@ namespace OpeLib
 
                 String[] strScrScan = {
                                          "座標A  ", "座標B  ", "座標C  ", "座標D  ", "座標E  ",
-                                         "座標F  ", "座標G  ", "座標I  ", "座標J  ", "座標K  "
+                                         "座標F  ", "座標G  ", "座標H  ", "座標I  ", "座標J  "
                                      };
                 for (int i = 0; i < strScrScan.Length; ++i)
                 {
@@ -4023,7 +4025,7 @@ namespace OpeLib
                                     {
                                         case "F":
                                             //キーボードファイル
-                                            string strEventFileName = ComApi.GetEventViewString(strSub);
+                                            string strEventFileName = ComApi.GetEventFileString(strSub);
                                             foreach (String[] strArrayTemp in arraySubFile)
                                             {
                                                 if (strEventFileName == strArrayTemp[1])
@@ -4034,12 +4036,12 @@ namespace OpeLib
                                             }
 
                                             //文字列の復元
-                                            strEvents += string.Format(ComStrs.strsMixEventMngType[(int)MixEventMngType.EVENT_FILE], strEventFileName) + ",";
+                                            strEvents += string.Format(ComStrs.strsMixEventMngType[(int)_MixEventType.KBD], strEventFileName) + ",";
                                             break;
 
                                         case "W":
                                             //ウェイブファイル指定操作があるとき
-                                            string strWavFileName = ComApi.GetEventViewString(strSub);
+                                            string strWavFileName = ComApi.GetEventFileString(strSub);
                                             foreach (String[] strArrayTemp in arraySubFile)
                                             {
                                                 if (strWavFileName == strArrayTemp[1])
@@ -4050,7 +4052,7 @@ namespace OpeLib
                                             }
 
                                             //文字列の復元
-                                            strEvents += string.Format(ComStrs.strsMixEventMngType[(int)MixEventMngType.EVENT_WAV_FILE], strWavFileName) + ",";
+                                            strEvents += string.Format(ComStrs.strsMixEventMngType[(int)_MixEventType.WAV], strWavFileName) + ",";
                                             break;
 
                                         default:
@@ -4063,6 +4065,7 @@ namespace OpeLib
                                 // 末尾のコンマを削除
                                 string strTemp = strEvents;
                                 strEvents = strTemp.TrimEnd(',');
+                                ski.stsKeyInfo[i, j].strEvent = strEvents;
                                 
                                 break;
 
@@ -4660,6 +4663,190 @@ namespace OpeLib
                 strRet = String.Empty;
             }
            
+            return strRet;
+        }
+
+        /// <summary>
+        /// 表示用のイベント内容を得る
+        /// </summary>
+        /// <param name="strEvent">元のイベント内容</param>
+        /// <returns>表示用のイベント内容</returns>
+        public static string GetEventViewString(string strEvent)
+        {
+            const string strPosFormat   = "({0},{1})";      // ﾏｳｽｶｰｿﾙ移動の時の座標の表示形式
+            string strRet = string.Empty;
+            string strCommandChar= string.Empty;            // イベント種別を示す先頭文字
+            string strCommand = string.Empty;
+            string[] strCtrlKey = new string[1000];         // キーイベントの文字列を分割したもの
+            string[] strPos;
+            string[] strKey;
+            bool bMakeCtrl = false;                         // (ﾃﾝｷｰ)を結合したかどうか
+            int i, j = 0;
+            bool bEwcFlag = false;
+            try
+            {
+                // イベント種別を示す文字を取得
+                strCommandChar = strEvent.Substring(0, 1);
+                // This first pass only splits K events; the second switch then formats every type,
+                // so the two must keep the same case letters.
+                switch (strCommandChar)
+                {
+                    case "K":
+                        try
+                        {
+                            strCtrlKey = strEvent.Split('+');
+                            for (i = 0; i < strCtrlKey.Length; i++)
+                            {
+                                // A trailing "(ﾃﾝｷｰ)" piece or a lone ")" is part of the previous
+                                // key, split off only because the key text held a "+"; it is
+                                // joined back and its slot emptied. An element at index 0 that
+                                // matches makes [i - 1] throw, which the catch below turns into an
+                                // empty result.
+                                if ("(ﾃﾝｷｰ)" == strCtrlKey[i].Substring(0, strCtrlKey[i].Length - 2) ||
+                                    ")" == strCtrlKey[i].Substring(0, strCtrlKey[i].Length))
+                                {
+                                    // 直前の要素と結合する
+                                    strCtrlKey[i - 1] = strCtrlKey[i - 1] + "+" + strCtrlKey[i];
+                                    strCtrlKey[i] = string.Empty;
+                                    bMakeCtrl = true;
+                                }
+                            }
+                        }
+                        catch (System.ArgumentOutOfRangeException ex)
+                        {
+                            MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
+                            return strRet;
+                        }
+                        catch (System.ArgumentException ex)
+                        {
+                            MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
+                            return strRet;
+                        }
+                        break;
+                }
+
+                // イベント種別ごとの表示
+                switch (strCommandChar)
+                {
+                    case "M":       // マウスイベント
+                        // The two leading characters and one trailing character are dropped,
+                        // leaving comma-separated fields whose first is the mouse event type
+                        // index.
+                        strCommand = strEvent.Substring(2, strEvent.Length - 3);
+                        strKey = strCommand.Split(',');
+                        strRet = OpeLib.ComStrs.strsMouseEventType[int.Parse(strKey[0])];
+                        // Type 120 is the only type that gets the two coordinate fields appended,
+                        // e.g. "(100,200)".
+                        if (int.Parse(strKey[0]) == 120)
+                        {
+                            // マウスイベントのカーソル移動の時は座標値も追加
+                            strRet += string.Format(strPosFormat, strKey[1], strKey[2]);
+                        }
+                        break;
+
+                    case "K":       // キーイベント
+                        if (bMakeCtrl)
+                        {
+                            // After a join, the last array slot is skipped, and the output stops
+                            // one element early so no "+" follows the final shown key. Emptied
+                            // middle slots still reach Substring(3, Length - 5) and throw, which
+                            // the outer catch turns into an empty result.
+                            for (i = 0; i < strCtrlKey.Length - 1; i++)
+                            {
+                                bEwcFlag = false;
+                                // The table has two columns, so Length / 2 is its row count.
+                                for (j = 0; j < OpeLib.ComStrs.strsKeyCodeExChange.Length / 2; j++)
+                                {
+                                    // Each key piece is taken as three leading and two trailing
+                                    // characters around the name, e.g. a 9-character piece yields
+                                    // its 4 middle characters; the name is swapped for its display
+                                    // text when the exchange table holds it.
+                                    if (OpeLib.ComStrs.strsKeyCodeExChange[j, 0] == strCtrlKey[i].Substring(3, strCtrlKey[i].Length - 5))
+                                    {
+                                        strRet += OpeLib.ComStrs.strsKeyCodeExChange[j, 1];
+                                        bEwcFlag = true;
+                                        break;
+                                    }
+                                }
+                                if (bEwcFlag == false)
+                                {
+                                    strRet += strCtrlKey[i].Substring(3, strCtrlKey[i].Length - 5);
+                                }
+
+                                // Stops before appending "+" after the last key that is shown.
+                                if (i + 2 == strCtrlKey.Length)
+                                {
+                                    break;
+                                }
+                                strRet = strRet + '+';
+                            }
+                        }
+                        else
+                        {
+                            for (i = 0; i < strCtrlKey.Length; i++)
+                            {
+                                bEwcFlag = false;
+                                for (j = 0; j < OpeLib.ComStrs.strsKeyCodeExChange.Length / 2; j++)
+                                {
+                                    if (OpeLib.ComStrs.strsKeyCodeExChange[j, 0] == strCtrlKey[i].Substring(3, strCtrlKey[i].Length - 5))
+                                    {
+                                        strRet += OpeLib.ComStrs.strsKeyCodeExChange[j, 1];
+                                        bEwcFlag = true;
+                                        break;
+                                    }
+                                }
+                                if (bEwcFlag == false)
+                                {
+                                    strRet += strCtrlKey[i].Substring(3, strCtrlKey[i].Length - 5);
+                                }
+
+                                // Without a join every piece is shown, so the check is against the
+                                // full length.
+                                if (i + 1 == strCtrlKey.Length)
+                                {
+                                    break;
+                                }
+                                strRet = strRet + '+';
+                            }
+                        }
+                        break;
+
+                    case "W":
+                        // W and S events strip three leading and two trailing characters, while P
+                        // strips two and one, so each prefix length must match its stored event
+                        // format.
+                        strRet = string.Format(OpeLib.ComStrs.strsMixEventViewType[4], strEvent.Substring(3, strEvent.Length - 5));
+                        break;
+
+                    case "P":
+                        strRet = string.Format(OpeLib.ComStrs.strsMixEventViewType[1], strEvent.Substring(2, strEvent.Length - 3));
+                        break;
+
+                    case "S":
+                        strRet = string.Format(OpeLib.ComStrs.strsMixEventViewType[2], strEvent.Substring(3, strEvent.Length - 5));
+                        break;
+
+                    case "R":
+                        // Three comma-separated values are required; fewer throw and yield an
+                        // empty result.
+                        strPos = strEvent.Substring(2, strEvent.Length - 3).Split(',');
+                        strRet = string.Format(OpeLib.ComStrs.strsMixEventViewType[7], strPos[0], strPos[1], strPos[2]);
+                        break;
+
+                    case "C":
+                        strRet = OpeLib.ComStrs.strsMixEventViewType[8];
+                        break;
+                }
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message, Application.ProductName, MessageBoxButtons.OK);
+                OpeLib.ComApi.OutputEventLog(exc);
+                // On any parse failure the label built so far is returned, so callers may get an
+                // empty or partial string rather than an exception.
+                return strRet;
+            }
+
             return strRet;
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace HookCS
+namespace OpeLib
 {
 	/// <summary>
 	/// Pack 4 with Unicode strings fixes the native layout; changing field order or size breaks the
@@ -14,7 +14,7 @@ namespace HookCS
 		/// <summary>
 		/// Keeps at most 255 chars plus the terminator.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=TComDefine.MAX_LEN_FONT_NAME)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=ComDefine.MAX_LEN_FONT_NAME)]
 	public string strName;				// ﾌｫﾝﾄﾌｧﾐﾘｰ名
 		public int iSize;					// ﾌｫﾝﾄｻｲｽﾞ
 		public bool bBold;					// 太字の有無

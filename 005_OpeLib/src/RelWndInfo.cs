@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace HookCS
+namespace OpeLib
 {
 	/// <summary>
 	/// One window list entry, holding only a name.
@@ -8,7 +8,7 @@ namespace HookCS
 	[StructLayout(LayoutKind.Sequential, Pack = 4, CharSet = CharSet.Unicode)]
 	public struct RelWndInfo
 	{
-		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=TComDefine.MAX_LEN_KEY_VIEW)]
+		[MarshalAs(UnmanagedType.ByValTStr,SizeConst=ComDefine.MAX_LEN_KEY_VIEW)]
 		public string strName;				// ｷｰﾄｯﾌﾟﾀｲﾄﾙ
 	}
 }

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace HookCS
+namespace OpeLib
 {
 	/// <summary>
 	/// One position entry; the iBasePosType comment says all positions are measured from the
