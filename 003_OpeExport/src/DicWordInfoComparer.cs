@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using OpeLib;
 
-using ComDef = OpeLib.ComDef;
-using Dml = OpeLib.Dml;
 using ComApi = OpeLib.ComApi;
 
 namespace OpeExport {

@@ -29,18 +29,18 @@ namespace OpeExport
 		/// </summary>
 		private static RegVerInfo[] m_stsRegVerInfo = new RegVerInfo[]
 		{
-			new RegVerInfo(Ope._OpeVer.Ex2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b.exe"),
-			new RegVerInfo(Ope._OpeVer.Ex2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b(S).exe"),
-			new RegVerInfo(Ope._OpeVer.Ex2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b(T).exe"),
-			new RegVerInfo(Ope._OpeVer.Ex2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a.exe"),
-			new RegVerInfo(Ope._OpeVer.Ex2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a(S).exe"),
-			new RegVerInfo(Ope._OpeVer.Ex2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a(T).exe"),
-			new RegVerInfo(Ope._OpeVer.Ex1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3.exe"),
-			new RegVerInfo(Ope._OpeVer.Ex1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3(S).exe"),
-			new RegVerInfo(Ope._OpeVer.Ex1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3(T).exe"),
-			new RegVerInfo(Ope._OpeVer.Ver2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2.exe"),
-			new RegVerInfo(Ope._OpeVer.Ver2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2(S).exe"),
-			new RegVerInfo(Ope._OpeVer.Ver2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2(T).exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b.exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b(S).exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_1, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4b(T).exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a.exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a(S).exe"),
+			new RegVerInfo(Ope._OpeVer.EX2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi4a(T).exe"),
+			new RegVerInfo(Ope._OpeVer.EX1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3.exe"),
+			new RegVerInfo(Ope._OpeVer.EX1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3(S).exe"),
+			new RegVerInfo(Ope._OpeVer.EX1_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi3(T).exe"),
+			new RegVerInfo(Ope._OpeVer.VER2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2.exe"),
+			new RegVerInfo(Ope._OpeVer.VER2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2(S).exe"),
+			new RegVerInfo(Ope._OpeVer.VER2_0, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\openavi2(T).exe"),
 		};
 
 		// [Win 64 On 32対応]レジストリについて
@@ -109,13 +109,13 @@ namespace OpeExport
 								// false.
 								switch (m_stsRegVerInfo[i].sfv)
 								{
-								case Ope._OpeVer.Ex2_0:
-								case Ope._OpeVer.Ex2_1:
+								case Ope._OpeVer.EX2_0:
+								case Ope._OpeVer.EX2_1:
 									strSetDir = Api.GetPrivateProfileStringWrapper("PATH", "SETPATH", string.Empty, 260, strOpeIni);
 									strSetFilePath = Api.GetPrivateProfileStringWrapper("SYSTEM", "SET", string.Empty, 260, strOpeIni);
 									break;
-								case Ope._OpeVer.Ver2_0:
-								case Ope._OpeVer.Ex1_0:
+								case Ope._OpeVer.VER2_0:
+								case Ope._OpeVer.EX1_0:
 									strSetDir = Api.GetPrivateProfileStringWrapper("Folders", "OpeNavi", string.Empty, 260, strOpeIni);
 									strSetFilePath = Api.GetPrivateProfileStringWrapper("InterfaceSet", "InterfaceSetFile", string.Empty, 260, strOpeIni);
 									break;
@@ -131,16 +131,16 @@ namespace OpeExport
 									// バージョン選択
 									switch (m_stsRegVerInfo[i].sfv)
 									{
-									case Ope._OpeVer.Ex2_1:
+									case Ope._OpeVer.EX2_1:
 										radioButtonExVer2_1.Checked = true;
 										break;
-									case Ope._OpeVer.Ex2_0:
+									case Ope._OpeVer.EX2_0:
 										radioButtonExVer2_0.Checked = true;
 										break;
-									case Ope._OpeVer.Ex1_0:
+									case Ope._OpeVer.EX1_0:
 										radioButtonExVer1_0.Checked = true;
 										break;
-									case Ope._OpeVer.Ver2_0:
+									case Ope._OpeVer.VER2_0:
 										radioButtonVer2_0.Checked = true;
 										break;
 									default:
@@ -276,23 +276,23 @@ namespace OpeExport
 				// If no button is checked, the version falls back to Ex2_1.
 				if (radioButtonExVer2_1.Checked == true)
 				{
-					sfv = Ope._OpeVer.Ex2_1;
+					sfv = Ope._OpeVer.EX2_1;
 				}
 				else if (radioButtonExVer2_0.Checked == true)
 				{
-					sfv = Ope._OpeVer.Ex2_0;
+					sfv = Ope._OpeVer.EX2_0;
 				}
 				else if (radioButtonExVer1_0.Checked == true)
 				{
-					sfv = Ope._OpeVer.Ex1_0;
+					sfv = Ope._OpeVer.EX1_0;
 				}
 				else if (radioButtonVer2_0.Checked == true)
 				{
-					sfv = Ope._OpeVer.Ver2_0;
+					sfv = Ope._OpeVer.VER2_0;
 				}
 				else
 				{
-					sfv = Ope._OpeVer.Ex2_1;
+					sfv = Ope._OpeVer.EX2_1;
 				}
 
 				Program.OutputLog(string.Format("変換開始 [{0}][{1}][{2}]", sfv, strSetFile, strOutputFile));

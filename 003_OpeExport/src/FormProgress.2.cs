@@ -44,7 +44,7 @@ namespace OpeExport
                 {
                 #region Ope-PROまで
 
-                    case _OpeVer.V1_TO_PRO:
+                    case _OpeVer.VER2_0:
 
                         //取得設定値の作成(マトリクス)
                         iY = (int)ComApi.GetPrivateProfileIntWrapper( "MATRIX", "Y", 0, strOldKbdFile );
@@ -169,7 +169,7 @@ namespace OpeExport
 
                 #region Ope-FOUR
 
-                    case _OpeVer.V1_TO_FOUR:
+                    case _OpeVer.EX1_0:
 
                         //取得設定値の作成(マトリクス)
                         iY = (int)ComApi.GetPrivateProfileIntWrapper( "MATRIX", "Y", 0, strOldKbdFile );
@@ -287,8 +287,8 @@ namespace OpeExport
 
                 #region Ope-FIVE、Ope-SIX
 
-                    case _OpeVer.V1_TO_FIVE:
-                    case _OpeVer.V1_TO_SIX:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
 
                         //取得設定値の作成(マトリクス)
                         iY = (int)ComApi.GetPrivateProfileIntWrapper( "MATRIX", "Y", 0, strOldKbdFile );
@@ -485,161 +485,6 @@ namespace OpeExport
         }
 
         /// <summary>
-        /// イベントから値を取得
-        /// </summary>
-        /// <param name="sfv">変換種類</param>
-        /// <param name="strEvent">イベント</param>
-        /// <returns>イベント値</returns>
-        private static string GetEventValue(_OpeVer sfv, string strEvent)
-        {
-            string retStrEvent = string.Empty;
-            string strEvType = string.Empty;
-
-            try
-            {
-                // The first character picks the event type. An empty event throws here and ends up
-                // as an empty return value. An unknown prefix, or a _OpeVer not listed in the
-                // inner switch, also returns empty.
-                strEvType = strEvent.Substring( 0, 1 );
-                switch ( strEvType )
-                {
-                    //アプリケーション
-                    case "M":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                // "M" event in PRO/FOUR form: skips 6 leading and 1 trailing
-                                // characters, so the value is Length - 7 long. For a 10-character
-                                // event the result is the 3 characters at index 6. An event
-                                // shorter than 7 characters throws, and the catch returns an empty
-                                // string.
-                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 7 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                // FIVE/SIX form of "M": drops 2 leading and 1 trailing character.
-                                // For a 10-character event the result is 7 characters starting at
-                                // index 2.
-                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
-                                break;
-                        }
-                        break;
-
-                    //サウンド
-                    case "W":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                // Drops 5 leading and 2 trailing characters (Length - 7 kept).
-                                // This width is shared by "W", "K" and "S" in PRO/FOUR, so a
-                                // change to one prefix layout must be checked against the others.
-                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                // FIVE/SIX "W", "F", "K" and "S" all drop 3 leading and 2 trailing
-                                // characters. For a 12-character event the 7 characters at index 3
-                                // remain.
-                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
-                                break;
-                        }
-                        break;
-
-                    //キーボード
-                    case "F":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                // PRO/FOUR keyboard events drop 6 leading and 2 trailing
-                                // characters. For a 20-character event the result is 12 characters
-                                // starting at index 6.
-                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 8 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
-                                break;
-                        }
-                        break;
-
-                    //キー
-                    case "K":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
-                                break;
-                        }
-                        break;
-
-                    //スキャン
-                    case "S":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
-                                break;
-                        }
-                        break;
-
-                    //テンキー
-                    case "P":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 7 ) );
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
-                                break;
-                        }
-                        break;
-
-                    case "R":
-                        switch ( sfv )
-                        {
-                            case _OpeVer.V1_TO_PRO:
-                            case _OpeVer.V1_TO_FOUR:
-                                // PRO/FOUR "R" drops 7 leading and 1 trailing character. The
-                                // bounds differ from every other prefix, so it needs its own check
-                                // when the format changes.
-                                retStrEvent = strEvent.Substring( 7, ( strEvent.Length - 8 ) ); 
-                                break;
-                            case _OpeVer.V1_TO_FIVE:
-                            case _OpeVer.V1_TO_SIX:
-                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
-                                break;
-                        }
-                        
-                        break;
-                }
-            }
-            catch (System.Exception ex)
-            {
-                ComApi.OutputEventLog( ex );
-                // Any Substring overrun is logged and turned into an empty string. Callers test
-                // IsNullOrEmpty, so a malformed event is skipped rather than stopping the walk.
-                retStrEvent = string.Empty;
-            }
-            return retStrEvent;
-        }
-       
-        /// <summary>
         /// Arrayにファイルが既存するかを確認
         /// </summary>
         /// <param name="arrayFile"></param>
@@ -678,7 +523,7 @@ namespace OpeExport
                 switch ( sfv )
                 {
                     // Ope-ver.1 → Ope-PRO
-                    case _OpeVer.V1_TO_PRO:
+                    case _OpeVer.VER2_0:
 
                         //使用する機能(0101111)
                         strTmpUseSys = ComApi.GetPrivateProfileStringWrapper( "UseFunction", "UseFunction", "0101111", 256, strOldSetFile );
@@ -729,7 +574,7 @@ namespace OpeExport
                         break;
 
                     // Ope-ver.1 → Ope-FOUR
-                    case _OpeVer.V1_TO_FOUR:
+                    case _OpeVer.EX1_0:
 
                         //使用する機能(0101111)
                         strTmpUseSys = ComApi.GetPrivateProfileStringWrapper( "UseFunction", "UseFunction", "0101111", 256, strOldSetFile );
@@ -777,8 +622,8 @@ namespace OpeExport
                         break;
 
                     // Ope-ver.1 → Ope-FIVE/Ope-SIX
-                    case _OpeVer.V1_TO_FIVE:
-                    case _OpeVer.V1_TO_SIX:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
 
                         //スキャンスイッチ
                         ii.bUseSw = ComApi.GetPrivateProfileBoolWrapper( "UseFunction", "SwitchAction", 0, strOldSetFile );
@@ -802,7 +647,7 @@ namespace OpeExport
                         ii.iKeyInputFixTime = ( int )ComApi.GetPrivateProfileIntWrapper( "TenkeyAction", "InputKeyTime", 0, strOldSetFile );
 
                         //マウス
-                        if ( sfv == _OpeVer.V1_TO_FIVE )
+                        if ( sfv == _OpeVer.EX2_0 )
                         {
                             // FIVE gets the default mouse value, since the old version had no
                             // mouse setting. SIX reads the real value from the old file.

@@ -26,7 +26,7 @@ namespace OpeExport
 
 				switch (sfv)
 				{
-					case _OpeVer.V2_3_30:
+					case _OpeVer.VER2_0:
 					{
 						// V2.3.30以前からの変換
 
@@ -242,7 +242,7 @@ namespace OpeExport
 					break;
 
 					//----------------------------------------
-					case _OpeVer.V2_3_31:
+					case _OpeVer.EX1_0:
 					{
 						// V2_3_31からの変換
 
@@ -436,10 +436,10 @@ namespace OpeExport
 					break;
 
 					//----------------------------------------
-					case _OpeVer.V2_3_40:			// V2_3_31からUnmoveの定数が変更されただけなのでコードは２つを共通化してOK。
+					case _OpeVer.EX2_0:			// V2_3_31からUnmoveの定数が変更されただけなのでコードは２つを共通化してOK。
 					// Both versions store the scan data in the ScanInfo section, so they share one
 					// branch.
-					case _OpeVer.V4_5_0:            // 4.5.0で画面スキャンと別ファイルを参照するように変更された
+					case _OpeVer.EX2_1:            // 4.5.0で画面スキャンと別ファイルを参照するように変更された
 					{
 						// V2_3_40からの変換
 
@@ -649,7 +649,7 @@ namespace OpeExport
 				switch (sfv)
 				{
 						//----------------------------------------
-					case _OpeVer.V2_3_30:
+					case _OpeVer.VER2_0:
 					{
 						ski.bUseScrKbd = true;			// $R フラグが無かったので true にしておく。
 						// The count is capped at 64 so the loop stays within the 64 entries this
@@ -684,7 +684,7 @@ namespace OpeExport
 					break;
 					
 					//----------------------------------------
-					case _OpeVer.V2_3_31:
+					case _OpeVer.EX1_0:
 					{
 						ski.bUseScrKbd = true;			// $R フラグが無かったので true にしておく。
 						ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "KeyboardFileCount", 0, strOldSetFile);
@@ -713,8 +713,8 @@ namespace OpeExport
 					break;
 
 					//----------------------------------------
-					case _OpeVer.V2_3_40:			// V2_3_31 from キーが変っただけ
-					case _OpeVer.V4_5_0:			// V2_3_31 from キーが変っただけ
+					case _OpeVer.EX2_0:			// V2_3_31 from キーが変っただけ
+					case _OpeVer.EX2_1:			// V2_3_31 from キーが変っただけ
 					{
 						ski.bUseScrKbd = true;			// $R フラグが無かったので true にしておく。
 						// The count key is spelled "keyboardFileCount" here. INI key lookup
@@ -763,8 +763,8 @@ namespace OpeExport
 				switch (sfv)
 				{
 						//----------------------------------------
-					case _OpeVer.V2_3_30:
-					case _OpeVer.V2_3_31:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
 					{
 						for (int im = 0; im < 4; im++)
 						{
@@ -790,8 +790,8 @@ namespace OpeExport
 						break;
 						
 						//----------------------------------------
-					case _OpeVer.V2_3_40:			// V2_3_31 from
-					case _OpeVer.V4_5_0:			// V2_3_40 from
+					case _OpeVer.EX2_0:			// V2_3_31 from
+					case _OpeVer.EX2_1:			// V2_3_40 from
 					{
 						int iPosCnt = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Count", 0, strOldSetFile);
 

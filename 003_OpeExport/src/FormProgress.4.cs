@@ -15,8 +15,8 @@ namespace OpeExport
         // Only the four listed releases are handled. For any other version no field is written,
         // and kci keeps whatever the caller passed in.
         switch (sfv) {
-          case _OpeVer._VER_3411:
-          case _OpeVer._VER_3411_2:
+          case _OpeVer.VER2_0:
+          case _OpeVer.EX1_0:
             kci.strFontName = ComApi.GetPrivateProfileStringWrapper ("MainPanel", "WordFont", "ＭＳ Ｐゴシック", 256, strOldSetFile);
             kci.iFontSize = (int)ComApi.GetPrivateProfileIntWrapper ("MainPanel", "WordSize", 18, strOldSetFile);
             kci.bBold = false;
@@ -45,8 +45,8 @@ namespace OpeExport
             kci.iKbdFrame = (int)ComApi.GetPrivateProfileIntWrapper ("MainPanel", "MainBackColor", 192<<16 | 192<<8 | 192, strOldSetFile);
             kci.bNormalTextShare = false;
             break;
-          case _OpeVer._VER_34111_2:
-          case _OpeVer._VER_34111_3:
+          case _OpeVer.EX2_0:
+          case _OpeVer.EX2_1:
             kci.strFontName = ComApi.GetPrivateProfileStringWrapper ("KeyboardColor", "WordFont", "ＭＳ Ｐゴシック", 256, strOldSetFile);
             kci.iFontSize = (int)ComApi.GetPrivateProfileIntWrapper ("KeyboardColor", "WordSize", 18, strOldSetFile);
             kci.bBold = false;
@@ -93,7 +93,7 @@ namespace OpeExport
           int k;
           string strName;
           switch (sfv) {
-              case _OpeVer.   _VER_3411:
+              case _OpeVer.   VER2_0:
                 strStartApFile = ComApi.GetPrivateProfileStringWrapper ("StartAPFolder", "StartAPFolder", "", 256, strOldSetFile);
                 // The one-element placeholder is only used if GetFiles throws. In that case
                 // iEntryNum is 0, so the loop never reads it.
@@ -120,7 +120,7 @@ namespace OpeExport
 
                 ai.bAutoIme = false;
                 break;
-              case _OpeVer.   _VER_3411_2:
+              case _OpeVer.   EX1_0:
                 // From this release on, the entries are numbered keys ShortCut1..ShortCutN,
                 // counted by APCount. A missing key yields an empty string, which is still added.
                 ai.iEntryNum = (int)ComApi.GetPrivateProfileIntWrapper ("StartAPFolder", "APCount", 0, strOldSetFile);
@@ -132,8 +132,8 @@ namespace OpeExport
 
                 ai.bAutoIme = false;
                 break;
-              case _OpeVer.   _VER_34111_2:
-              case _OpeVer.  _VER_34111_3:
+              case _OpeVer.   EX2_0:
+              case _OpeVer.  EX2_1:
                 ai.iEntryNum = (int)ComApi.GetPrivateProfileIntWrapper ("StartAPFolder", "APCount", 0, strOldSetFile);
                 for (k = 0; k < ai.iEntryNum; k++) {
                     strName = ComApi.GetPrivateProfileStringWrapper ("StartAPFolder", "ShortCut" + (k + 1), "", 256, strOldSetFile);
@@ -142,7 +142,7 @@ namespace OpeExport
                 }
 
                 // AutoIME is read only for _VER_34111_3. The earlier release keeps false.
-                if (sfv == _OpeVer._VER_34111_2) {
+                if (sfv == _OpeVer.EX2_0) {
                   ai.bAutoIme = false;
                 }
                 else {
@@ -164,13 +164,13 @@ namespace OpeExport
       try
       {
         switch (sfv) {
-            case _OpeVer.   _VER_3411:
-            case _OpeVer.   _VER_3411_2:
+            case _OpeVer.   VER2_0:
+            case _OpeVer.   EX1_0:
               awi.bUseAssistWord = false;
               awi.bAutoIme = false;
               break;
-            case _OpeVer.   _VER_34111_2:
-            case _OpeVer.   _VER_34111_3:
+            case _OpeVer.   EX2_0:
+            case _OpeVer.   EX2_1:
               awi.bUseAssistWord = (ComApi.GetPrivateProfileBoolWrapper ("PanelKeyboard","PhraseSuppli",0, strOldSetFile));
               awi.bAutoIme = false;
               break;
@@ -189,7 +189,7 @@ namespace OpeExport
         string strUseFunction = string.Empty;
         int iPlace;
         switch (sfv) {
-          case _OpeVer._VER_3411:
+          case _OpeVer.VER2_0:
             // UseFunction is a digit string with one flag per position. Position 0 is the
             // indicator, 5 is voice and 6 is sound effects. With the default "0101111" these give
             // false, true and true.
@@ -216,7 +216,7 @@ namespace OpeExport
             ii.stFontInfo.iBack = 255<<16 | 255<<8 | 128;
             ii.iViewTime = 2000;
             break;
-          case _OpeVer._VER_3411_2:
+          case _OpeVer.EX1_0:
             strUseFunction = ComApi.GetPrivateProfileStringWrapper ("UseFunction", "UseFunction", "0101111", 256, strOldSetFile);
             try {
                 ii.bUseIndicator = (int.Parse (strUseFunction.Substring (0, 1)) == 1) ? true : false;
@@ -235,8 +235,8 @@ namespace OpeExport
             ii.stFontInfo.iBack = 255<<16 | 255<<8 | 128;
             ii.iViewTime = 2000;
             break;
-          case _OpeVer._VER_34111_2:
-          case _OpeVer._VER_34111_3:
+          case _OpeVer.EX2_0:
+          case _OpeVer.EX2_1:
             ii.bUseIndicator = (ComApi.GetPrivateProfileBoolWrapper ("UseFunction", "Indicator", 0, strOldSetFile));
             iPlace = (int)ComApi.GetPrivateProfileIntWrapper ("IndicateWindow", "uIndicatPos", 0, strOldSetFile);
             // The stored position code swaps 1 and 2, while 0 and 3 keep their value. Any other
@@ -271,7 +271,7 @@ namespace OpeExport
       {
         string strUseFunction = string.Empty;
         switch (sfv) {
-            case _OpeVer.   _VER_3411:
+            case _OpeVer.   VER2_0:
               strUseFunction = ComApi.GetPrivateProfileStringWrapper ("UseFunction", "UseFunction", "0101111", 256, strOldSetFile);
               try {
                   // Voice is position 5 of the UseFunction string. A short or malformed string
@@ -291,7 +291,7 @@ namespace OpeExport
               vi.bDigit     = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "Digit_Speech", 1, strOldSetFile);
               vi.bSign      = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "Sign_Speech", 1, strOldSetFile);
               break;
-            case _OpeVer.   _VER_3411_2:
+            case _OpeVer.   EX1_0:
               strUseFunction = ComApi.GetPrivateProfileStringWrapper ("UseFunction", "UseFunction", "0101111", 256, strOldSetFile);
               try {
                   vi.bUseVoice = (int.Parse (strUseFunction.Substring (5, 1)) == 1) ? true : false;
@@ -309,8 +309,8 @@ namespace OpeExport
               vi.bDigit     = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "Digit_Speech", 1, strOldSetFile);
               vi.bSign      = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "Sign_Speech", 1, strOldSetFile);
               break;
-            case _OpeVer.   _VER_34111_2:
-            case _OpeVer.  _VER_34111_3:
+            case _OpeVer.   EX2_0:
+            case _OpeVer.  EX2_1:
               // These releases keep the voice flag as its own key instead of a position in
               // UseFunction.
               vi.bUseVoice     = (ComApi.GetPrivateProfileBoolWrapper ("UseFunction", "VoiceSound", 0, strOldSetFile));
@@ -337,7 +337,7 @@ namespace OpeExport
 			{
         bool bTmp;
 			  switch (sfv) {
-		    case _OpeVer._VER_3411:
+		    case _OpeVer.VER2_0:
 		      // OpeVoice is a single switch in the old file. It is copied to each voice flag, but
 		      // only where that highlight is on.
 		      bTmp = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "OpeVoice", 0, strOldSetFile);
@@ -353,7 +353,7 @@ namespace OpeExport
 		      fi.iColor           = 0<<16 | 0<<8 | 255;
 		      fi.iVolume          = 7;
 		      break;
-		    case _OpeVer._VER_3411_2:
+		    case _OpeVer.EX1_0:
 		      bTmp = ComApi.GetPrivateProfileBoolWrapper ("VoiceSound", "OpeVoice", 0, strOldSetFile);
 		      fi.bMenuHighlight   = ComApi.GetPrivateProfileBoolWrapper ("FocusHighlight", "MenuHighlight", 1, strOldSetFile);
 		      fi.bMenuVoice       = (fi.bMenuHighlight?bTmp:false);
@@ -367,8 +367,8 @@ namespace OpeExport
 		      fi.iColor           = (int)ComApi.GetPrivateProfileIntWrapper ("FocusHighlight", "CsrHighlightColor", 0<<16 | 0<<8 | 255, strOldSetFile);
 		      fi.iVolume          = 7;
 		      break;
-		    case _OpeVer._VER_34111_2:
-		    case _OpeVer._VER_34111_3:
+		    case _OpeVer.EX2_0:
+		    case _OpeVer.EX2_1:
 		      // From these releases every flag, including each voice flag, is read separately. The
 		      // defaults here are 0, whereas the earlier release defaults highlights to 1.
 		      fi.bUseFocus        = ComApi.GetPrivateProfileBoolWrapper ("UseFunction", "FocusHighlight", 0, strOldSetFile);
@@ -400,7 +400,7 @@ namespace OpeExport
 			  int tmp_Volume_Mode2;
 			  int tmp;
 			  switch(sfv){
-		    case _OpeVer._VER_3411:
+		    case _OpeVer.VER2_0:
 		      sei.bKbd                  = true;
 		      tmp_Scan_Voice = (int)ComApi.GetPrivateProfileIntWrapper ("VoiceSound", "ScanVoice", 2, strOldSetFile);
 		      // The group type comes from bit 0 of ScanVoice and the key type from its magnitude.
@@ -417,7 +417,7 @@ namespace OpeExport
 		      sei.bSw                   = true;
 		      sei.iSwVolume             = 7;
 		      break;
-		    case _OpeVer._VER_3411_2:
+		    case _OpeVer.EX1_0:
 		      strUseFunction = ComApi.GetPrivateProfileStringWrapper ("UseFunction", "UseFunction", "0101111", 256, strOldSetFile);
 		      try {
 		          // Position 6 of UseFunction is the keyboard sound flag. A short or malformed
@@ -454,8 +454,8 @@ namespace OpeExport
 		      sei.bSw                   = ComApi.GetPrivateProfileBoolWrapper ("EffectSound", "SwitchOutputSound", 1, strOldSetFile);
 		      sei.iSwVolume             = 7;
 		      break;
-		    case _OpeVer._VER_34111_2:
-		    case _OpeVer._VER_34111_3:
+		    case _OpeVer.EX2_0:
+		    case _OpeVer.EX2_1:
 		      sei.bKbd                  = ComApi.GetPrivateProfileBoolWrapper ("UseFunction", "EffectSound", 1, strOldSetFile);
 		      tmp = (int)ComApi.GetPrivateProfileIntWrapper ("EffectSound", "GroupScanMove", 1, strOldSetFile);
 		      // A stored value of 3 is folded to 2, so only 0 to 2 reach the new settings. This
@@ -467,7 +467,7 @@ namespace OpeExport
 		      sei.iMoveKeyScanType      = tmp;
 		      // _VER_34111_2 has no move read-after or volume keys, so the fixed values used for
 		      // the older releases are kept.
-		      if (sfv == _OpeVer._VER_34111_2) {
+		      if (sfv == _OpeVer.EX2_0) {
 		        sei.iMoveReadAfterMoveType = 3;
 		        sei.iMoveVolume           = 7;
 		      }
@@ -483,7 +483,7 @@ namespace OpeExport
 		      tmp = (int)ComApi.GetPrivateProfileIntWrapper ("EffectSound", "KeyScanSelect", 2, strOldSetFile);
 		      tmp = (tmp == 3 ? 2 : tmp);
 		      sei.iSelectKeyScanType    = tmp;
-		      if (sfv == _OpeVer._VER_34111_2) {
+		      if (sfv == _OpeVer.EX2_0) {
 		        sei.iSelectReadAfterMoveType = 1;
 		        sei.iSelectVolume         = 7;
 		      }
@@ -493,7 +493,7 @@ namespace OpeExport
 		      }
 		      sei.bSw                   = ComApi.GetPrivateProfileBoolWrapper ("EffectSound", "SwitchOutputSound", 1, strOldSetFile);
 		      // The switch volume is read only for _VER_34111_3.
-		      if (sfv == _OpeVer._VER_34111_2) {
+		      if (sfv == _OpeVer.EX2_0) {
 		        sei.iSwVolume             = 7;
 		      }
 		      else {

@@ -19,7 +19,7 @@ namespace OpeExport
 			try
 			{
 				switch ( sfv ) {
-				case _OpeVer.Ows: {
+				case _OpeVer.VER2_0: {
 						//ri初期値
 						ri.iReadType = 2;
 						// Ows settings hold no speech display keys, so the reading settings are
@@ -38,7 +38,7 @@ namespace OpeExport
 						ri.iViewPosType = 2;
 					}
 					break;
-				case _OpeVer.Ope1: {
+				case _OpeVer.EX1_0: {
 						// Ope1 numbers IndicateWin differently from the current iReadType: 0
 						// becomes 1, 1 becomes 2 and 2 becomes 0. With any other value iReadType
 						// keeps whatever the caller passed in.
@@ -72,8 +72,8 @@ namespace OpeExport
 						}
 					}
 					break;
-				case _OpeVer.Ope2:
-				case _OpeVer.Ope3: {
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1: {
 						// From Ope2 on, ReadFacility and uIndicatPos are stored as is, already
 						// numbered the way iReadType and iViewPosType expect. Note that the
 						// position is read from the Speech section here, not IndicateWindow.
@@ -109,7 +109,7 @@ namespace OpeExport
 		{
 			try {
 				switch ( sfv ) {
-				case _OpeVer.Ows: {
+				case _OpeVer.VER2_0: {
 						// The three branches read the same ScreenScan keys with the same defaults;
 						// they differ only in bFollowKbdScan.
 						pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "Speed1", 10, strOldSetFile );
@@ -132,7 +132,7 @@ namespace OpeExport
 						pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "ScreenEdge", 1, strOldSetFile );
 					}
 					break;
-				case _OpeVer.Ope1: {
+				case _OpeVer.EX1_0: {
 						pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "Speed1", 10, strOldSetFile );
 						pi.iSpeedHigh = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "Speed2", 70, strOldSetFile );
 						pi.iSpeedChangeTime = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "ChangeTime", 3000, strOldSetFile );
@@ -147,8 +147,8 @@ namespace OpeExport
 						pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "ScreenEdge", 1, strOldSetFile );
 					}
 					break;
-				case _OpeVer.Ope2:
-				case _OpeVer.Ope3: {
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1: {
 						pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "Speed1", 10, strOldSetFile );
 						pi.iSpeedHigh = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "Speed2", 70, strOldSetFile );
 						pi.iSpeedChangeTime = (int)ComApi.GetPrivateProfileIntWrapper( "ScreenScan", "ChangeTime", 3000, strOldSetFile );
@@ -200,7 +200,7 @@ namespace OpeExport
 			int iEventId = int.Parse( strEventId );
 
 			switch ( sfv ) {
-			case _OpeVer.Ows: {
+			case _OpeVer.VER2_0: {
 					// The same function has a different number in each version (Ows from 0, Ope1
 					// from 150, Ope2/Ope3 from 1), but all of them map to the same current type/ID
 					// pairs, e.g. "audio off" is 3, 153 and 3, all becoming 14/3.
@@ -303,7 +303,7 @@ namespace OpeExport
 					}
 				}
 				break;
-			case _OpeVer.Ope1: {
+			case _OpeVer.EX1_0: {
 					switch ( iEventId ) {
 					case 151:	//一時停止
 					case 152:
@@ -393,8 +393,8 @@ namespace OpeExport
 					}
 				}
 				break;
-			case _OpeVer.Ope2:
-			case _OpeVer.Ope3: {
+			case _OpeVer.EX2_0:
+			case _OpeVer.EX2_1: {
 					switch ( iEventId ) {
 					case 1:	//一時停止
 					case 2:
@@ -554,7 +554,7 @@ namespace OpeExport
 			int iEventId = int.Parse( strEventId );
 
 			switch ( sfv ) {
-			case _OpeVer.Ows: {
+			case _OpeVer.VER2_0: {
 					switch ( iEventId ) {
 					case 21:		//左ｸﾘｯｸ
 						sfi.iEventType = 14;
@@ -604,7 +604,7 @@ namespace OpeExport
 					}
 				}
 				break;
-			case _OpeVer.Ope1: {
+			case _OpeVer.EX1_0: {
 					switch ( iEventId ) {
 					case 180:		//左ｸﾘｯｸ
 						sfi.iEventType = 14;
@@ -648,8 +648,8 @@ namespace OpeExport
 					}
 				}
 				break;
-			case _OpeVer.Ope2:
-			case _OpeVer.Ope3: {
+			case _OpeVer.EX2_0:
+			case _OpeVer.EX2_1: {
 					// In Ope2/Ope3, IDs 7 and 8 are carried over only with bAuto, and the wheel
 					// IDs 9 and 10 only without it. Under the other setting they stay 0/0.
 					switch ( iEventId ) {

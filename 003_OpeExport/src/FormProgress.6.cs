@@ -33,7 +33,7 @@ namespace OpeExport
 				switch ( sfv )
 				{
 					//ShadowWriter Lite
-					case OpeLib._OpeVer.LITE:
+					case OpeLib._OpeVer.VER2_0:
 					{
 						// Lite numbers its screen-stop events from 32 to 76. Professional Edition
 						// uses the same order shifted by 168 up to the CSV line count (Lite 70
@@ -278,7 +278,7 @@ namespace OpeExport
 						break;
 					}
 					//ShadowWriter ProfessionalEdition
-					case OpeLib._OpeVer.PE:
+					case OpeLib._OpeVer.EX1_0:
 					{
 						// Professional Edition codes start at 200. Codes 239 to 244 (open folder
 						// or file, copy, move, line read, path check) have no Lite counterpart.
@@ -543,9 +543,9 @@ namespace OpeExport
 						break;
 					}
 					//ShadowWriter Professional
-					case OpeLib._OpeVer.PRO:
+					case OpeLib._OpeVer.EX2_0:
 					//ShadowWriter Enterprise
-					case OpeLib._OpeVer.ENT:
+					case OpeLib._OpeVer.EX2_1:
 					{
 						// Professional and Enterprise share one numbering that starts at 1. The
 						// cases are not written in numeric order, so 12 is button click and 19 is

@@ -85,7 +85,7 @@ namespace OpeExport
                 // structure.
                 switch (sfv)
                 {
-                    case _OpeVer.Ver29:
+                    case _OpeVer.VER2_0:
                         //////////////////////////////////////////////
                         // キーボード基本情報
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "キーボードサイズ（縦）"));
@@ -403,7 +403,7 @@ namespace OpeExport
 
                         break;
 
-                    case _OpeVer.Ver50:
+                    case _OpeVer.EX1_0:
                         //////////////////////////////////////////////
                         // キーボード基本情報
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "キーボードサイズ（縦）"));
@@ -706,8 +706,8 @@ namespace OpeExport
                         stsSetKbdInfo.stKbdColorInfo.bNormalTextShare = false;
                         break;
 
-                    case _OpeVer.Ver5:
-                    case _OpeVer.Ver6:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         //////////////////////////////////////////////
                         // キーボード基本情報
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "キーボードサイズ（縦）"));

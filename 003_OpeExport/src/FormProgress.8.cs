@@ -5,7 +5,12 @@ using OpeLib;
 
 using Microsoft.VisualBasic;
 
+// このファイルは移行ツール(OpeTrans)でも共用する
+#if OPETRANS
+namespace OpeTrans
+#else
 namespace OpeExport
+#endif
 {
 	/// <summary>
 	/// FormProgress の概要の説明です。
@@ -68,8 +73,8 @@ namespace OpeExport
 				// category in the plain versions and in the Exp versions.
 				switch (sfv)
 				{
-					case _OpeVer.enOpe_Simple_Ver:
-					case _OpeVer.enOpe_OPNV_Ver:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
 						switch (iEventType)
 						{
 							// Old categories 9, 10 and 14 keep their type, value and ID unchanged.
@@ -219,8 +224,8 @@ namespace OpeExport
 						}
 						break;
 
-					case _OpeVer.enOpe_Simple_Exp_Ver:
-					case _OpeVer.enOpe_OPNV_Exp_Ver:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						switch (iEventType)
 						{
 							// In the Exp versions the composite category is 1, not 5.
@@ -369,8 +374,8 @@ namespace OpeExport
 				
 				switch (sfv)
 				{
-					case _OpeVer.enOpe_Simple_Ver:
-					case _OpeVer.enOpe_OPNV_Ver:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
 						for (idx = 0; idx < event_array.Length; idx++)
 						{
 							// Substring(0, 1) throws on an empty element, which empties the whole
@@ -521,8 +526,8 @@ namespace OpeExport
 
 						break;
 
-				case _OpeVer.enOpe_Simple_Exp_Ver:
-				case _OpeVer.enOpe_OPNV_Exp_Ver:
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1:
 						for (idx=0; idx < event_array.Length; idx ++)
 						{
 							eventType = event_array[idx].Substring(0, 1);
@@ -657,10 +662,10 @@ namespace OpeExport
 			{
 				switch (sfv)
 				{
-					case _OpeVer.enOpe_Simple_Ver:
-					case _OpeVer.enOpe_OPNV_Ver:
-					case _OpeVer.enOpe_Simple_Exp_Ver:
-					case _OpeVer.enOpe_OPNV_Exp_Ver:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 							// IDs 1 to 4 keep their value. Every other ID becomes 0, the same for
 							// all four versions.
 							switch (iEventId)
@@ -715,10 +720,10 @@ namespace OpeExport
 			{
 				switch (sfv)
 				{
-					case _OpeVer.enOpe_Simple_Ver:
-					case _OpeVer.enOpe_OPNV_Ver:
-					case _OpeVer.enOpe_Simple_Exp_Ver:
-					case _OpeVer.enOpe_OPNV_Exp_Ver:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 								// IDs 1 to 8 keep their value. Anything else becomes 0.
 								switch (iEventId)
 						{
@@ -791,7 +796,7 @@ namespace OpeExport
 				{
 						// Only the OPNV version matches by text. For enOpe_Simple_Ver no case
 						// applies, so the parsed ID is left as it was.
-						case _OpeVer.enOpe_OPNV_Ver:
+						case _OpeVer.EX1_0:
 							// Text that matches no label leaves iEventId unchanged, not 0.
 							switch(strEvent)
 							{
@@ -841,8 +846,8 @@ namespace OpeExport
 						}
 						break;
 						
-						case _OpeVer.enOpe_Simple_Exp_Ver:
-						case _OpeVer.enOpe_OPNV_Exp_Ver:
+						case _OpeVer.EX2_0:
+						case _OpeVer.EX2_1:
 							// The Exp numbering is remapped through a table, not kept. For
 							// example, old 2 becomes 0x05 and old 21 becomes 0x02. Unlisted IDs
 							// become 0.
@@ -972,8 +977,8 @@ namespace OpeExport
 			{
 			switch (sfv)
 			{
-				case _OpeVer.enOpe_Simple_Ver:
-				case _OpeVer.enOpe_OPNV_Ver:
+				case _OpeVer.VER2_0:
+				case _OpeVer.EX1_0:
 					// In the plain versions the ID table depends on the old category (iEventDiv),
 					// not on sfv alone.
 					switch (iEventDiv)
@@ -1128,8 +1133,8 @@ namespace OpeExport
 				}
 				break;
 				
-				case _OpeVer.enOpe_Simple_Exp_Ver:
-				case _OpeVer.enOpe_OPNV_Exp_Ver:
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1:
 					// The Exp versions keep IDs 1 to 70 unchanged. Anything outside that range
 					// becomes 0.
 					switch (iEventId)
@@ -1450,8 +1455,8 @@ namespace OpeExport
 			{
 				switch (sfv)
 				{
-					case _OpeVer.enOpe_Simple_Ver:
-					case _OpeVer.enOpe_OPNV_Ver:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
 						// In the plain versions old category 6 and old category 11 use separate
 						// tables. Any other category gives 0.
 						switch (iEventDiv)
@@ -1536,8 +1541,8 @@ namespace OpeExport
 						}
 						break;
 						
-						case _OpeVer.enOpe_Simple_Exp_Ver:
-						case _OpeVer.enOpe_OPNV_Exp_Ver:
+						case _OpeVer.EX2_0:
+						case _OpeVer.EX2_1:
 						// The Exp versions keep IDs 1 to 17 and ignore iEventDiv. Any other ID
 						// becomes 0.
 						switch (iEventId)
@@ -1627,5 +1632,160 @@ namespace OpeExport
 			}
 		}
 		#endregion
+
+        /// <summary>
+        /// イベントから値を取得
+        /// </summary>
+        /// <param name="sfv">変換種類</param>
+        /// <param name="strEvent">イベント</param>
+        /// <returns>イベント値</returns>
+        private static string GetEventValue(_OpeVer sfv, string strEvent)
+        {
+            string retStrEvent = string.Empty;
+            string strEvType = string.Empty;
+
+            try
+            {
+                // The first character picks the event type. An empty event throws here and ends up
+                // as an empty return value. An unknown prefix, or a _OpeVer not listed in the
+                // inner switch, also returns empty.
+                strEvType = strEvent.Substring( 0, 1 );
+                switch ( strEvType )
+                {
+                    //アプリケーション
+                    case "M":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                // "M" event in PRO/FOUR form: skips 6 leading and 1 trailing
+                                // characters, so the value is Length - 7 long. For a 10-character
+                                // event the result is the 3 characters at index 6. An event
+                                // shorter than 7 characters throws, and the catch returns an empty
+                                // string.
+                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 7 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                // FIVE/SIX form of "M": drops 2 leading and 1 trailing character.
+                                // For a 10-character event the result is 7 characters starting at
+                                // index 2.
+                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
+                                break;
+                        }
+                        break;
+
+                    //サウンド
+                    case "W":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                // Drops 5 leading and 2 trailing characters (Length - 7 kept).
+                                // This width is shared by "W", "K" and "S" in PRO/FOUR, so a
+                                // change to one prefix layout must be checked against the others.
+                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                // FIVE/SIX "W", "F", "K" and "S" all drop 3 leading and 2 trailing
+                                // characters. For a 12-character event the 7 characters at index 3
+                                // remain.
+                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
+                                break;
+                        }
+                        break;
+
+                    //キーボード
+                    case "F":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                // PRO/FOUR keyboard events drop 6 leading and 2 trailing
+                                // characters. For a 20-character event the result is 12 characters
+                                // starting at index 6.
+                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 8 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
+                                break;
+                        }
+                        break;
+
+                    //キー
+                    case "K":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
+                                break;
+                        }
+                        break;
+
+                    //スキャン
+                    case "S":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                retStrEvent = strEvent.Substring( 5, ( strEvent.Length - 7 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                retStrEvent = strEvent.Substring( 3, ( strEvent.Length - 5 ) );
+                                break;
+                        }
+                        break;
+
+                    //テンキー
+                    case "P":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                retStrEvent = strEvent.Substring( 6, ( strEvent.Length - 7 ) );
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
+                                break;
+                        }
+                        break;
+
+                    case "R":
+                        switch ( sfv )
+                        {
+                            case _OpeVer.VER2_0:
+                            case _OpeVer.EX1_0:
+                                // PRO/FOUR "R" drops 7 leading and 1 trailing character. The
+                                // bounds differ from every other prefix, so it needs its own check
+                                // when the format changes.
+                                retStrEvent = strEvent.Substring( 7, ( strEvent.Length - 8 ) ); 
+                                break;
+                            case _OpeVer.EX2_0:
+                            case _OpeVer.EX2_1:
+                                retStrEvent = strEvent.Substring( 2, ( strEvent.Length - 3 ) );
+                                break;
+                        }
+                        
+                        break;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                ComApi.OutputEventLog( ex );
+                // Any Substring overrun is logged and turned into an empty string. Callers test
+                // IsNullOrEmpty, so a malformed event is skipped rather than stopping the walk.
+                retStrEvent = string.Empty;
+            }
+            return retStrEvent;
+        }
 	}
 }

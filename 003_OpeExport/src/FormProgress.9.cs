@@ -51,7 +51,7 @@ namespace OpeExport
 				// From 0 to 29 each old id gains one, so 12 becomes 13. From 30 on, each entry is
 				// its own mapping with no common offset. This table never yields 57, 58, 59, 66 to
 				// 70, 81 to 85 or 119 to 123.
-				case OpeLib._OpeVer.OpeV10:
+				case OpeLib._OpeVer.VER2_0:
 					switch(iEventId){
 						//
 						case 0:	iEventId = 1;		break;	// 左クリック
@@ -135,7 +135,7 @@ namespace OpeExport
 					}
 					break;
 				//
-				case OpeLib._OpeVer.OpeV20:
+				case OpeLib._OpeVer.EX1_0:
 					// Ids in this version start at 60. From 60 to 89 the rule is minus 59, so 75
 					// becomes 16. After that, the offset changes block by block.
 					switch(iEventId){
@@ -235,8 +235,8 @@ namespace OpeExport
 					//
 					break;
 				//
-				case OpeLib._OpeVer.OpeV30:
-				case OpeLib._OpeVer.OpeV32:
+				case OpeLib._OpeVer.EX2_0:
+				case OpeLib._OpeVer.EX2_1:
 					// V30 and V32 share one table. Ids 1 to 30 keep their value, and from 31 on
 					// they are renumbered.
 					switch(iEventId){

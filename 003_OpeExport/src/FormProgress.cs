@@ -145,12 +145,12 @@ namespace OpeExport
         protected override void WndProc(ref Message m)
         {
             // メッセージ取得
-            if (m.Msg == (int)OpeLib._Message.WM_SYSCOMMAND)
+            if (m.Msg == OpeLib.ComMsg.WM_SYSCOMMAND)
             {
                 // While the cancel button is disabled, the close box is ignored. Otherwise it acts
                 // like Cancel and requests a stop rather than closing the form, because the worker
                 // thread closes the form itself.
-                if (m.WParam.ToInt32() == (int)OpeLib._Message.SC_CLOSE)
+                if (m.WParam.ToInt32() == OpeLib.ComMsg.SC_CLOSE)
                 {
                     // [取消]ボタン無効
                     if (!this.buttonCancel.Enabled)
@@ -460,7 +460,7 @@ namespace OpeExport
                                 // ドキュメントファイル移行
                                 Program.OutputLog("ドキュメントファイル移行処理開始");
                                 // Documents are migrated only for versions 2.0 and 2.1.
-                                if ((m_sfv == OpeLib._OpeVer.VER2_0) || (m_sfv == OpeLib._OpeVer.VER2_1))
+                                if ((m_sfv == OpeLib._OpeVer.EX2_0) || (m_sfv == OpeLib._OpeVer.EX2_1))
                                 {
                                     // ドキュメントフォルダ
                                     string strDocDir = new Uri(new Uri(strOldSetDir + "\\"), @"..\DOC").LocalPath;
@@ -554,10 +554,10 @@ namespace OpeExport
             {
                 switch (sfv)
                 {
-                    case OpeLib._OpeVer.VER1_0:
-                    case OpeLib._OpeVer.VER1_1:
                     case OpeLib._OpeVer.VER2_0:
-                    case OpeLib._OpeVer.VER2_1:
+                    case OpeLib._OpeVer.EX1_0:
+                    case OpeLib._OpeVer.EX2_0:
+                    case OpeLib._OpeVer.EX2_1:
                         int iWordScore = 0;
                         bool bFlag = false;
 
@@ -611,9 +611,9 @@ namespace OpeExport
                         // skipped.
                         if (File.Exists(strOldDicFile))
                         {
-                            // The old dictionary is read with the system ANSI code page, not
+                            // The old dictionary is read with the Japanese ANSI code page (932), not
                             // UTF-8, which the default overload of ReadAllLines would assume.
-                            string[] strRow = File.ReadAllLines(strOldDicFile, Encoding.Default);
+                            string[] strRow = File.ReadAllLines(strOldDicFile, Encoding.GetEncoding(932));
                             foreach (string strWord in strRow)
                             {
                                 // 空白はスキップ
@@ -633,7 +633,7 @@ namespace OpeExport
                                     // The reading is converted to full-width hiragana so old
                                     // half-width or katakana readings match the new dictionary's
                                     // format.
-                                    dicWordInfo.strRead = Strings.StrConv(strWordInfo[2], VbStrConv.Wide | VbStrConv.Hiragana, 0);
+                                    dicWordInfo.strRead = Strings.StrConv(Strings.StrConv(strWordInfo[2], VbStrConv.Wide, 0), VbStrConv.Hiragana, 0);
                                     // Old-format entries are raised by the highest base-dictionary
                                     // score, so every migrated user word ranks above every base
                                     // word. For example, with a base maximum of 500, an old score

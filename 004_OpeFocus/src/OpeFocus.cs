@@ -169,6 +169,16 @@ namespace OpeFocus
                 // later.
                 InstallEventHook(this.Handle, m_hVoice, ref Program.s_stFocusInfo, ref Program.s_stVoiceInfo);
 
+                // UI Automation の通知を登録
+                m_BoundingRectangleChangedHandler = new AutomationPropertyChangedEventHandler(OnBoundingRectangleChanged);
+                Automation.AddAutomationFocusChangedEventHandler(OnFocusChanged);
+                Automation.AddAutomationEventHandler(WindowPattern.WindowOpenedEvent, AutomationElement.RootElement, TreeScope.Subtree, OnWindowOpened);
+                Automation.AddAutomationEventHandler(WindowPattern.WindowClosedEvent, AutomationElement.RootElement, TreeScope.Subtree, OnWindowClosed);
+                Automation.AddAutomationPropertyChangedEventHandler(AutomationElement.RootElement, TreeScope.Subtree, OnExpandCollapseStateChenged, ExpandCollapsePattern.ExpandCollapseStateProperty);
+                Automation.AddAutomationPropertyChangedEventHandler(AutomationElement.RootElement, TreeScope.Subtree, OnVScrollPercentChanged, ScrollPattern.VerticalScrollPercentProperty);
+                Automation.AddAutomationPropertyChangedEventHandler(AutomationElement.RootElement, TreeScope.Subtree, OnHScrollPercentChanged, ScrollPattern.HorizontalScrollPercentProperty);
+                Automation.AddAutomationPropertyChangedEventHandler(AutomationElement.RootElement, TreeScope.Subtree, OnHasKeyboardFocusChanged, AutomationElement.HasKeyboardFocusProperty);
+
                 this.Visible = false;
             }
             catch (Exception ex)
@@ -189,6 +199,7 @@ namespace OpeFocus
                 // The hook is removed whenever the form closes, including a close requested by
                 // message 0x1302.
                 UninstallEventHook();
+                Automation.RemoveAllEventHandlers();
             }
             catch (Exception ex)
             {

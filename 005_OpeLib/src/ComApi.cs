@@ -2740,7 +2740,7 @@ namespace OpeLib
 
         public static string GetOpeAppDataPath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ttools\OpeNavi\TT";
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ComDefine.PATH_OPENAVI;
         }
 
         public static void CreateDefaultLinkFile(String strAppDir, String strInstallDir)
@@ -2748,7 +2748,7 @@ namespace OpeLib
             _OSType ostOS = GetOSType();
 
             String strPf = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            String strWinDir = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            String strWinDir = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
 
             String strSys32Dir = Environment.GetFolderPath(Environment.SpecialFolder.System);
             String strBinDir = strInstallDir + @"\TT\Bin";
@@ -3381,7 +3381,7 @@ namespace OpeLib
                 foreach (string file in files)
                 {
                     //親ディレクトリまでの情報は不要の為削る
-                    string strTargetFile = file.Replace(strBaseDir + "\\", "");
+                    string strTargetFile = file.Replace(strBaseDir + Path.DirectorySeparatorChar, "");
 
                     //ファイルのパス区切りを置換
                     strTargetFile = strTargetFile.Replace(@"\", "/");
@@ -3590,7 +3590,7 @@ namespace OpeLib
                     }
 
                     strDstSetName = fs.m_strSaveFileName;
-                    strDstSetDir = ComApi.GetOpeAppDataPath() + @"\" + fs.m_strSaveFileName;
+                    strDstSetDir = Path.GetDirectoryName(strDstSetDir) + @"\" + fs.m_strSaveFileName;
 
                     //上書き指定ならそのかちのままで抜ける
                     if (fs.m_bOverWrite)

@@ -281,5 +281,110 @@ namespace OpeLib
   // イベントログ情報
   //
         public const string EVENTLOG_SOURCE = "OPENAVI";
+
+  //
+  // イベントマネージャ種別・イベントID(旧セットのスイッチスクリプト変換用)
+  //
+        /// <summary>
+        /// イベントマネージャ種別
+        /// </summary>
+        public enum EMType
+        {
+            ETC = 0,     // その他
+            CM = 1,      // 共通(ミックス)イベント
+            WE = 5,      // 待機・拡張イベント
+            SW = 13,     // スクリプト(SW)イベント
+        }
+        /// <summary>
+        /// イベントマネージャ SWイベント
+        /// </summary>
+        public enum EMSW
+        {
+            epBtnClick = 1,                   // ボタンクリック入力
+            epMenuClick = 3,                  // メニュー項目クリック入力
+            epMouseEv = 4,                    // マウスイベント入力
+            epLBoxSelect = 5,                 // リストボックス入力
+            epTBoxSet = 6,                    // テキストボックス設定
+            epEscSeqWait = 31,                // エスケープシーケンススリープ
+            epKeyPress = 32,                  // キーを押すイベント
+            epKeyRelease = 33,                // キーを離すイベント
+            epIdleWait = 34,                  // 待機イベント
+            epSleep = 35,                     // スリープイベント
+            epTBoxEdit = 36,                  // テキストボックス編集
+            epTBoxPaste = 37,                 // テキストボックス貼り付け
+            epMoveLClick = 38,                // 左クリック
+            epMoveLDblClick = 39,             // 左ダブルクリック
+            epMoveRClick = 40,                // 右クリック
+            epMoveRDblClick = 41,             // 右ダブルクリック
+            epMoveCtrlLClick = 42,            // Ctrl + 左クリック
+            epMoveCtrlLDblClick = 43,         // Ctrl + 左ダブルクリック
+            epMoveCtrlRClick = 44,            // Ctrl + 右クリック
+            epMoveCtrlRDblClick = 45,         // Ctrl + 右ダブルクリック
+            epMoveShiftLClick = 46,           // Shift + 左クリック
+            epMoveShiftLDblClick = 47,        // Shift + 左ダブルクリック
+            epMoveShiftRDblClick = 48,        // Shift + 右ダブルクリック
+            epMoveCtrlShiftLClick = 49,       // Ctrl + Shift + 左クリック
+            epMoveShiftRClick = 50,           // Shift + 右クリック
+            epMoveCtrlShiftLDblClick = 51,    // Ctrl + Shift + 左ダブルクリック
+            epMoveCtrlShiftRClick = 52,       // Ctrl + Shift + 右クリック
+            epMoveCtrlShiftRDblClick = 53,    // Ctrl + Shift + 右ダブルクリック
+            epStopRedrawWnd = 54,             // ウインドウの再描画を待つ
+            epStopGetText = 55,               // 編集用テキストボックスの値取得
+            epStopGetLc = 56,                 // 編集用テキストボックスの行数取得
+            epStopClonMouse = 57,             // クローンマウス
+            epStopMouseCalc = 58,             // マウスの座標計算
+            epStopMousePos = 59,              // マウスの座標計算
+            epStopClonWnd = 60,               // クローンウインドウ
+            epStopJoinEsq = 63,               // エスケープシーケンスでの結合
+            epStopIfStmt = 64,                // IFステートメント条件
+            epStopEsqStr = 66,                // エスケープシーケンスに渡されている文字列
+            epStopLabel = 67,                 // 行ラベル定義
+            epStopEsqXXX = 68,                // エスケープシーケンス代入変数
+            epStopGoto = 69,                  // GOTOステートメント
+            epStopScrShot = 71,               // スクリーンショット
+            epStopSsCmpS = 72,                // スクリーンショット比較開始
+            epStopSSrectC = 73,               // 切り取りスクリーンショット比較
+            epStopSScmpAll = 74,              // 全体スクリーンショット比較
+            epStopLogStp = 75,                // LOGの停止
+            epStopWttp = 106,                 // コントロールのプロパティ値が変わるまで待機
+            epStopHold = 107,                 // 処理を停止する
+            epStopFileDel = 108,              // ファイル削除
+            epStopDirDel = 109,               // フォルダ削除
+            epStopGetCsvLc = 110,             // CSVの行数取得
+            epStopOpenDir = 111,              // フォルダを開く
+            epStopOpenFile = 112,             // ファイル開く
+            epStopFileCopy = 113,             // ファイルコピー
+            epStopFileMove = 114,             // ファイル移動
+            epStopCsvLineGet = 115,           // 行読み込み
+            epStopPathEx = 116,               // パスが存在するか
+            epStopRegCmp = 117,               // レジストリ更新
+            epStopExecEtry = 118,             // エントリー実行
+            epStopMnic = 121,                 // ニーモニック停止
+            epStopStrCat = 122,               // 文字列連結
+            epStopCsvGet = 123,               // CSVファイル内容取得
+        }
+        /// <summary>
+        /// イベントマネージャ WEイベント
+        /// </summary>
+        public enum EMWE
+        {
+            epWaitRedrawWindow = 1,     // ウインドウの再描画を一定時間待つ
+            epMCsv = 30,                // ニーモニック指定CSVファイル内容取得
+            epEqCtrlPt = 43,            // コントロールのプロパティ値一致確認
+        }
+        /// <summary>
+        /// イベントマネージャ CMイベント
+        /// </summary>
+        public enum EMCM
+        {
+            epOther = 0,     // その他(キー入力)
+        }
+        /// <summary>
+        /// イベントマネージャ その他イベント
+        /// </summary>
+        public enum EMETC
+        {
+            epNone = 0,     // なし
+        }
     }
 }

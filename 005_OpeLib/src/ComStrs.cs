@@ -175,6 +175,37 @@ namespace OpeLib
 			"座標S8へジャンプ",    // JUMP_POSS8
 			"座標S9へジャンプ",    // JUMP_POSS9
 			"座標S10へジャンプ",    // JUMP_POSS10
+			"方向線でマウス移動",    // Line
+			"方向線で移動 左ボタン押す",    // LineLDown
+			"方向線で移動 左ボタン離す",    // LineLUp
+			"方向線で移動 左クリック",    // LineLClick
+			"方向線で移動 左ダブルクリック",    // LineLDblClick
+			"方向線で移動 右ボタン押す",    // LineRDown
+			"方向線で移動 右ボタン離す",    // LineRUp
+			"方向線で移動 右クリック",    // LineRClick
+			"方向線で移動 右ダブルクリック",    // LineRDblClick
+			"方向線で移動 スクロール",    // LineScroll
+			"方向線で移動 一括",    // Batch
+			"回転線でマウス移動",    // Spiral
+			"回転線で移動 左ボタン押す",    // SpiralLDown
+			"回転線で移動 左ボタン離す",    // SpiralLUp
+			"回転線で移動 左クリック",    // SpiralLClick
+			"回転線で移動 左ダブルクリック",    // SpiralLDblClick
+			"回転線で移動 右ボタン押す",    // SpiralRDown
+			"回転線で移動 右ボタン離す",    // SpiralRUp
+			"回転線で移動 右クリック",    // SpiralRClick
+			"回転線で移動 右ダブルクリック",    // SpiralRDblClick
+			"回転線で移動 スクロール",    // SpiralScroll
+			"回転線(低速)でマウス移動",    // SpiralSlow
+			"回転線(低速)で移動 左ボタン押す",    // SpiralSlowLDown
+			"回転線(低速)で移動 左ボタン離す",    // SpiralSlowLUp
+			"回転線(低速)で移動 左クリック",    // SpiralSlowLClick
+			"回転線(低速)で移動 左ダブルクリック",    // SpiralSlowLDblClick
+			"回転線(低速)で移動 右ボタン押す",    // SpiralSlowRDown
+			"回転線(低速)で移動 右ボタン離す",    // SpiralSlowRUp
+			"回転線(低速)で移動 右クリック",    // SpiralSlowRClick
+			"回転線(低速)で移動 右ダブルクリック",    // SpiralSlowRDblClick
+			"回転線(低速)で移動 スクロール",    // SpiralSlowScroll
 		};
 
 		/// <summary>
@@ -391,6 +422,24 @@ namespace OpeLib
 		};
 
 		/// <summary>
+		/// ｳｨﾝﾄﾞｳﾒﾆｭｰ（未起動時の表示と、ﾀｲﾄﾙに付けるｱｸｾｽｷｰ）
+		/// </summary>
+		public const string OPESETKB1_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞ編集1)";
+		public const string OPESETKB1_MENUSTRING = "(&1)";
+		public const string OPESETKB2_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞ編集2)";
+		public const string OPESETKB2_MENUSTRING = "(&2)";
+		public const string OPESETKB3_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞ編集3)";
+		public const string OPESETKB3_MENUSTRING = "(&3)";
+		public const string OPESETKB4_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞ編集4)";
+		public const string OPESETKB4_MENUSTRING = "(&4)";
+		public const string OPESETKB5_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞ編集5)";
+		public const string OPESETKB5_MENUSTRING = "(&5)";
+		public const string SWKBDSCOPESETKB_EMPTYSTRING = "(ｷｰﾎﾞｰﾄﾞｽｷｬﾝ)";
+		public const string SWKBDSCANOPESETKB_MENUSTRING = "(&K)";
+		public const string SWSCROPESETKB_EMPTYSTRING = "(画面ｽｷｬﾝ)";
+		public const string SWSCROPESETKB_MENUSTRING = "(&G)";
+
+		/// <summary>
 		/// スイッチの動作種別（添字は _SwtichActionType）
 		/// </summary>
 		public static readonly string[] strsSwtichActionType = {
@@ -488,6 +537,131 @@ namespace OpeLib
 			{ "CTRL", "Ctrl" },
 			{ "ALT", "Alt" },
 			{ "WIN", "Win" },
+		};
+
+		/// <summary>
+		/// ｷｰ操作画面のｷｰﾎﾞﾀﾝ（5列×31行、添字はﾎﾞﾀﾝ番号）のｷｰｺｰﾄﾞ名：修飾なし／Ctrlのみ
+		/// 空文字のﾎﾞﾀﾝは無効。ｷｰｺｰﾄﾞ名は画面ｷｰﾎﾞｰﾄﾞのｷｰｺｰﾄﾞ一覧の名前。
+		/// </summary>
+		public static readonly string[] strsKeyCodeNormal = {
+			"a", "b", "c", "d", "e",
+			"f", "g", "h", "i", "j",
+			"k", "l", "m", "n", "o",
+			"p", "q", "r", "s", "t",
+			"u", "v", "w", "x", "y",
+			"z", "-", "^", "\\", "@",
+			"[", ";", ":", "]", ",",
+			".", "/", "SPACE", "Enter", "BackSpace",
+			"1", "2", "3", "4", "5",
+			"6", "7", "8", "9", "0",
+			"Esc", "Tab", "英数", "半角/全角", "App",
+			"Insert", "Delete", "Home", "End", "PageUp",
+			"PageDown", "↑", "↓", "←", "→",
+			"F1", "F2", "F3", "F4", "F5",
+			"F6", "F7", "F8", "F9", "F10",
+			"F11", "F12", "PrintScreen", "ScrollLock", "Pause",
+			"無変換", "変換", "カタカナひらがな", "NumLock", "Ent(ﾃﾝｷｰ)",
+			"0(ﾃﾝｷｰ)", "1(ﾃﾝｷｰ)", "2(ﾃﾝｷｰ)", "3(ﾃﾝｷｰ)", "4(ﾃﾝｷｰ)",
+			"5(ﾃﾝｷｰ)", "6(ﾃﾝｷｰ)", "7(ﾃﾝｷｰ)", "8(ﾃﾝｷｰ)", "9(ﾃﾝｷｰ)",
+			"+(ﾃﾝｷｰ)", "-(ﾃﾝｷｰ)", "*(ﾃﾝｷｰ)", "/(ﾃﾝｷｰ)", ".(ﾃﾝｷｰ)",
+			"ｱ", "ｲ", "ｳ", "ｴ", "ｵ",
+			"ｶ", "ｷ", "ｸ", "ｹ", "ｺ",
+			"ｻ", "ｼ", "ｽ", "ｾ", "ｿ",
+			"ﾀ", "ﾁ", "ﾂ", "ﾃ", "ﾄ",
+			"ﾅ", "ﾆ", "ﾇ", "ﾈ", "ﾉ",
+			"ﾊ", "ﾋ", "ﾌ", "ﾍ", "ﾎ",
+			"ﾏ", "ﾐ", "ﾑ", "ﾒ", "ﾓ",
+			"ﾔ", "ﾕ", "ﾖ", "ﾞ", "ﾟ",
+			"ﾗ", "ﾘ", "ﾙ", "ﾚ", "ﾛ",
+			"ﾜ", "ﾝ", "FEP-ON", "FEP-OFF", "",
+		};
+
+		/// <summary>
+		/// ｷｰ操作画面のｷｰｺｰﾄﾞ名：Shift（Shift+Ctrl、Shift+Alt も）
+		/// </summary>
+		public static readonly string[] strsKeyCodeShift = {
+			"A", "B", "C", "D", "E",
+			"F", "G", "H", "I", "J",
+			"K", "L", "M", "N", "O",
+			"P", "Q", "R", "S", "T",
+			"U", "V", "W", "X", "Y",
+			"Z", "", "", "", "",
+			"!", "\"", "#", "$", "%",
+			"&", "'", "(", ")", "=",
+			"~", "|", "`", "{", "*",
+			"}", "<", ">", "?", "_",
+			"SPACE", "Enter", "BackSpace", "Esc", "Tab",
+			"Insert", "Delete", "Home", "End", "PageUp",
+			"PageDown", "↑", "↓", "←", "→",
+			"F1", "F2", "F3", "F4", "F5",
+			"F6", "F7", "F8", "F9", "F10",
+			"F11", "F12", "ｦ", "ｧ", "ｨ",
+			"ｩ", "ｪ", "ｫ", "ｯ", "ｬ",
+			"ｭ", "ｮ", "｢", "｣", "､",
+			"｡", "･", "ｰ", "", "",
+			"", "", "", "", "",
+		};
+
+		/// <summary>
+		/// ｷｰ操作画面のｷｰｺｰﾄﾞ名：Ctrl+Alt
+		/// </summary>
+		public static readonly string[] strsKeyCodeCtrlAlt = {
+			"a", "b", "c", "d", "e",
+			"f", "g", "h", "i", "j",
+			"k", "l", "m", "n", "o",
+			"p", "q", "r", "s", "t",
+			"u", "v", "w", "x", "y",
+			"z", "", "", "", "",
+			"1", "2", "3", "4", "5",
+			"6", "7", "8", "9", "0",
+			"SPACE", "Enter", "BackSpace", "Esc", "Tab",
+			"Insert", "Delete", "Home", "End", "PageUp",
+			"PageDown", "↑", "↓", "←", "→",
+			"F1", "F2", "F3", "F4", "F5",
+			"F6", "F7", "F8", "F9", "F10",
+			"F11", "F12", "", "", "",
+		};
+
+		/// <summary>
+		/// ｷｰ操作画面のｷｰｺｰﾄﾞ名：Shift+Ctrl+Alt
+		/// </summary>
+		public static readonly string[] strsKeyCodeShiftCtrlAlt = {
+			"A", "B", "C", "D", "E",
+			"F", "G", "H", "I", "J",
+			"K", "L", "M", "N", "O",
+			"P", "Q", "R", "S", "T",
+			"U", "V", "W", "X", "Y",
+			"Z", "", "", "", "",
+			"1", "2", "3", "4", "5",
+			"6", "7", "8", "9", "0",
+			"SPACE", "Enter", "BackSpace", "Esc", "Tab",
+			"Insert", "Delete", "Home", "End", "PageUp",
+			"PageDown", "↑", "↓", "←", "→",
+			"F1", "F2", "F3", "F4", "F5",
+			"F6", "F7", "F8", "F9", "F10",
+			"F11", "F12", "", "", "",
+		};
+
+		/// <summary>
+		/// 仮想ｷｰｺｰﾄﾞ（添字は Keys の値）からｷｰｺｰﾄﾞ名への変換表（直接打鍵入力用、名前のないｷｰは空文字）
+		/// </summary>
+		public static readonly string[] strsVKeyRome = {
+			"", "", "", "", "", "", "", "", "BackSpace", "Tab", "", "", "", "Enter", "", "",    // 0x00-0x0F
+			"SHIFT", "CTRL", "ALT", "Pause", "CAPS", "カタカナひらがな", "", "", "", "半角/全角", "", "Esc", "変換", "無変換", "", "",    // 0x10-0x1F
+			"SPACE", "PageUp", "PageDown", "End", "Home", "←", "↑", "→", "↓", "", "", "", "PrintScreen", "Insert", "Delete", "",    // 0x20-0x2F
+			"0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "", "", "", "", "", "",    // 0x30-0x3F
+			"", "a", "b", "c", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o",    // 0x40-0x4F
+			"p", "q", "r", "s", "t", "u", "v", "w", "x", "y", "z", "WIN", "WIN", "App", "", "",    // 0x50-0x5F
+			"0(ﾃﾝｷｰ)", "1(ﾃﾝｷｰ)", "2(ﾃﾝｷｰ)", "3(ﾃﾝｷｰ)", "4(ﾃﾝｷｰ)", "5(ﾃﾝｷｰ)", "6(ﾃﾝｷｰ)", "7(ﾃﾝｷｰ)", "8(ﾃﾝｷｰ)", "9(ﾃﾝｷｰ)", "*(ﾃﾝｷｰ)", "+(ﾃﾝｷｰ)", ",(ﾃﾝｷｰ)", "-(ﾃﾝｷｰ)", ".(ﾃﾝｷｰ)", "/(ﾃﾝｷｰ)",    // 0x60-0x6F
+			"F1", "F2", "F3", "F4", "F5", "F6", "F7", "F8", "F9", "F10", "F11", "F12", "F13", "F14", "F15", "F16",    // 0x70-0x7F
+			"F17", "F18", "F19", "F20", "F21", "F22", "F23", "F24", "", "", "", "", "", "", "", "",    // 0x80-0x8F
+			"NumLock", "ScrollLock", "", "", "", "", "", "", "", "", "", "", "", "", "", "",    // 0x90-0x9F
+			"SHIFT", "SHIFT", "CTRL", "CTRL", "ALT", "ALT", "", "", "", "", "", "", "", "", "", "",    // 0xA0-0xAF
+			"", "", "", "", "", "", "", "", "", "", ":", ";", ",", "-", ".", "/",    // 0xB0-0xBF
+			"@", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "",    // 0xC0-0xCF
+			"", "", "", "", "", "", "", "", "", "", "", "[", "\\", "]", "^", "",    // 0xD0-0xDF
+			"", "", "\\", "", "", "", "", "", "", "", "", "", "", "", "", "",    // 0xE0-0xEF
+			"英数", "", "カタカナひらがな", "半角/全角", "半角/全角", "", "", "", "", "", "", "", "", "", "", "",    // 0xF0-0xFF
 		};
 	}
 }

@@ -110,6 +110,13 @@ namespace OpeLib
         //フック用定数
         public const int WH_KEYBOARD_LL = 13;	// グローバルキーボードフック
 
+        //設定画面(OpeSetMgr)から子ウィンドウ(OpeSetKb/OpeSetSw)へのメッセージ(ComMsg.MSG_SET_*)
+        public const int WM_SUB_CLOSE_ALL_WINDOW_NOTICE = ComMsg.MSG_SET_CLOSE_SELF;	// 終了通知
+        public const int WM_SUB_GET_CLOSE_STATE = ComMsg.MSG_SET_GET_CLOSESTATE;		// 終了結果取得(_CloseState)
+        public const int WM_SUB_SAVE_CHECK_NOTICE = ComMsg.MSG_SET_SAVE_SELF;			// 保存確認通知
+        public const int WM_SUB_GET_SAVE_STATE = ComMsg.MSG_SET_GET_SAVESTATE;			// 保存結果取得(_SaveState)
+        public const int WM_SUB_UPDATE_SETINFO_SELF_OPE = ComMsg.MSG_SET_UPDATE_SETINFO;	// 設定情報更新通知
+
         /* ***** Win32API */
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace OpeLib
     {
         public string m_strSaveFileName;
         public bool m_bOverWrite;
-        private string m_strDefaultFileName;
+        protected string m_strDefaultFileName;
         private bool m_bAutoIme;
 
         private System.ComponentModel.IContainer components = null;

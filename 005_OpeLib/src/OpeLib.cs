@@ -301,6 +301,41 @@ namespace OpeLib
 		JUMP_POSS10,                //v2.1.0.0 Ope+ 追加
 
 		/// <summary>
+		/// OpeKB のマウスエミュレーション（方向線を回して選び、その向きへ動かす）。
+		/// </summary>
+		Line,                       // 方向線でマウス移動
+		LineLDown,                  // 方向線で移動 左ボタン押す
+		LineLUp,                    // 方向線で移動 左ボタン離す
+		LineLClick,                 // 方向線で移動 左クリック
+		LineLDblClick,              // 方向線で移動 左ダブルクリック
+		LineRDown,                  // 方向線で移動 右ボタン押す
+		LineRUp,                    // 方向線で移動 右ボタン離す
+		LineRClick,                 // 方向線で移動 右クリック
+		LineRDblClick,              // 方向線で移動 右ダブルクリック
+		LineScroll,                 // 方向線で移動 スクロール
+		Batch,                      // 方向線で移動 一括
+		Spiral,                     // 回転線でマウス移動
+		SpiralLDown,                // 回転線で移動 左ボタン押す
+		SpiralLUp,                  // 回転線で移動 左ボタン離す
+		SpiralLClick,               // 回転線で移動 左クリック
+		SpiralLDblClick,            // 回転線で移動 左ダブルクリック
+		SpiralRDown,                // 回転線で移動 右ボタン押す
+		SpiralRUp,                  // 回転線で移動 右ボタン離す
+		SpiralRClick,               // 回転線で移動 右クリック
+		SpiralRDblClick,            // 回転線で移動 右ダブルクリック
+		SpiralScroll,               // 回転線で移動 スクロール
+		SpiralSlow,                 // 回転線(低速)でマウス移動
+		SpiralSlowLDown,            // 回転線(低速)で移動 左ボタン押す
+		SpiralSlowLUp,              // 回転線(低速)で移動 左ボタン離す
+		SpiralSlowLClick,           // 回転線(低速)で移動 左クリック
+		SpiralSlowLDblClick,        // 回転線(低速)で移動 左ダブルクリック
+		SpiralSlowRDown,            // 回転線(低速)で移動 右ボタン押す
+		SpiralSlowRUp,              // 回転線(低速)で移動 右ボタン離す
+		SpiralSlowRClick,           // 回転線(低速)で移動 右クリック
+		SpiralSlowRDblClick,        // 回転線(低速)で移動 右ダブルクリック
+		SpiralSlowScroll,           // 回転線(低速)で移動 スクロール
+
+		/// <summary>
 		/// MAX_VALUE keeps counting every member, including the appended groups.
 		/// </summary>
 		MAX_VALUE                   // 総数
@@ -395,6 +430,9 @@ namespace OpeLib
 		/// </summary>
 		WIN_VISTA = 8,
 		WIN_7 = 9,
+		WIN8_X86,
+		WIN8_X64,
+		WIN7_X86,
 		MAX_VALUE
 	}
 
@@ -554,6 +592,8 @@ namespace OpeLib
 		EXEC_MENU,                      // ファンクションメニューの起動
 		MOUSE,                          // マウス操作機能
 		SCAN_KBD,                       // スキャンキーボード
+		SW_ACTION,                      // スイッチ切替操作
+		SCAN_TYPE,                      // 走査形式
 		MAX_VALUE                       // 総数
 	}
 

@@ -112,4 +112,18 @@ namespace OpeLib
         public uint cbData;
         public IntPtr lpData;
     }
+
+    /// <summary>
+    /// SAPI の品詞(SPPARTOFSPEECH)。ユーザ辞書の iPartOfSpeech の値
+    /// </summary>
+    public enum CS_SPPARTOFSPEECH
+    {
+        SPPS_NotOverriden = -1,
+        SPPS_Unknown = 0,
+        SPPS_Noun = 0x1000,
+        SPPS_Verb = 0x2000,
+        SPPS_Modifier = 0x3000,
+        SPPS_Function = 0x4000,
+        SPPS_Interjection = 0x5000
+    }
 }

@@ -350,7 +350,7 @@ namespace OpeSetKb
             // writes the type, but both refresh the controls and preview.
             if (this.radioButtonStringOnly.Checked == true)
             {
-                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_ONLY;
+                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.STRONLY;
             }
             SetKeyTopGrpEnabled();
 
@@ -363,7 +363,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonImageOnly.Checked == true)
             {
-                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.IMAGE_ONLY;
+                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.IMGONLY;
             }
             SetKeyTopGrpEnabled();
 
@@ -376,7 +376,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonImageStringR.Checked == true)
             {
-                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_IMAGE_W;
+                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.MIXR;
             }
             SetKeyTopGrpEnabled();
 
@@ -389,7 +389,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonImageStringD.Checked == true)
             {
-                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_IMAGE_H;
+                m_DispKeyInfo.iKeyTopType = (int)_KeyTopViewType.MIXB;
             }
             SetKeyTopGrpEnabled();
 
@@ -436,7 +436,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonDispString.Checked == true)
             {
-                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.DISPSTRING;
+                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.VIEWSTR;
             }
             SetReadGrpEnabled();
 
@@ -449,7 +449,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonRecordFile.Checked == true)
             {
-                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.RECORD;
+                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.WAV;
             }
             SetReadGrpEnabled();
 
@@ -462,7 +462,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonReadString.Checked == true)
             {
-                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.READSTRING;
+                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.READSTR;
             }
             SetReadGrpEnabled();
 
@@ -475,7 +475,7 @@ namespace OpeSetKb
         {
             if (this.radioButtonNotRead.Checked == true)
             {
-                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.NOTREAD;
+                m_DispKeyInfo.iReadType = (int)_KeyTopReadType.NONE;
             }
             SetReadGrpEnabled();
 
@@ -818,13 +818,13 @@ namespace OpeSetKb
                 // 設定が変更されていたら保存を行います。   
                 //  ｷｰﾄｯﾌﾟの表示切替の対応
                 if (this.radioButtonStringOnly.Checked)
-                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_ONLY;
+                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.STRONLY;
                 else if (this.radioButtonImageOnly.Checked)
-                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.IMAGE_ONLY;
+                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.IMGONLY;
                 else if (this.radioButtonImageStringR.Checked)
-                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_IMAGE_W;
+                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.MIXR;
                 else if (this.radioButtonImageStringD.Checked)
-                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.TEXT_IMAGE_H;
+                    m_KeyInfo.iKeyTopType = (int)_KeyTopViewType.MIXB;
 
                 // Fields that the chosen mode does not use are stored cleared. After a text-only
                 // save the image path becomes empty, so switching back to an image later counts as
@@ -853,13 +853,13 @@ namespace OpeSetKb
 
                 //  ﾀｯﾁｷｰの読み上げ切替＆読み上げしないの対応
                 if (this.radioButtonDispString.Checked)
-                    m_KeyInfo.iReadType = (int)_KeyTopReadType.DISPSTRING;
+                    m_KeyInfo.iReadType = (int)_KeyTopReadType.VIEWSTR;
                 else if (this.radioButtonRecordFile.Checked)
-                    m_KeyInfo.iReadType = (int)_KeyTopReadType.RECORD;
+                    m_KeyInfo.iReadType = (int)_KeyTopReadType.WAV;
                 else if (this.radioButtonReadString.Checked)
-                    m_KeyInfo.iReadType = (int)_KeyTopReadType.READSTRING;
+                    m_KeyInfo.iReadType = (int)_KeyTopReadType.READSTR;
                 else if (this.radioButtonNotRead.Checked)
-                    m_KeyInfo.iReadType = (int)_KeyTopReadType.NOTREAD;
+                    m_KeyInfo.iReadType = (int)_KeyTopReadType.NONE;
 
                 // Read text is kept only for custom-text reading, and the wave path only for a
                 // recording, for the same reason.
@@ -920,16 +920,16 @@ namespace OpeSetKb
                 // There is no default case. An unknown type leaves the radio buttons as they were.
                 switch ((_KeyTopViewType)m_KeyInfo.iKeyTopType)
                 {
-                    case _KeyTopViewType.TEXT_ONLY:
+                    case _KeyTopViewType.STRONLY:
                         radioButtonStringOnly.Checked = true;
                         break;
-                    case _KeyTopViewType.IMAGE_ONLY:
+                    case _KeyTopViewType.IMGONLY:
                         radioButtonImageOnly.Checked = true;
                         break;
-                    case _KeyTopViewType.TEXT_IMAGE_W:
+                    case _KeyTopViewType.MIXR:
                         radioButtonImageStringR.Checked = true;
                         break;
-                    case _KeyTopViewType.TEXT_IMAGE_H:
+                    case _KeyTopViewType.MIXB:
                         radioButtonImageStringD.Checked = true;
                         break;
                 }
@@ -944,16 +944,16 @@ namespace OpeSetKb
 
                 switch ((_KeyTopReadType)m_KeyInfo.iReadType)
                 {
-                    case _KeyTopReadType.DISPSTRING:
+                    case _KeyTopReadType.VIEWSTR:
                         radioButtonDispString.Checked = true;
                         break;
-                    case _KeyTopReadType.RECORD:
+                    case _KeyTopReadType.WAV:
                         radioButtonRecordFile.Checked = true;
                         break;
-                    case _KeyTopReadType.READSTRING:
+                    case _KeyTopReadType.READSTR:
                         radioButtonReadString.Checked = true;
                         break;
-                    case _KeyTopReadType.NOTREAD:
+                    case _KeyTopReadType.NONE:
                         radioButtonNotRead.Checked = true;
                         break;
                 }
@@ -1048,7 +1048,7 @@ namespace OpeSetKb
 
                 // ｷｰﾄｯﾌﾟのｺﾝﾄﾛｰﾙの変更されていないかの確認。
 
-                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.TEXT_ONLY)
+                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.STRONLY)
                 {
                     // 文字のみﾗｼﾞｵが変更されていないかの確認。
                     if (!this.radioButtonStringOnly.Checked || !m_KeyInfo.strViewText.Equals(this.textBoxStringDisp.Text))
@@ -1056,7 +1056,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.IMAGE_ONLY)
+                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.IMGONLY)
                 {
                     // 画像のみﾗｼﾞｵが変更されていないかの確認。
                     if (!this.radioButtonImageOnly.Checked || !m_KeyInfo.strImgFilePath.Equals(this.textBoxImageFileName.Text))
@@ -1064,7 +1064,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.TEXT_IMAGE_W)
+                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.MIXR)
                 {
                     // 画像+文字(右)ﾗｼﾞｵと表示文字が変更されていないかの確認。
                     if (!this.radioButtonImageStringR.Checked 
@@ -1074,7 +1074,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.TEXT_IMAGE_H)
+                if (m_KeyInfo.iKeyTopType == (int)_KeyTopViewType.MIXB)
                 {
                     // 画像+文字(下)ﾗｼﾞｵと表示文字が変更されていないかの確認。
                     if (!this.radioButtonImageStringD.Checked 
@@ -1086,7 +1086,7 @@ namespace OpeSetKb
                 }
                 // Edging counts only when the committed type shows an image, matching SaveKeyInfo,
                 // which stores false for text-only.
-                if (m_KeyInfo.iKeyTopType != (int)_KeyTopViewType.TEXT_ONLY 
+                if (m_KeyInfo.iKeyTopType != (int)_KeyTopViewType.STRONLY 
                     && m_KeyInfo.bEdging != this.checkBoxHemming.Checked)
                 {
                     // 型抜きが変更されていないかの確認。
@@ -1096,7 +1096,7 @@ namespace OpeSetKb
 
                 // ｷｰﾄｯﾌﾟの読み上げのコントロールの変更されていないかの確認。
 
-                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.DISPSTRING)
+                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.VIEWSTR)
                 {
                     // 表示文字ﾗｼﾞｵが変更されていないかの確認。
                     if (!this.radioButtonDispString.Checked)
@@ -1104,7 +1104,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.RECORD)
+                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.WAV)
                 {
                     // 録音ﾌｧｲﾙﾗｼﾞｵと録音ﾌｧｲﾙ名が変更されていないかの確認。
                     if (!this.radioButtonRecordFile.Checked 
@@ -1113,7 +1113,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.READSTRING)
+                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.READSTR)
                 {
                     // 読み上げ文字ﾗｼﾞｵと表示文字が変更されていないかの確認。
                     if (!this.radioButtonReadString.Checked 
@@ -1122,7 +1122,7 @@ namespace OpeSetKb
                         return true;
                     }
                 }
-                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.NOTREAD)
+                if (m_KeyInfo.iReadType == (int)_KeyTopReadType.NONE)
                 {
                     // ｷｰ操作区分が読み上げしないで、読み上げしないが選択されていないか確認します。
                     if (!this.radioButtonNotRead.Checked)

@@ -19,103 +19,103 @@ namespace OpeSetKb {
 
         // 操作テーブル
         object[,] objsMoveOpeList = new object[,] {
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveLeft },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveRight },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveLeftUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveRightUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveRightDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveLeftDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookL },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookU },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookR },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookD },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveFourLeft },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveFourUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveFourRight },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveFourDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookLD },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveStickyLeft },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveStickyUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveStickyRight },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveStickyDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookWestD },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookWestU },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookWestL},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookWestR },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookNorthR },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookNorthL },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookSouthR },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookSouthL},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveHookRD },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointMoveCenter },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointWheelUp },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointWheelDown },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointWheelLeft },
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointWheelRight },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_UP_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_UP_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.HMOVE_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.HMOVE_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.HMOVE_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.HMOVE_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.LMOVE_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.LMOVE_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.LMOVE_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.LMOVE_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.MOVE_DIR },
+			{ _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_LEFT},
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_UP_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_UP_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_LEFT},
+			{ _OperationEventType.MOUSE, _MouseEventType.REVERSE },
+			{ _OperationEventType.MOUSE, _MouseEventType.STOP },
+			{ _OperationEventType.MOUSE, _MouseEventType.SPEED_UP },
+			{ _OperationEventType.MOUSE, _MouseEventType.SPEED_DOWN },
+			{ _OperationEventType.MOUSE, _MouseEventType.ROUND_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.ROUND_RIGHT },
 		};
 
         // 操作テーブル
         object[,] objsButtonOpeList = new object[,] {
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonSwitch },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonL },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonLStep2 },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonLStep },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonLDouble },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonM },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonMStep2 },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonR },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonRStep2 },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonRStep },
-			{ _OperationEventType.ctmouse, _MouseEventType.mouseButtonPush },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_BOTH },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT_SHIFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.PR_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.DBLCLICK_LEFT },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_CENTER },
+			{ _OperationEventType.MOUSE, _MouseEventType.PR_BOTH },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.DBLCLICK_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.PR_RIGHT },
+			{ _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT_PAUSE },
 		};
 
         // 操作テーブル
         object[,] objsJumpOpeList = new object[,] {
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint1},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint2},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint3},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint4},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint5},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint6},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint7},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint8},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint9},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint10},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint11},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint12},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint13},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint14},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint15},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint16},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint17},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint18},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint19},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint20},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint21},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint22},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint23},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint24},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint25},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint26},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint27},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint28},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint29},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpPoint30},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpSelectiveMove},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpWheelDown},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpWheelUp},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpNotMove},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpNotButton},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpWheelLeft},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpWheelRight},
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpLowWheelUp},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS1},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS2},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS3},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS4},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS5},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS6},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS7},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS8},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS9},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS10},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS11},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS12},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS13},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS14},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS15},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS16},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS17},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS18},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS19},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS20},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS21},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS22},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS23},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS24},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS25},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS26},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS27},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS28},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS29},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_POS30},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_TOP_LEFT},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_TOP_RIGHT},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_BOTTOM_LEFT},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_BOTTOM_RIGHT},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_CENTER},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU},
+			{ _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD},
 		};
 
         // 操作テーブル
         object[,] objsAnotherList = new object[,] {
-			{ _OperationEventType.ctmouse, _MouseEventType.mousePointJumpLowWheelDown},
+			{ _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START},
 		};
 
         private System.ComponentModel.IContainer components = null;
@@ -481,7 +481,7 @@ namespace OpeSetKb {
                 else if (radioButtonPointMove.Checked) {
                     // The pixel move has no table of its own. Its event type is fixed, and the
                     // distance comes from the two number boxes.
-                    info.iEventIndex = (int)_MouseEventType.mousePointMovePixel;
+                    info.iEventIndex = (int)_MouseEventType.MOVE_DOT;
                     info.iX = (int)numericUpDownPointX.Value;
                     info.iY = (int)numericUpDownPointY.Value;
                 }
@@ -493,7 +493,7 @@ namespace OpeSetKb {
                 }
                 // The format template receives the event index, X and Y, in that order. On any
                 // failure the error is logged and an empty string is returned.
-                strMngEvent = string.Format(ComStrs.strsMixEventMngType[(int)_MixEventMngType.MouseOperation],
+                strMngEvent = string.Format(ComStrs.strsMixEventMngType[(int)_MixEventType.MOUSE],
 									info.iEventIndex, info.iX, info.iY);
             }
             catch (Exception error) {
@@ -548,12 +548,12 @@ namespace OpeSetKb {
         private void SetJumpPosInfo() {
             try {
                 // ジャンプ位置の場合はジャンプ座標表示
-                if ((_MouseEventType)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] >= _MouseEventType.mousePointJumpPoint1
-                    && (_MouseEventType)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] <= _MouseEventType.mousePointJumpPoint30) {
+                if ((_MouseEventType)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] >= _MouseEventType.JUMP_POS1
+                    && (_MouseEventType)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] <= _MouseEventType.JUMP_POS30) {
                     // This relies on JumpPoint1 through JumpPoint30 being consecutive enum values.
                     // For example, JumpPoint5 gives index 4 into stsJumpPosInfo, which must hold
                     // at least 30 entries.
-                    int iJumpIndex = (int)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] - (int)_MouseEventType.mousePointJumpPoint1;
+                    int iJumpIndex = (int)objsJumpOpeList[comboBoxExJump.SelectedIndex, 1] - (int)_MouseEventType.JUMP_POS1;
                     PosInfo posJumpInfo = Program.s_ssiBase.stsJumpPosInfo[iJumpIndex];
 
                     // 表示

@@ -167,7 +167,7 @@ namespace OpeSetKb
 			else
 			{
 				// This window's own entry is disabled. The scan entries below have no such check.
-				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.OpeSetKb1)
+				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.KBD1)
 					ToolStripMenuItemOpeSetKb1.Enabled = false;
 				else
 					ToolStripMenuItemOpeSetKb1.Enabled = true;
@@ -182,7 +182,7 @@ namespace OpeSetKb
 			}
 			else
 			{
-				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.OpeSetKb2)
+				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.KBD2)
 					ToolStripMenuItemOpeSetKb2.Enabled = false;
 				else
 					ToolStripMenuItemOpeSetKb2.Enabled = true;
@@ -197,7 +197,7 @@ namespace OpeSetKb
 			}
 			else
 			{
-				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.OpeSetKb3)
+				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.KBD3)
 					ToolStripMenuItemOpeSetKb3.Enabled = false;
 				else
 					ToolStripMenuItemOpeSetKb3.Enabled = true;
@@ -212,7 +212,7 @@ namespace OpeSetKb
 			}
 			else
 			{
-				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.OpeSetKb4)
+				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.KBD4)
 					ToolStripMenuItemOpeSetKb4.Enabled = false;
 				else
 					ToolStripMenuItemOpeSetKb4.Enabled = true;
@@ -227,7 +227,7 @@ namespace OpeSetKb
 			}
 			else
 			{
-				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.OpeSetKb5)
+				if (Program.s_WndMenuItemType == OpeLib._WndMenuItemType.KBD5)
 					ToolStripMenuItemOpeSetKb5.Enabled = false;
 				else
 					ToolStripMenuItemOpeSetKb5.Enabled = true;
@@ -608,7 +608,7 @@ namespace OpeSetKb
 		private void CommandOpeSetup()
 		{
 			//ナビ設定
-			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.SetupTitle].hWnd);
+			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.SETUP].hWnd);
 		}
 		
 		private void CommandOpeSetKb(OpeLib._WndMenuItemType eKbNo)
@@ -620,13 +620,13 @@ namespace OpeSetKb
 		private void CommandOpeSetSwKbdScan()
 		{
 			//鍵盤ｽｷｬﾝｽｲｯﾁ編集
-			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.SetKbdScan].hWnd);
+			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.KBDSCAN].hWnd);
 		}
 
 		private void CommandOpeSetSwScrScan()
 		{
 			//画面ｽｷｬﾝｽｲｯﾁ編集
-			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.SetSwScrScan].hWnd);
+			OpeLib.ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)OpeLib._WndMenuItemType.SCRSCAN].hWnd);
 		}
 
 		private void CommandAllClose()
@@ -730,27 +730,27 @@ namespace OpeSetKb
 
 		private void ToolStripMenuItemOpeSetKb1_Click(object sender, EventArgs e)
 		{
-			CommandOpeSetKb(OpeLib._WndMenuItemType.OpeSetKb1);
+			CommandOpeSetKb(OpeLib._WndMenuItemType.KBD1);
 		}
 
 		private void ToolStripMenuItemOpeSetKb2_Click(object sender, EventArgs e)
 		{
-			CommandOpeSetKb(OpeLib._WndMenuItemType.OpeSetKb2);
+			CommandOpeSetKb(OpeLib._WndMenuItemType.KBD2);
 		}
 
 		private void ToolStripMenuItemOpeSetKb3_Click(object sender, EventArgs e)
 		{
-			CommandOpeSetKb(OpeLib._WndMenuItemType.OpeSetKb3);
+			CommandOpeSetKb(OpeLib._WndMenuItemType.KBD3);
 		}
 
 		private void ToolStripMenuItemOpeSetKb4_Click(object sender, EventArgs e)
 		{
-			CommandOpeSetKb(OpeLib._WndMenuItemType.OpeSetKb4);
+			CommandOpeSetKb(OpeLib._WndMenuItemType.KBD4);
 		}
 
 		private void ToolStripMenuItemOpeSetKb5_Click(object sender, EventArgs e)
 		{
-			CommandOpeSetKb(OpeLib._WndMenuItemType.OpeSetKb5);
+			CommandOpeSetKb(OpeLib._WndMenuItemType.KBD5);
 		}
 
 		private void ToolStripMenuItemOpeSetSwKbdScan_Click(object sender, EventArgs e)

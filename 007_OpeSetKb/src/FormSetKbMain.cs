@@ -49,11 +49,11 @@ namespace OpeSetKb
             m_KeyTopForm = new FormKeyTop();
             InitializeComponent();
             m_bClose = false;
-            m_SaveState = _SaveState._SaveNone;
-            m_CloseState = _CloseState._CloseNone;
+            m_SaveState = _SaveState.NONE;
+            m_CloseState = _CloseState.NONE;
             // Reading this.Handle creates the window handle here, so the setup window learns this
             // editor's handle and slot before Load runs.
-            ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComDefine.WM_OPEKBD_SH_START, this.Handle, (IntPtr)(int)Program.s_WndMenuItemType);
+            ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComMsg.MSG_SET_COMPLETE_EXEC, this.Handle, (IntPtr)(int)Program.s_WndMenuItemType);
         }
         protected override void Dispose(bool disposing)
         {
@@ -983,7 +983,7 @@ namespace OpeSetKb
                                 strKbdFilePath = fns.RefKbdPath;
                                 strTitlePath = System.IO.Path.GetFileNameWithoutExtension(strKbdFilePath);
                                 Program.s_CurrKbdFile = strKbdFilePath;
-                                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDOPEN);
+                                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                             }
                             else
                             {
@@ -1129,14 +1129,14 @@ namespace OpeSetKb
         {
             // A slot without a window handle has no editor open. The slot that belongs to this
             // editor is disabled, since switching to itself does nothing.
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo1].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD1].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetKb1.Enabled = false;
                 this.ToolStripMenuItemOpeSetKb1.Text = "(ｷｰﾎﾞｰﾄﾞ編集1)";
             }
             else
             {
-                if (Program.s_WndMenuItemType == _WndMenuItemType.KbdNo1)
+                if (Program.s_WndMenuItemType == _WndMenuItemType.KBD1)
                 {
                     this.ToolStripMenuItemOpeSetKb1.Enabled = false;
                 }
@@ -1144,16 +1144,16 @@ namespace OpeSetKb
                 {
                     this.ToolStripMenuItemOpeSetKb1.Enabled = true;
                 }
-                this.ToolStripMenuItemOpeSetKb1.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo1].strTitle + "(&1)";
+                this.ToolStripMenuItemOpeSetKb1.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD1].strTitle + "(&1)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo2].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD2].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetKb2.Enabled = false;
                 this.ToolStripMenuItemOpeSetKb2.Text = "(ｷｰﾎﾞｰﾄﾞ編集2)";
             }
             else
             {
-                if (Program.s_WndMenuItemType == _WndMenuItemType.KbdNo2)
+                if (Program.s_WndMenuItemType == _WndMenuItemType.KBD2)
                 {
                     this.ToolStripMenuItemOpeSetKb2.Enabled = false;
                 }
@@ -1161,16 +1161,16 @@ namespace OpeSetKb
                 {
                     this.ToolStripMenuItemOpeSetKb2.Enabled = true;
                 }
-                this.ToolStripMenuItemOpeSetKb2.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo2].strTitle + "(&2)";
+                this.ToolStripMenuItemOpeSetKb2.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD2].strTitle + "(&2)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo3].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD3].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetKb3.Enabled = false;
                 this.ToolStripMenuItemOpeSetKb3.Text = "(ｷｰﾎﾞｰﾄﾞ編集3)";
             }
             else
             {
-                if (Program.s_WndMenuItemType == _WndMenuItemType.KbdNo3)
+                if (Program.s_WndMenuItemType == _WndMenuItemType.KBD3)
                 {
                     this.ToolStripMenuItemOpeSetKb3.Enabled = false;
                 }
@@ -1178,16 +1178,16 @@ namespace OpeSetKb
                 {
                     this.ToolStripMenuItemOpeSetKb3.Enabled = true;
                 }
-                this.ToolStripMenuItemOpeSetKb3.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo3].strTitle + "(&3)";
+                this.ToolStripMenuItemOpeSetKb3.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD3].strTitle + "(&3)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo4].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD4].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetKb4.Enabled = false;
                 this.ToolStripMenuItemOpeSetKb4.Text = "(ｷｰﾎﾞｰﾄﾞ編集4)";
             }
             else
             {
-                if (Program.s_WndMenuItemType == _WndMenuItemType.KbdNo4)
+                if (Program.s_WndMenuItemType == _WndMenuItemType.KBD4)
                 {
                     this.ToolStripMenuItemOpeSetKb4.Enabled = false;
                 }
@@ -1195,16 +1195,16 @@ namespace OpeSetKb
                 {
                     this.ToolStripMenuItemOpeSetKb4.Enabled = true;
                 }
-                this.ToolStripMenuItemOpeSetKb4.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo4].strTitle + "(&4)";
+                this.ToolStripMenuItemOpeSetKb4.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD4].strTitle + "(&4)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo5].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD5].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetKb5.Enabled = false;
                 this.ToolStripMenuItemOpeSetKb5.Text = "(ｷｰﾎﾞｰﾄﾞ編集5)";
             }
             else
             {
-                if (Program.s_WndMenuItemType == _WndMenuItemType.KbdNo5)
+                if (Program.s_WndMenuItemType == _WndMenuItemType.KBD5)
                 {
                     this.ToolStripMenuItemOpeSetKb5.Enabled = false;
                 }
@@ -1212,9 +1212,9 @@ namespace OpeSetKb
                 {
                     this.ToolStripMenuItemOpeSetKb5.Enabled = true;
                 }
-                this.ToolStripMenuItemOpeSetKb5.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KbdNo5].strTitle + "(&5)";
+                this.ToolStripMenuItemOpeSetKb5.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD5].strTitle + "(&5)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwKbdScan].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetSwKbdScan.Enabled = false;
                 this.ToolStripMenuItemOpeSetSwKbdScan.Text = "(ｷｰﾎﾞｰﾄﾞｽｷｬﾝ)";
@@ -1222,9 +1222,9 @@ namespace OpeSetKb
             else
             {
                 this.ToolStripMenuItemOpeSetSwKbdScan.Enabled = true;
-                this.ToolStripMenuItemOpeSetSwKbdScan.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwKbdScan].strTitle + "(&K)";
+                this.ToolStripMenuItemOpeSetSwKbdScan.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle + "(&K)";
             }
-            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwScrScan].hWnd == IntPtr.Zero)
+            if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].hWnd == IntPtr.Zero)
             {
                 this.ToolStripMenuItemOpeSetSwScrScan.Enabled = false;
                 this.ToolStripMenuItemOpeSetSwScrScan.Text = "(画面ｽｷｬﾝ)";
@@ -1232,7 +1232,7 @@ namespace OpeSetKb
             else
             {
                 this.ToolStripMenuItemOpeSetSwScrScan.Enabled = true;
-                this.ToolStripMenuItemOpeSetSwScrScan.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwScrScan].strTitle + "(&G)";
+                this.ToolStripMenuItemOpeSetSwScrScan.Text = Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].strTitle + "(&G)";
             }
         }
         private void ToolStripMenuItemEdit_DropDownOpening(object sender, EventArgs e)
@@ -1352,7 +1352,7 @@ namespace OpeSetKb
             {
                 ski.isColSpase[i] = 0;
             }
-            for (i = 0; i < ComDefine.CNT_JUMPPOS; i++)
+            for (i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; i++)
             {
                 ComApi.InitPosInfo(ref ski.stsJumpPosInfo[i], "", "KbdScan", i);
             }
@@ -1514,7 +1514,7 @@ namespace OpeSetKb
                     for (int iCol = 0; iCol < ski.iKeyNumX; iCol++)
                     {
                         KeyInfo ki = ski.stsKeyInfo[iRow, iCol];
-                        if (ki.iKeyTopType != (int)_KeyText.None && !ki.strImgFilePath.Equals(""))
+                        if (ki.iKeyTopType != (int)_KeyTopViewType.STRONLY && !ki.strImgFilePath.Equals(""))
                         {
                             string strPath = System.IO.Path.GetDirectoryName(ki.strImgFilePath);
                             if (!strPath.Equals(System.String.Empty))
@@ -1538,7 +1538,7 @@ namespace OpeSetKb
                                 }
                             }
                         }
-                        if (ki.iReadType == (int)_ReadType.WavFile && !ki.strWavFilePath.Equals(""))
+                        if (ki.iReadType == (int)_KeyTopReadType.WAV && !ki.strWavFilePath.Equals(""))
                         {
                             string strPath = System.IO.Path.GetDirectoryName(ki.strWavFilePath);
                             if (!strPath.Equals(System.String.Empty))
@@ -1560,7 +1560,7 @@ namespace OpeSetKb
                                 }
                             }
                         }
-                        if (ki.iEventType == (int)_EventType.MultiStroke && !ki.strEvent.Equals(""))
+                        if (ki.iEventType == (int)_OperationEventType.MIX && !ki.strEvent.Equals(""))
                         {
                             bool bEventUpdate = false;
                             string[] saDiv = ComApi.DivMixEvent(ki.strEvent);
@@ -1940,7 +1940,7 @@ namespace OpeSetKb
                 fmnk.Dispose();
                 Program.s_CurrKbdFile = "";
                 NewSetKbdInfo(iYSize, iXSize, "無題");
-                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDNEW);
+                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
             }
             catch (Exception ex)
             {
@@ -1968,7 +1968,7 @@ namespace OpeSetKb
                 fmsk.Dispose();
                 Program.s_CurrKbdFile = "";
                 LoadSetKbdInfo(strPath, "無題");
-                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDNEW);
+                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
             }
             catch (Exception ex)
             {
@@ -1989,7 +1989,7 @@ namespace OpeSetKb
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.InitialDirectory = Program.s_SetRootPath + @"\KeyBoard\";
                 ofd.FileName = "";
-                ofd.Filter = OpeLib.ComDefine.KBDFILE_EXTENTION.Substring(1) + "ファイル(*" + OpeLib.ComDefine.KBDFILE_EXTENTION + ")|*" + OpeLib.ComDefine.KBDFILE_EXTENTION;
+                ofd.Filter = OpeLib.ComDefine.EXT_OPESETKB.Substring(1) + "ファイル(*" + OpeLib.ComDefine.EXT_OPESETKB + ")|*" + OpeLib.ComDefine.EXT_OPESETKB;
                 ofd.CheckFileExists = true;
                 ofd.CheckPathExists = true;
                 if (ofd.ShowDialog() != DialogResult.OK)
@@ -2024,7 +2024,7 @@ namespace OpeSetKb
                 }
                 strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                 LoadSetKbdInfo(strFileName, strTitleName);
-                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDNEW);
+                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
                 SetEnableMenuItem();
             }
             catch (Exception ex)
@@ -2116,7 +2116,7 @@ namespace OpeSetKb
                     this.Text = strTitleName + " - ｷｰﾎﾞｰﾄﾞ編集";
                 }
                 // The parent is notified even when the write failed.
-                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDOPEN);
+                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                 BackupKbdInfo(false);
                 SetEnableMenuItem();
                 return bRet;
@@ -2143,7 +2143,7 @@ namespace OpeSetKb
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.InitialDirectory = Program.s_SetRootPath + @"\KeyBoard\";
                 ofd.FileName = "";
-                ofd.Filter = OpeLib.ComDefine.KBDCAB_EXTENTION.Substring(1) + "ファイル(*" + OpeLib.ComDefine.KBDCAB_EXTENTION + ")|*" + OpeLib.ComDefine.KBDCAB_EXTENTION;
+                ofd.Filter = OpeLib.ComDefine.EXT_OPESETKBZIP.Substring(1) + "ファイル(*" + OpeLib.ComDefine.EXT_OPESETKBZIP + ")|*" + OpeLib.ComDefine.EXT_OPESETKBZIP;
                 ofd.CheckFileExists = true;
                 ofd.CheckPathExists = true;
                 if (ofd.ShowDialog() != DialogResult.OK)
@@ -2166,7 +2166,7 @@ namespace OpeSetKb
                     Program.s_CurrKbdFile = System.IO.Path.GetFileName(strKbdPath);
                     string strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                     LoadSetKbdInfo(strKbdPath, strTitleName);
-                    SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDOPEN);
+                    SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                     BackupKbdInfo(false);
                     SetEnableMenuItem();
                 }
@@ -2206,8 +2206,8 @@ namespace OpeSetKb
                 }
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.InitialDirectory = Program.s_SetRootPath + @"\KeyBoard\";
-                sfd.FileName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile) + OpeLib.ComDefine.KBDCAB_EXTENTION;
-                sfd.Filter = OpeLib.ComDefine.KBDCAB_EXTENTION.Substring(1) + "ファイル(*" + OpeLib.ComDefine.KBDCAB_EXTENTION + ")|*" + OpeLib.ComDefine.KBDCAB_EXTENTION;
+                sfd.FileName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile) + OpeLib.ComDefine.EXT_OPESETKBZIP;
+                sfd.Filter = OpeLib.ComDefine.EXT_OPESETKBZIP.Substring(1) + "ファイル(*" + OpeLib.ComDefine.EXT_OPESETKBZIP + ")|*" + OpeLib.ComDefine.EXT_OPESETKBZIP;
                 sfd.OverwritePrompt = true;
                 sfd.CheckPathExists = true;
                 if (sfd.ShowDialog() != DialogResult.OK)
@@ -2263,7 +2263,7 @@ namespace OpeSetKb
                 strFileName = Program.s_SetRootPath + @"\KeyBoard\" + Program.s_CurrKbdFile;
                 strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                 LoadSetKbdInfo(strFileName, strTitleName);
-                SendMsgFileChange((int)OpeLib.ComDefine.WM_OPEKBD_SH_KBDNEW);
+                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
                 SetEnableMenuItem();
             }
             catch (Exception ex)
@@ -2556,7 +2556,7 @@ namespace OpeSetKb
         /// </summary>
         private void m_OperateForm_KeyMoveRequest(object sender, FormOperate._OperateMoveType eMove)
         {
-            if(eMove == FormOperate._OperateMoveType.OPERATE_MOVE_PREV)
+            if(eMove == FormOperate._OperateMoveType.PREVIOUS)
             {
                 m_KeyMatrix.MovePrevUserKey();
             }
@@ -2591,7 +2591,7 @@ namespace OpeSetKb
         }
         private void m_KeyTopForm_KeyMoveRequest(object sender, FormKeyTop._OperateMoveType eMove)
         {
-            if (eMove == FormKeyTop._OperateMoveType.OPERATE_MOVE_PREV)
+            if (eMove == FormKeyTop._OperateMoveType.PREVIOUS)
             {
                 m_KeyMatrix.MovePrevUserKey();
             }
@@ -2683,14 +2683,14 @@ namespace OpeSetKb
             ComApi.ChangeWindow(Program.s_hSetupWnd);
             // wParam 0 asks the setup window to restart with the normally used set file, 1 with
             // the set being edited. It is posted so this editor does not wait for the restart.
-            ComWin32.PostMessage(Program.s_hSetupWnd, OpeLib.ComDefine.WM_OPEKBD_SH_MENU_REQUEST, (IntPtr)0, this.Handle);
+            ComWin32.PostMessage(Program.s_hSetupWnd, OpeLib.ComMsg.MSG_SET_RERUN_OPENAVI, (IntPtr)0, this.Handle);
         }
         // 現在編集中の設定ﾌｧｲﾙでｵﾍﾟﾚｰﾄﾅﾋﾞを起動する
         private void CommandOpeRerunEdit()
         {
             ComApi.ChangeWindow(Program.s_hSetupWnd);
             // Same request as the normal restart, with wParam 1 for the set being edited.
-            ComWin32.PostMessage(Program.s_hSetupWnd, OpeLib.ComDefine.WM_OPEKBD_SH_MENU_REQUEST, (IntPtr)1, this.Handle);
+            ComWin32.PostMessage(Program.s_hSetupWnd, OpeLib.ComMsg.MSG_SET_RERUN_OPENAVI, (IntPtr)1, this.Handle);
         }
 
         #endregion
@@ -2705,23 +2705,23 @@ namespace OpeSetKb
         }
         private void ToolStripMenuItemOpeSetKb1_Click(object sender, EventArgs e)
         {
-            CommandOpeSetKb(_WndMenuItemType.KbdNo1);
+            CommandOpeSetKb(_WndMenuItemType.KBD1);
         }
         private void ToolStripMenuItemOpeSetKb2_Click(object sender, EventArgs e)
         {
-            CommandOpeSetKb(_WndMenuItemType.KbdNo2);
+            CommandOpeSetKb(_WndMenuItemType.KBD2);
         }
         private void ToolStripMenuItemOpeSetKb3_Click(object sender, EventArgs e)
         {
-            CommandOpeSetKb(_WndMenuItemType.KbdNo3);
+            CommandOpeSetKb(_WndMenuItemType.KBD3);
         }
         private void ToolStripMenuItemOpeSetKb4_Click(object sender, EventArgs e)
         {
-            CommandOpeSetKb(_WndMenuItemType.KbdNo4);
+            CommandOpeSetKb(_WndMenuItemType.KBD4);
         }
         private void ToolStripMenuItemOpeSetKb5_Click(object sender, EventArgs e)
         {
-            CommandOpeSetKb(_WndMenuItemType.KbdNo5);
+            CommandOpeSetKb(_WndMenuItemType.KBD5);
         }
         private void ToolStripMenuItemOpeSetSwKbdScan_Click(object sender, EventArgs e)
         {
@@ -2738,7 +2738,7 @@ namespace OpeSetKb
         // ｵﾍﾟﾚｰﾄﾅﾋﾞ設定へ切り替え
         private void CommandOpeSetup()
         {
-            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.OpeSetup].hWnd);
+            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SETUP].hWnd);
         }
         // ｷｰﾎﾞｰﾄﾞ編集へ切り替え
         private void CommandOpeSetKb(_WndMenuItemType eKbNo)
@@ -2748,19 +2748,19 @@ namespace OpeSetKb
         // ｷｰﾎﾞｰﾄﾄｽｷｬﾝｽｲｯﾁ編集へ切り替え
         private void CommandOpeSetSwKbdScan()
         {
-            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwKbdScan].hWnd);
+            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].hWnd);
         }
         // 画面ｽｷｬﾝｽｲｯﾁへ切り替え
         private void CommandOpeSetSwScrScan()
         {
-            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SwScrScan].hWnd);
+            ComApi.ChangeWindow(Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].hWnd);
         }
         // すべて閉じる
         private void CommandAllClose()
         {
             // Sent rather than posted, so this call returns only after the setup window has
             // handled the request.
-            ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComDefine.WM_OPEKBD_SH_ALL_CLOSE_REQUEST, IntPtr.Zero, IntPtr.Zero);
+            ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComMsg.MSG_SET_CLOSE_ALL, IntPtr.Zero, IntPtr.Zero);
         }
         #endregion
 
@@ -2874,7 +2874,7 @@ namespace OpeSetKb
         {
             try
             {
-                using(FormJumpList fjl = new FormJumpList(_JumpPosType.KEY_JUMP_EDIT, Program.s_ssiBase.stsJumpPosInfo))
+                using(FormJumpList fjl = new FormJumpList(_JumpPosType.KBD, Program.s_ssiBase.stsJumpPosInfo))
                 {
                     DialogResult dr = DialogResult.None;
                     dr = fjl.ShowDialog();
@@ -2882,7 +2882,7 @@ namespace OpeSetKb
                     {
                         // Every jump-position slot is copied back, including unused ones, so the
                         // layout matches the dialog exactly.
-                        for (int iPosNo = 0; iPosNo < ComDefine.CNT_JUMPPOS; iPosNo++)
+                        for (int iPosNo = 0; iPosNo < ComDefine.MAX_CNT_JUMP_POS_KBD; iPosNo++)
                         {
                             ComApi.CopyPosInfo(ref fjl.m_stsJumpPosInfo[iPosNo], ref Program.s_ssiBase.stsJumpPosInfo[iPosNo]);
                             BackupKbdInfo(false);
@@ -2906,7 +2906,7 @@ namespace OpeSetKb
                 {
                     // All CNT_RELATIONWND slots are copied, including those beyond RelWndNum.
                     // RelWndNum decides how many count.
-                    for (int i = 0; i < ComDefine.CNT_RELATIONWND; i++)
+                    for (int i = 0; i < ComDefine.MAX_CNT_REL_WND; i++)
                     {
                         ComApi.CopyRelWndInfo(ref fsrw.RelWndInfo[i], ref Program.s_ssiBase.stsRelWndInfo[i]);
                     }
@@ -3046,24 +3046,24 @@ namespace OpeSetKb
                 switch ((uint)m.Msg)
                 {
                     // ﾌﾟﾛｾｽ間通信
-                    case OpeLib.ComDefine.WM_COPYDATA:
+                    case OpeLib.ComMsg.WM_COPYDATA:
                         // WM_COPYDATA data is valid only while this message is being handled, so
                         // the menu info is copied into Program.s_stWndMenuInfo here rather than
                         // kept as a pointer.
                         CS_COPYDATASTRUCT cs = (CS_COPYDATASTRUCT)Marshal.PtrToStructure(m.LParam, typeof(CS_COPYDATASTRUCT));
                         uint iMsgType = (uint)(int)cs.dwData;
-                        if(iMsgType == OpeLib.ComDefine.WM_OPEKBD_MH_MENU_INFO)
+                        if(iMsgType == OpeLib.ComMsg.MSG_SET_CHG_WNDMENUINFO)
                         {
                             Program.s_stWndMenuInfo = (WndMenuInfo)Marshal.PtrToStructure(cs.lpData, typeof(WndMenuInfo));
                         }
                         break;
                     // ｺﾝﾄﾛｰﾙがｾｯﾄ変更できるか確認の為に発行するﾒｯｾｰｼﾞｿﾌｧｲﾙチェック
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_SAVING_CHECK:
+                    case OpeLib.ComMsg.MSG_SET_SAVE_SELF:
                         // The parent polls with WM_OPEKBD_MH_SAVING while this runs. The state
                         // reads _SaveStart until the save prompt has been answered, then
                         // _SaveComplete. The answer is the same whether the user saved, declined
                         // or cancelled.
-                        m_SaveState = _SaveState._SaveStart;
+                        m_SaveState = _SaveState.EXEC;
                         // While the group form is open this window is hidden, and the group edits
                         // live in that form. They are pulled into s_ssiBase first so the save
                         // prompt compares and writes the current groups.
@@ -3073,26 +3073,26 @@ namespace OpeSetKb
                         }
                         SaveCheck();
                         ComApi.ChangeWindow(Program.s_hSetupWnd);
-                        m_SaveState = _SaveState._SaveComplete;
+                        m_SaveState = _SaveState.COMPLETE;
                         break;
                     // ﾌﾟﾛｾｽ間通信戻りﾒｯｾｰｼﾞ
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_SAVING:
+                    case OpeLib.ComMsg.MSG_SET_GET_SAVESTATE:
                         // Replies to the parent's poll with the current save state. _SaveComplete
                         // is reported once and then reset to _SaveNone, so the next check starts
                         // clean.
                         m.Result = (IntPtr)(int)m_SaveState;
-                        if (m_SaveState == _SaveState._SaveComplete)
+                        if (m_SaveState == _SaveState.COMPLETE)
                         {
-                            m_SaveState = _SaveState._SaveNone;
+                            m_SaveState = _SaveState.NONE;
                         }
                         break;
                     // ｺﾝﾄﾛｰﾙから起動の終了要求受信
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_CLOSING_CHECK:
+                    case OpeLib.ComMsg.MSG_SET_CLOSE_SELF:
                         // The parent asks whether this editor may close. On consent, m_bClose is
                         // set before Close so FormClosing neither prompts again nor saves the
                         // window layout twice. On refusal, focus goes back to the parent and
                         // _CloseCanseled is left for its poll.
-                        m_CloseState = _CloseState._CloseNone;
+                        m_CloseState = _CloseState.NONE;
                         bool bRet = SaveCheck();
                         if (bRet)
                         {
@@ -3103,33 +3103,33 @@ namespace OpeSetKb
                         else
                         {
                             ComApi.ChangeWindow(Program.s_hSetupWnd);
-                            m_CloseState = _CloseState._CloseCanseled;
+                            m_CloseState = _CloseState.CANCEL;
                         }
                         break;
                     // ﾌﾟﾛｾｽ間通信戻りﾒｯｾｰｼﾞ(終了要求)
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_CLOSING:
+                    case OpeLib.ComMsg.MSG_SET_GET_CLOSESTATE:
                         // Replies to the parent's close poll. A cancel is reported once and then
                         // cleared, so a later close request is not refused by a stale state.
                         m.Result = (IntPtr)(int)m_CloseState;
-                        if (m_CloseState == _CloseState._CloseCanseled)
+                        if (m_CloseState == _CloseState.CANCEL)
                         {
-                            m_CloseState = _CloseState._CloseNone;
+                            m_CloseState = _CloseState.NONE;
                         }
                         break;
                     // ﾌﾟﾛｾｽ間通信変更通知ﾒｯｾｰｼﾞ
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_CHANGE_WND:
+                    case OpeLib.ComMsg.MSG_SET_ACT_WND:
                         this.Activate();
                         break;
                     // ﾌﾟﾛｾｽ間通信ｷｰﾎﾞｰﾄﾞ配色情報描画ﾒｯｾｰｼﾞ
-                    case OpeLib.ComDefine.WM_OPEKBD_MH_CHANGE_KBD_COLOR:
+                    case OpeLib.ComMsg.MSG_SET_UPDATE_SETINFO:
                         UpdateKbdColorInfo();
                         break;
 
                     // ﾌﾟﾛｾｽ間通信(MDI)
                     // 新規
-                    case OpeLib.ComDefine.WM_OPEKBD_SH_KBDOPEN:         // ･新規ｷｰﾎﾞｰﾄﾞﾌｧｲﾙを開いた
+                    case OpeLib.ComMsg.MSG_SET_SAVE_NEW:         // ･新規ｷｰﾎﾞｰﾄﾞﾌｧｲﾙを開いた
                         break;
-                    case OpeLib.ComDefine.WM_OPEKBD_SH_KBDNEW:          // ･ｷｰﾎﾞｰﾄﾞﾌｧｲﾙを新規で開いた
+                    case OpeLib.ComMsg.MSG_SET_CHG_EDIT:          // ･ｷｰﾎﾞｰﾄﾞﾌｧｲﾙを新規で開いた
                         break;
                 }
             }
@@ -3173,7 +3173,7 @@ namespace OpeSetKb
                 IntPtr wParam = (IntPtr)(int)Program.s_WndMenuItemType;
                 // SendMessage returns only after the receiver has handled WM_COPYDATA, so both
                 // buffers can be freed right after it.
-                ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComDefine.WM_COPYDATA, wParam, l_cs);
+                ComWin32.SendMessage(Program.s_hSetupWnd, OpeLib.ComMsg.WM_COPYDATA, wParam, l_cs);
                 Marshal.FreeHGlobal(l_cs);
                 Marshal.FreeHGlobal(l_str);
             }
@@ -3188,7 +3188,7 @@ namespace OpeSetKb
         /// </summary>
         private void ChangeWindow(IntPtr hWnd)
         {
-            ComWin32.SendMessage(hWnd, OpeLib.ComDefine.WM_OPEKBD_MH_CHANGE_WND, IntPtr.Zero, IntPtr.Zero);
+            ComWin32.SendMessage(hWnd, OpeLib.ComMsg.MSG_SET_ACT_WND, IntPtr.Zero, IntPtr.Zero);
         }
         /// <summary>
         /// The parent signals a colour change. Default colours are reloaded from the set file, and

@@ -52,19 +52,19 @@ namespace OpeSetKb
         private const string INFO_NAME_OPRATE2 = "　　　　";
 
         private Panel m_BasePanel;
-        private PictureBox m_KeyPanel;
-        private HScrollBar m_HScrollBar;
-        private VScrollBar m_VScrollBar;
+        protected PictureBox m_KeyPanel;
+        protected HScrollBar m_HScrollBar;
+        protected VScrollBar m_VScrollBar;
         
         private SetKbdInfo m_Ski;
-        private KeyControl[,] m_KeyArray;
+        protected KeyControl[,] m_KeyArray;
         private Size m_UserKeySize = new Size(0, 0);
 
         private Point m_ScrollOrgn = new Point(1, 1);
         private KbdColorInfo m_DefKbdColorInfo = new KbdColorInfo();
         private _SelectMode m_SelMode;
         private Point m_DragStartPnt = new Point(1, 1);
-        private Point m_FocusPnt = new Point(1, 1);
+        protected Point m_FocusPnt = new Point(1, 1);
         private Point m_CurrPnt = new Point(1, 1);
         private int m_SelHeaderRow = -1;
         private int m_SelHeaderCol = -1;
@@ -220,7 +220,7 @@ namespace OpeSetKb
         /// <summary>
         /// Exceptions are logged, so a failed click does not crash the form.
         /// </summary>
-        private void m_KeyPanel_MouseDown(object sender, MouseEventArgs e)
+        protected virtual void m_KeyPanel_MouseDown(object sender, MouseEventArgs e)
         {
             try
             {
@@ -239,7 +239,7 @@ namespace OpeSetKb
             }
         }
 
-        private void m_VScrollBar_Scroll(object sender, ScrollEventArgs e)
+        protected void m_VScrollBar_Scroll(object sender, ScrollEventArgs e)
         {
             m_ScrollOrgn.Y = m_VScrollBar.Value;
             ScrollBarCtrl();
@@ -247,7 +247,7 @@ namespace OpeSetKb
             m_KeyPanel.Update();
         }
 
-        private void m_HScrollBar_Scroll(object sender, ScrollEventArgs e)
+        protected void m_HScrollBar_Scroll(object sender, ScrollEventArgs e)
         {
             m_ScrollOrgn.X = m_HScrollBar.Value;
             ScrollBarCtrl();
@@ -342,7 +342,7 @@ namespace OpeSetKb
                 ctype = m_KeyArray[y, x].CombineType;
 
             }
-            while (ctype == _KeyCombineType.COMB_CHILD);
+            while (ctype == _KeyCombineType.CHILD);
 
             pntNew.X = x;
             pntNew.Y = y;
@@ -377,7 +377,7 @@ namespace OpeSetKb
                 ctype = m_KeyArray[y, x].CombineType;
 
             }
-            while (ctype == _KeyCombineType.COMB_CHILD);
+            while (ctype == _KeyCombineType.CHILD);
 
             pntNew.X = x;
             pntNew.Y = y;
@@ -1287,7 +1287,7 @@ namespace OpeSetKb
                     j < stSelectInfo.rcSelect.X + stSelectInfo.rcSelect.Width; j++)
                 {
                     keyCombineType = m_KeyArray[i, j].CombineType;
-                    if (keyCombineType != _KeyCombineType.NON)
+                    if (keyCombineType != _KeyCombineType.NONE)
                     {
                         return false;
                     }
@@ -1319,7 +1319,7 @@ namespace OpeSetKb
             }
 
             _KeyCombineType ctype = this.m_KeyArray[stSelectInfo.rcSelect.Y, stSelectInfo.rcSelect.X].CombineType;
-            if (ctype != _KeyCombineType.COMB_PARENT)
+            if (ctype != _KeyCombineType.PARENT)
             {
                 return false;
             }
@@ -1860,12 +1860,12 @@ namespace OpeSetKb
             _KeyCombineType ctype =
                 m_KeyArray[m_CurrPnt.Y, m_CurrPnt.X].CombineType;
 
-            if (ctype == _KeyCombineType.COMB_PARENT)
+            if (ctype == _KeyCombineType.PARENT)
             {
                 iCol = m_Ski.stsKeyInfo[m_CurrPnt.Y - 1, m_CurrPnt.X - 1].iCombineNumX;
                 iRow = m_Ski.stsKeyInfo[m_CurrPnt.Y - 1, m_CurrPnt.X - 1].iCombineNumY;
             }
-            else if (ctype == _KeyCombineType.COMB_CHILD)
+            else if (ctype == _KeyCombineType.CHILD)
             {
                 x = m_Ski.stsKeyInfo[m_CurrPnt.Y - 1, m_CurrPnt.X - 1].iParentPosX + 1;
                 y = m_Ski.stsKeyInfo[m_CurrPnt.Y - 1, m_CurrPnt.X - 1].iParentPosY + 1;
@@ -2461,7 +2461,7 @@ namespace OpeSetKb
                         }
                         else
                         {
-                            if (ctype != _KeyCombineType.COMB_CHILD &&
+                            if (ctype != _KeyCombineType.CHILD &&
                                 m_KeyArray[iRow, iCol].Selectting == true)
                             {
                                 ChangeKeySelectting(iRow, iCol, false);
@@ -2477,7 +2477,7 @@ namespace OpeSetKb
                         }
                         else
                         {
-                            if (ctype != _KeyCombineType.COMB_CHILD &&
+                            if (ctype != _KeyCombineType.CHILD &&
                                 m_KeyArray[iRow, iCol].Selected == true)
                             {
                                 ChangeKeySelected(iRow, iCol, false);
@@ -2694,7 +2694,7 @@ namespace OpeSetKb
                 // フォーカスキーが包含しているか判定
                 _KeyCombineType ctype = m_KeyArray[top, left].CombineType;
                 KeyInfo stInfo;
-                if (ctype == _KeyCombineType.COMB_PARENT)
+                if (ctype == _KeyCombineType.PARENT)
                 {
                     stInfo = m_Ski.stsKeyInfo[top - 1, left - 1];
                     // 選択範囲が一致しているか判定
@@ -2782,7 +2782,7 @@ namespace OpeSetKb
             }
             return true;
         }
-        private bool ClientPosToKeyPos(int iXPos, int iYPos, ref Point pntRowCol)
+        protected bool ClientPosToKeyPos(int iXPos, int iYPos, ref Point pntRowCol)
         {
             // Client coordinates are turned into layout coordinates with the same origin that
             // painting uses. COL_HEADER_HEIGHT and ROW_HEADER_WIDTH are both 16 here.
@@ -2867,10 +2867,8 @@ namespace OpeSetKb
             {
                 for (int col = 0; col < rectComb.Width; col++)
                 {
-                    // This uses the passed cell as the origin rather than the merged rectangle's
-                    // origin.
-                    m_KeyArray[iRow + row, iCol + col].Selectting = bSelect;
-                    KeyInvalidate(iRow + row, iCol + col);
+                    m_KeyArray[rectComb.Y + row, rectComb.X + col].Selectting = bSelect;
+                    KeyInvalidate(rectComb.Y + row, rectComb.X + col);
                 }
             }
         }
@@ -2889,7 +2887,7 @@ namespace OpeSetKb
 
             // 結合状態取得
             _KeyCombineType ctype = m_KeyArray[iRow, iCol].CombineType;
-            if (ctype == _KeyCombineType.NON)
+            if (ctype == _KeyCombineType.NONE)
             {
                 rectRange = new Rectangle(iCol, iRow, 1, 1);
             }
@@ -2899,7 +2897,7 @@ namespace OpeSetKb
                 int iYpos = 0;
 
                 // 結合親になる座標を取得
-                if (ctype == _KeyCombineType.COMB_PARENT)
+                if (ctype == _KeyCombineType.PARENT)
                 {
                     iXpos = iCol - 1;
                     iYpos = iRow - 1;
@@ -2932,7 +2930,7 @@ namespace OpeSetKb
             {
                 // 結合状態取得
                 _KeyCombineType ctype = m_KeyArray[iRow, iCol].CombineType;
-                if (ctype == _KeyCombineType.COMB_CHILD)
+                if (ctype == _KeyCombineType.CHILD)
                 {
                     // 結合親になる座標を取得
                     KeyInfo stInfo = m_Ski.stsKeyInfo[iRow - 1, iCol - 1];
@@ -2949,7 +2947,7 @@ namespace OpeSetKb
             KeyInvalidate(iRow, iCol);
         }
 
-        private void KeyInvalidate(int iRow, int iCol)
+        protected void KeyInvalidate(int iRow, int iCol)
         {
             Rectangle rectRect;
             rectRect = new Rectangle();
@@ -3049,7 +3047,7 @@ namespace OpeSetKb
                 {
                     ctype = m_KeyArray[i, j].CombineType;
                     // Merged children are skipped, so each merged key is counted once.
-                    if (m_KeyArray[i, j].Selected == true && ctype != _KeyCombineType.COMB_CHILD)
+                    if (m_KeyArray[i, j].Selected == true && ctype != _KeyCombineType.CHILD)
                     {
                         stKeyInfo = m_Ski.stsKeyInfo[i - 1, j - 1];
 
@@ -3113,10 +3111,10 @@ namespace OpeSetKb
                         string temp = "";
                         switch ((OpeLib._OperationEventType)stKeyInfo.iEventType)
                         {
-                            case OpeLib._OperationEventType.Non:	// 空
+                            case OpeLib._OperationEventType.NONE:	// 空
                                 temp = "";
                                 break;
-                            case OpeLib._OperationEventType.Mixed:	// 混合
+                            case OpeLib._OperationEventType.MIX:	// 混合
                                 {
                                     temp = "";
                                     string[] arrMixEvent = new string[] { };
@@ -3138,23 +3136,23 @@ namespace OpeSetKb
                                     }
                                     break;
                                 }
-                            case OpeLib._OperationEventType.LockKey:	// ロックキー
+                            case OpeLib._OperationEventType.LOCKKEY:	// ロックキー
                                 // iEventId indexes the display table for its event type.
                                 temp = OpeLib.ComStrs.strsLockKeyEventTypeForView[stKeyInfo.iEventId];
                                 break;
-                            case OpeLib._OperationEventType.Adv:		// アドバンス
+                            case OpeLib._OperationEventType.ADV:		// アドバンス
                                 temp = OpeLib.ComStrs.strsAdvEventType[stKeyInfo.iEventId];
                                 break;
-                            case OpeLib._OperationEventType.Read:	// 読み上げ
+                            case OpeLib._OperationEventType.READ:	// 読み上げ
                                 temp = OpeLib.ComStrs.strsReadEventType[stKeyInfo.iEventId];
                                 break;
-                            case OpeLib._OperationEventType.Opnvw:	// 操作ビュー
+                            case OpeLib._OperationEventType.OPNV:	// 操作ビュー
                                 temp = OpeLib.ComStrs.strsOpnvEventType[stKeyInfo.iEventId];
                                 break;
-                            case OpeLib._OperationEventType.Sys:		// システム制御
+                            case OpeLib._OperationEventType.SYS:		// システム制御
                                 temp = OpeLib.ComStrs.strsSystemEventType[stKeyInfo.iEventId];
                                 break;
-                            case OpeLib._OperationEventType.User:	// ユーザ操作
+                            case OpeLib._OperationEventType.EXEC_AP:	// ユーザ操作
                                 temp = stKeyInfo.strEvent;
                                 break;
                         }

@@ -51,7 +51,7 @@ namespace OpeSetKb
                 s_WndMenuItemType = (_WndMenuItemType)int.Parse(args[2]);
                 // Modes outside the WM_TYPE_ADD to WM_TYPE_KBREDEFBKB range end the program
                 // without showing a form.
-                if (s_WndMenuItemType < _WndMenuItemType.WM_TYPE_ADD || s_WndMenuItemType > _WndMenuItemType.WM_TYPE_KBREDEFBKB)
+                if (s_WndMenuItemType < _WndMenuItemType.KBD1 || s_WndMenuItemType > _WndMenuItemType.KBD5)
                 {
                     throw new Exception();
                 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Ope = OpeLib;
 using OpeCtrl = OpeCtrlLib;
-using Clss = SetupLib;
 
 namespace OpeSetup
 {
@@ -623,12 +622,12 @@ namespace OpeSetup
                     // the parent of the common application data folder. Other OS types keep the
                     // application data folder as it is.
                     switch (Ope.ComApi.GetOSType()) {
-                        case Ope._OSType.WINDOWS_VISTA:
-                        case Ope._OSType.WINDOWS_7:
+                        case Ope._OSType.WIN_VISTA:
+                        case Ope._OSType.WIN_7:
                             strSPF += @"\Microsoft\Windows\Start Menu\Programs";
                             break;
 
-                        case Ope._OSType.WINDOWS_XP:
+                        case Ope._OSType.WIN_XP:
                             strSPF = Path.GetDirectoryName(strSPF) + "\\スタート メニュー\\プログラム";
                             break;
                     }
@@ -727,7 +726,12 @@ namespace OpeSetup
                     }
                 }
                 if (iSaveEntryIndex == -1) {
-                    // Nothing here checks the 64 limit that the use button applies.
+                    // The same 64 limit as the use button.
+                    if (Program.s_siEdit.stAppInfo.iEntryNum >= 64) {
+                        MessageBox.Show("利用最大数を越えてしまいます。別のアプリケーションを解除して下さい。",
+                                Program.TITLE, MessageBoxButtons.OK);
+                        return;
+                    }
                     Program.s_siEdit.stAppInfo.stsEntryAppNameInfo[Program.s_siEdit.stAppInfo.iEntryNum].strName = strName;
                     Program.s_siEdit.stAppInfo.iEntryNum++;
                 } else {

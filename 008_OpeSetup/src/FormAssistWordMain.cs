@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using OpeLib;
 using Microsoft.Win32;
 using OpeCtrlLib;
-using HookCS;
 
 namespace OpeSetup
 {
@@ -611,9 +610,8 @@ namespace OpeSetup
 			DicWordInfo stDicWordInfo = new DicWordInfo();
 			stDicWordInfo.strWord = listViewExEntryWord.Items[iIndex].SubItems[0].Text;
 			stDicWordInfo.strRead = listViewExEntryWord.Items[iIndex].SubItems[1].Text;
-			// List-view and array indices are treated as interchangeable. This holds only while
-			// the list's row order matches the array order.
-			iArrayIndex = GetSameDicWordInfoFromListView(stDicWordInfo);
+			// The list is sorted, so the array entry is looked up by word and reading.
+			iArrayIndex = GetSameDicWordInfoFromArray(stDicWordInfo);
 
 			using(FormAssistWordEdit dlg = new FormAssistWordEdit(stDicWordInfo))
 			{

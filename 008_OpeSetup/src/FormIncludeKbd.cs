@@ -252,7 +252,7 @@ namespace OpeSetup
                         if (strFile2 == strFile3)
                         {
                             // 名前を変えて保存する？
-                            FormSaveAs cFormSA = new FormSaveAs(strFile2, arrayFile);
+                            FormSaveAs cFormSA = new FormSaveAs(Path.GetFileNameWithoutExtension(strFile2), Program.s_bAutoIme);
                             try
                             {
                                 DialogResult result = cFormSA.ShowDialog();

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using OpeSetup;
-using HookCS;
 
-using ClsTLVI = System.Windows.Forms.OpeTLV.OpeTLVListViewItem;
 
 namespace OpeSetup
 {

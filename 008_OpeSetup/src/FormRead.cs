@@ -493,7 +493,7 @@ namespace OpeSetup
 			{
 				// Position, font, size, bold and colours only apply to text reading. In any other
 				// mode the row shows "使用しない".
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					strText = ComStrs.strsViewPositionType[Program.s_siEdit.stReadInfo.iViewPosType];
 				}
@@ -516,7 +516,7 @@ namespace OpeSetup
 			string strText = string.Empty;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					strText = Program.s_siEdit.stReadInfo.stFontInfo.strName;
 				}
@@ -541,7 +541,7 @@ namespace OpeSetup
 				string strText = string.Empty;
 				if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 				{
-					if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+					if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 					{
 						strText = string.Format("{0}pt", Program.s_siEdit.stReadInfo.stFontInfo.iSize);
 					}
@@ -572,7 +572,7 @@ namespace OpeSetup
 			string strText = string.Empty;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					if (Program.s_siEdit.stReadInfo.stFontInfo.bBold)
 					{
@@ -606,7 +606,7 @@ namespace OpeSetup
 			Color c = SystemColors.Window;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					// ColorArg->Colorﾌｫｰﾏｯﾄに変換
 					c = ColorTranslator.FromWin32(Program.s_siEdit.stReadInfo.stFontInfo.iText);
@@ -634,7 +634,7 @@ namespace OpeSetup
 			Color c = SystemColors.Window;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					// ColorArg->Colorﾌｫｰﾏｯﾄに変換
 					c = ColorTranslator.FromWin32(Program.s_siEdit.stReadInfo.stFontInfo.iBack);
@@ -700,7 +700,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}
@@ -715,7 +715,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}
@@ -731,7 +731,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}
@@ -747,7 +747,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}
@@ -763,7 +763,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}
@@ -782,7 +782,7 @@ namespace OpeSetup
 			bool bEnabled = false;
 			if (Program.s_siEdit.stVoiceInfo.bUseVoice)
 			{
-				if (Program.s_siEdit.stReadInfo.iReadType == (int)OpeLib.ComDef.ReadType.Text)
+				if (Program.s_siEdit.stReadInfo.iReadType == (int)_ReadType.VIEW_ON)
 				{
 					bEnabled = true;
 				}

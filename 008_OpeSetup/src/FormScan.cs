@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using OpeLib;
-using ProgLib;
-using HookTarget;
 using OpeSetup;
 
 namespace OpeSetup
@@ -101,7 +99,7 @@ namespace OpeSetup
 				checkBoxUseKbdScan.Checked = Program.s_siEdit.stScanInfo.bUseKbdScan;
 
 				// Any value other than AUTO selects manual scanning.
-				if(Program.s_siEdit.stScanInfo.iScanType == (int)Program._ScanType.AUTO) {
+				if(Program.s_siEdit.stScanInfo.iScanType == (int)_ScanType.AUTO) {
 					radioButtonAutoScan.Checked = true;
 				} else {
 					radioButtonHandScan.Checked = true;
@@ -422,7 +420,7 @@ namespace OpeSetup
 
 			// The button is available only when a switch is in use, keyboard scanning is on and no
 			// keyboard helper window is recorded (handle zero).
-			if((Program.s_siEdit.stInputInfo.bUseSw == true) && (Program.s_siEdit.stScanInfo.bUseKbdScan == true) && (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.KBD_SETTING].hWnd == (IntPtr)0)) {
+			if((Program.s_siEdit.stInputInfo.bUseSw == true) && (Program.s_siEdit.stScanInfo.bUseKbdScan == true) && (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].hWnd == (IntPtr)0)) {
 				bExec = true;
 			}
 			object[] objBtn = { buttonSetSwKbdScan, bExec };
@@ -466,7 +464,7 @@ namespace OpeSetup
 
 			// Same rule as the keyboard button, but tied to screen scanning and the screen-setting
 			// window.
-			if((Program.s_siEdit.stInputInfo.bUseSw == true) && (Program.s_siEdit.stScanInfo.bUseScrScan == true) && (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.SCREEN_SETTING].hWnd == (IntPtr)0)) {
+			if((Program.s_siEdit.stInputInfo.bUseSw == true) && (Program.s_siEdit.stScanInfo.bUseScrScan == true) && (Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].hWnd == (IntPtr)0)) {
 				bExec = true;
 			}
 			object[] objBtn = { buttonSetSwScrScan, bExec };
@@ -506,7 +504,7 @@ namespace OpeSetup
 		private void radioButtonAutoScan_CheckedChanged(object sender, System.EventArgs e) {
 			// CheckedChanged fires on both the checked and the unchecked button. The type written
 			// last is the one left in place, since the unchecked button fires first.
-			Program.s_siEdit.stScanInfo.iScanType = (int)Program._ScanType.AUTO;
+			Program.s_siEdit.stScanInfo.iScanType = (int)_ScanType.AUTO;
 
 			UpdateTreeScanType();
 			UpdateCtrlScanType();
@@ -516,7 +514,7 @@ namespace OpeSetup
 		//	手動ｷｰﾎﾞｰﾄﾞｽｷｬﾝ
 		//--------------------------------------------------------------------------
 		private void radioButtonHandScan_CheckedChanged(object sender, System.EventArgs e) {
-			Program.s_siEdit.stScanInfo.iScanType = (int)Program._ScanType.HAND;
+			Program.s_siEdit.stScanInfo.iScanType = (int)_ScanType.HAND;
 
 			UpdateTreeScanType();
 			UpdateCtrlScanType();
@@ -601,14 +599,14 @@ namespace OpeSetup
 				int iHWnd = (int)Program.s_clsFormSetupMain.Handle;
 				int iSwNum =Program.s_siEdit.stScanInfo.iSwNum;
 				int iType = Program.s_siEdit.stScanInfo.iScanType;
-				int iActionIni = (int)Program._ActionInfo.KBD_SCAN;
+				int iActionIni = (int)_WndMenuItemType.KBDSCAN;
 				// The file name comes from the scan-type label, so automatic and manual scanning
 				// each keep their own file.
 				string bkupFilePath = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + "\\" + ComStrs.strsScanType[iType] + ".ini";
 
 				//自動/手動設定ｽｲｯﾁ情報ﾌｧｲﾙがなかったらﾃﾞﾌｫﾙﾄに書き込んでおく
 				if(File.Exists(bkupFilePath) == false) {
-					if(iType == (int)Program._ScanType.AUTO) {
+					if(iType == (int)_ScanType.AUTO) {
 						ComApi.SaveSetSwInfo(ref Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo, bkupFilePath, iType, iSwNum, false);
 					} else {
 						ComApi.SaveSetSwInfo(ref Program.s_siEdit.stScanInfo.stHandKbdScanSwInfo, bkupFilePath, iType, iSwNum, false);
@@ -617,7 +615,7 @@ namespace OpeSetup
 
 				int iReg = (Program.s_bAutoIme == true) ? ((int)Program._OPE_SW_AUTO_IME.AUTO_IME_ON):((int)Program._OPE_SW_AUTO_IME.AUTO_IME_OFF);
 				// The menu title is set before launch; the Exited handler clears it.
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.KBD_SETTING].strTitle = ComStrs.strsScanType[iType];
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle = ComStrs.strsScanType[iType];
 				// Writes the jump list that the helper reads, but only if no such file exists yet,
 				// so an unread result from the other helper is not overwritten.
 				SaveJumpPosListFile();
@@ -654,8 +652,8 @@ namespace OpeSetup
 			try {
 				// Clearing the window handle re-enables the button in UpdateCtrlSetSwKbdScan,
 				// which only allows a new launch when the handle is zero.
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.KBD_SETTING].hWnd = (IntPtr)0;
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.KBD_SETTING].strTitle = string.Empty;
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].hWnd = (IntPtr)0;
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle = string.Empty;
 				Program.UpdateWndMenuInfo();
 
 				// Exited is raised on a thread-pool thread, so this update goes through Invoke
@@ -669,7 +667,7 @@ namespace OpeSetup
 				string bkupFilePath = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + "\\" + ComStrs.strsScanType[iType] + ".ini";
 				// A missing file leaves the stored switch assignments untouched.
 				if(File.Exists(bkupFilePath)) {
-					if(iType == (int)Program._ScanType.AUTO) {
+					if(iType == (int)_ScanType.AUTO) {
 						ComApi.InitSetSwInfo(ref Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo, bkupFilePath, iType, iSwNum);
 					} else {
 						ComApi.InitSetSwInfo(ref Program.s_siEdit.stScanInfo.stHandKbdScanSwInfo, bkupFilePath, iType, iSwNum);
@@ -691,7 +689,7 @@ namespace OpeSetup
 		//--------------------------------------------------------------------------
 		private void buttonSetJumpPos_Click(object sender, System.EventArgs e) {
 			try {
-				using(FormJumpList fj = new FormJumpList(_JumpPosType.FUNCKEY_AND_POS, Program.s_siEdit.stScanInfo.stsScrJumpPosInfo)) {
+				using(FormJumpList fj = new FormJumpList(_JumpPosType.SCR, Program.s_siEdit.stScanInfo.stsScrJumpPosInfo)) {
 					DialogResult dr = DialogResult.None;
 					// Settings change only on OK; cancelling keeps the current positions.
 					dr = fj.ShowDialog();
@@ -716,8 +714,8 @@ namespace OpeSetup
 				buttonSetSwScrScan.Enabled = false;
 				int iHWnd = (int)Program.s_clsFormSetupMain.Handle;
 				int iSwNum =Program.s_siEdit.stScanInfo.iSwNum;
-				int iType = (int)Program._ScanType.SCREEN;
-				int iActionIni = (int)Program._ActionInfo.SCR_SCAN;
+				int iType = (int)_ScanType.SCR;
+				int iActionIni = (int)_WndMenuItemType.SCRSCAN;
 				string bkupFilePath = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + "\\" + ComStrs.strsScanType[iType] + ".ini";
 				// Seed the file with the current assignments only when none exists.
 				if(File.Exists(bkupFilePath) == false) {
@@ -726,7 +724,7 @@ namespace OpeSetup
 				}
 
 				int iReg = (Program.s_bAutoIme == true) ? ((int)Program._OPE_SW_AUTO_IME.AUTO_IME_ON):((int)Program._OPE_SW_AUTO_IME.AUTO_IME_OFF);
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.SCREEN_SETTING].strTitle = ComStrs.strsScanType[iType];
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].strTitle = ComStrs.strsScanType[iType];
 				SaveJumpPosListFile();
 
 				//ｽｲｯﾁ割付の画面ｽｷｬﾝｼﾞｬﾝﾌﾟの設定を行うﾌﾟﾛｾｽを実行する
@@ -750,15 +748,15 @@ namespace OpeSetup
 			try {
 				// A zero handle re-enables the screen-scan button. This runs on a thread-pool
 				// thread, so the control update relies on Invoke.
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.SCREEN_SETTING].hWnd = (IntPtr)0;
-				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)Program._WndMenuItemIndex.SCREEN_SETTING].strTitle = string.Empty;
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].hWnd = (IntPtr)0;
+				Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.SCRSCAN].strTitle = string.Empty;
 				Program.UpdateWndMenuInfo();
 
 				UpdateCtrlSetSwScrScan();
 
 				// The type is always SCREEN here, so the path is the same as the one built at
 				// launch, unlike the keyboard handler.
-				int iType = (int)Program._ScanType.SCREEN;
+				int iType = (int)_ScanType.SCR;
 				string bkupFilePath = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + "\\" + ComStrs.strsScanType[iType] + ".ini";
 				// Reads back and deletes the screen-scan file the same way as the keyboard flow.
 				if(File.Exists(bkupFilePath)) {

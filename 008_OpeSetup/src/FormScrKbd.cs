@@ -714,7 +714,7 @@ namespace OpeSetup
 								// Edit stays off while any editing slot has the selected
 								// keyboard's name as its title, so one keyboard cannot be open in
 								// two editors at once.
-								for (Int32 ii = (Int32)_WndMenuItemType.SETKB1; ii <= (Int32)_WndMenuItemType.SETKB5; ii++)
+								for (Int32 ii = (Int32)_WndMenuItemType.KBD1; ii <= (Int32)_WndMenuItemType.KBD5; ii++)
 								{
 										if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[ii].strTitle == listViewExEntryKbd.SelectedItems[0].Text)
 										{
@@ -976,8 +976,8 @@ namespace OpeSetup
 						try
 						{
 								// 空いているキーボード編集枠を検索
-								Int32 iIndex = (Int32)_WndMenuItemType.SETKB1;
-								for (; iIndex <= (Int32)_WndMenuItemType.SETKB5; iIndex++)
+								Int32 iIndex = (Int32)_WndMenuItemType.KBD1;
+								for (; iIndex <= (Int32)_WndMenuItemType.KBD5; iIndex++)
 								{
 										if (Program.s_stWndMenuInfo.stsWndMenuItemInfo[iIndex].hWnd == IntPtr.Zero)
 										{
@@ -989,7 +989,7 @@ namespace OpeSetup
 								// Edit are turned off so no further editor can be started while
 								// every slot may be taken.
 								Program.s_iSetKb++;
-								if (Program.s_iSetKb >= (Int32)_WndMenuItemType.SETKB5)
+								if (Program.s_iSetKb >= (Int32)_WndMenuItemType.KBD5)
 								{
 										buttonNew.Enabled = false;
 										buttonEdit.Enabled = false;
@@ -1032,23 +1032,23 @@ namespace OpeSetup
 
 								switch ((_WndMenuItemType)iIndex)
 								{
-										case _WndMenuItemType.SETKB1:
+										case _WndMenuItemType.KBD1:
 												procSetKb.Exited += new EventHandler(SetKbProcess1_Exited);
 												break;
 
-										case _WndMenuItemType.SETKB2:
+										case _WndMenuItemType.KBD2:
 												procSetKb.Exited += new EventHandler(SetKbProcess2_Exited);
 												break;
 
-										case _WndMenuItemType.SETKB3:
+										case _WndMenuItemType.KBD3:
 												procSetKb.Exited += new EventHandler(SetKbProcess3_Exited);
 												break;
 
-										case _WndMenuItemType.SETKB4:
+										case _WndMenuItemType.KBD4:
 												procSetKb.Exited += new EventHandler(SetKbProcess4_Exited);
 												break;
 
-										case _WndMenuItemType.SETKB5:
+										case _WndMenuItemType.KBD5:
 												procSetKb.Exited += new EventHandler(SetKbProcess5_Exited);
 												break;
 
@@ -1104,35 +1104,36 @@ namespace OpeSetup
 						Program.s_stWndMenuInfo.stsWndMenuItemInfo[iIndex].hWnd = IntPtr.Zero;
 						Program.s_stWndMenuInfo.stsWndMenuItemInfo[iIndex].strTitle = String.Empty;
 						Program.UpdateWndMenuInfo();
+						Program.s_iSetKb--;
 				}
 
 				private void SetKbProcess1_Exited(Object sender, EventArgs e)
 				{
-						SetKbProcess_Exited((Int32)_WndMenuItemType.SETKB1);
+						SetKbProcess_Exited((Int32)_WndMenuItemType.KBD1);
 						UpdateCtrlEdit();
 				}
 
 				private void SetKbProcess2_Exited(Object sender, EventArgs e)
 				{
-						SetKbProcess_Exited((Int32)_WndMenuItemType.SETKB2);
+						SetKbProcess_Exited((Int32)_WndMenuItemType.KBD2);
 						UpdateCtrlEdit();
 				}
 
 				private void SetKbProcess3_Exited(Object sender, EventArgs e)
 				{
-						SetKbProcess_Exited((Int32)_WndMenuItemType.SETKB3);
+						SetKbProcess_Exited((Int32)_WndMenuItemType.KBD3);
 						UpdateCtrlEdit();
 				}
 
 				private void SetKbProcess4_Exited(Object sender, EventArgs e)
 				{
-						SetKbProcess_Exited((Int32)_WndMenuItemType.SETKB4);
+						SetKbProcess_Exited((Int32)_WndMenuItemType.KBD4);
 						UpdateCtrlEdit();
 				}
 
 				private void SetKbProcess5_Exited(Object sender, EventArgs e)
 				{
-						SetKbProcess_Exited((Int32)_WndMenuItemType.SETKB5);
+						SetKbProcess_Exited((Int32)_WndMenuItemType.KBD5);
 						UpdateCtrlEdit();
 				}
 
@@ -1262,7 +1263,7 @@ namespace OpeSetup
 												// The size check runs once, before the loop, so
 												// several keyboards picked in one go can each raise
 												// the count past this bound.
-												if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum <= 64)
+												if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < 64)
 												{
 														Int32 iIndex = 0;
 														foreach (String strKbdName in clsIncKb.m_arrayKbdName)
@@ -1350,7 +1351,7 @@ namespace OpeSetup
 														// An imported keyboard is added only when no entry
 														// already has the same file name; an existing one is
 														// left as it is.
-														if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum <= 64)
+														if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < 64)
 														{
 																Boolean bExist = false;
 																for (Int32 ii = 0; ii < Program.s_siEdit.stScrKbdInfo.iEntryKbdNum; ii++)

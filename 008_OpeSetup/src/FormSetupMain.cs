@@ -852,22 +852,22 @@ namespace OpeSetup
 
 			DialogResult dRet = DialogResult.No;
 			strTemp = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName
-				+ "\\" + ComStrs.strsScanType[(int)(ComDefine.ScanMainType.KEYBOARD)] + ".ini";
+				+ "\\" + ComStrs.strsScanType[(int)(_ScanType.AUTO)] + ".ini";
 			if ( File.Exists( strTemp ) ) {
 				ComApi.InitSetSwInfo( ref Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo, strTemp,
-					(int)(ComDefine.ScanMainType.KEYBOARD), Program.s_siEdit.stScanInfo.iSwNum );
+					(int)(_ScanType.AUTO), Program.s_siEdit.stScanInfo.iSwNum );
 			}
 			strTemp = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName
-				+ "\\" + ComStrs.strsScanType[(int)(ComDefine.ScanMainType.HAND)] + ".ini";
+				+ "\\" + ComStrs.strsScanType[(int)(_ScanType.HAND)] + ".ini";
 			if ( File.Exists( strTemp ) ) {
 				ComApi.InitSetSwInfo( ref Program.s_siEdit.stScanInfo.stHandKbdScanSwInfo, strTemp,
-					(int)(ComDefine.ScanMainType.HAND), Program.s_siEdit.stScanInfo.iSwNum );
+					(int)(_ScanType.HAND), Program.s_siEdit.stScanInfo.iSwNum );
 			}
 			strTemp = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName
-				+ "\\" + ComStrs.strsScanType[(int)(ComDefine.ScanMainType.MONITOR)] + ".ini";
+				+ "\\" + ComStrs.strsScanType[(int)(_ScanType.SCR)] + ".ini";
 			if ( File.Exists( strTemp ) ) {
 				ComApi.InitSetSwInfo( ref Program.s_siEdit.stScanInfo.stScrScanSwInfo, strTemp,
-					(int)(ComDefine.ScanMainType.MONITOR), Program.s_siEdit.stScanInfo.iSwNum );
+					(int)(_ScanType.SCR), Program.s_siEdit.stScanInfo.iSwNum );
 			}
 
 			// Jump positions are read for MAX_OPECOUNT (10) switches, each under the "Sw" key name
@@ -1304,11 +1304,11 @@ namespace OpeSetup
 				// Notepad is started only for the listed OS types. For any other type, the text
 				// file is written but not opened.
 				switch ( Program.s_osType ) {
-					case _OSType.OSTYPE_XP:
-					case _OSType.OSTYPE_VISTA:
+					case _OSType.WIN_XP:
+					case _OSType.WIN_VISTA:
 						strNotePad = Environment.GetFolderPath( Environment.SpecialFolder.System ) + "\\Notepad.exe";
 						break;
-					case _OSType.OSTYPE_2000:
+					case _OSType.WIN_2000:
 						strNotePad = Environment.GetEnvironmentVariable( "windir" ) + "\\Notepad.exe";
 						break;
 					default:
@@ -1649,7 +1649,7 @@ namespace OpeSetup
 						ComWin32.WM_SUB_GET_CLOSE_STATE, IntPtr.Zero, IntPtr.Zero ).ToInt32();
 					// A cancel makes the method return false, but the loop still goes on and sends
 					// close notices to the remaining slots.
-					if ( iRet == _CloseState.CLOSE_SAVE_CANCEL ) {
+					if ( iRet == _CloseState.CANCEL ) {
 						bRetSts = false;
 						break;
 					}
@@ -1685,7 +1685,7 @@ namespace OpeSetup
 					_SaveState iRet;
 					iRet = (_SaveState)ComWin32.SendMessage( Program.s_stWndMenuInfo.stsWndMenuItemInfo[i].hWnd,
 						ComWin32.WM_SUB_GET_SAVE_STATE, IntPtr.Zero, IntPtr.Zero ).ToInt32();
-					if ( iRet == _SaveState.SAVE_CANCEL ) {
+					if ( iRet == _SaveState.COMPLETE ) {
 						break;
 					}
 					System.Threading.Thread.Sleep( 100 );

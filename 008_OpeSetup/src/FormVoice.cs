@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using OpeLib;
-using HookCS;
 
 namespace OpeSetup
 {
@@ -671,7 +670,7 @@ namespace OpeSetup
                 Marshal.StructureToPtr(cds, pCDS, true);
 
                 //  送る
-                ComWin32.SendMessage(hWnd, (uint)ComWin32.WindowsMsg.WM_COPYDATA, IntPtr.Zero, pCDS);
+                ComWin32.SendMessage(hWnd, (uint)ComMsg.WM_COPYDATA, IntPtr.Zero, pCDS);
 
                 //  開放
                 Marshal.FreeHGlobal(pCDS);
@@ -696,7 +695,7 @@ namespace OpeSetup
             try
             {
                 //  ユーザ辞書編集ツールのメインフォームの生成と表示
-                using (FUserDicMain fUserDicMain = new FUserDicMain())
+                using (FormUserDicMain fUserDicMain = new FormUserDicMain())
                     fUserDicMain.ShowDialog();
             }
             catch (Exception ex)

@@ -517,7 +517,7 @@ namespace OpeSetup
             checkBoxUseSw.Checked = Program.s_siEdit.stInputInfo.bUseSw;
 
             // スキャン入力機能実行する種類
-            if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_COUNT)
+            if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHCNT)
             {
                 // 押した回数
                 radioButtonPushCnt.Checked = true;
@@ -666,7 +666,7 @@ namespace OpeSetup
                     // The function-fix time applies only to press-count execution. Under
                     // press-duration execution it shows 使用しない, matching the control that
                     // UpdateCtrlSwFuncFixTime disables.
-                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_COUNT)
+                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHCNT)
                     {
                         // Stored milliseconds are shown as seconds with one decimal. For example,
                         // 1500 becomes "1.5秒".
@@ -706,7 +706,7 @@ namespace OpeSetup
                 {
                     // The input-fix time applies only to press-duration execution. This is the
                     // reverse of the function-fix time row.
-                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_TIME)
+                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHTIME)
                     {
                         strValOne = string.Format("{0:0.0}秒", (float)Program.s_siEdit.stInputInfo.iSwInputFixTime / 1000);
                     }
@@ -744,7 +744,7 @@ namespace OpeSetup
                 {
                     // The valid-time row follows the same rule as the input-fix time row: it
                     // applies only under PUSH_TIME.
-                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_TIME)
+                    if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHTIME)
                     {
                         strValOne = string.Format("{0:0.0}秒", (float)Program.s_siEdit.stInputInfo.iSwFuncValidTime / 1000);
                     }
@@ -933,7 +933,7 @@ namespace OpeSetup
             {
                 // Enabled only for switch input with press-count execution. This matches the text
                 // UpdateTreeSwFuncFixTime writes to the tree.
-                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_COUNT)
+                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHCNT)
                 {
                     bEnabled = true;
                 }
@@ -954,7 +954,7 @@ namespace OpeSetup
             if (Program.s_siEdit.stInputInfo.bUseSw)
             {
                 // Enabled only for switch input with press-duration execution.
-                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_TIME)
+                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHTIME)
                 {
                     bEnabled = true;
                 }
@@ -975,7 +975,7 @@ namespace OpeSetup
             if (Program.s_siEdit.stInputInfo.bUseSw)
             {
                 // Same condition as the input-fix time: switch input on and PUSH_TIME.
-                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib.adefine.SwitchActionType.PUSH_TIME)
+                if (Program.s_siEdit.stInputInfo.iSwExecType == (int)OpeLib._SwtichActionType.PUSHTIME)
                 {
                     bEnabled = true;
                 }
@@ -1044,7 +1044,7 @@ namespace OpeSetup
         {
             // iSwExecType is set to PUSH_COUNT without reading the button's Checked state. The
             // tree and control states are then rebuilt from the model.
-            Program.s_siEdit.stInputInfo.iSwExecType = (int)OpeLib.adefine.SwitchActionType.PUSH_COUNT;
+            Program.s_siEdit.stInputInfo.iSwExecType = (int)OpeLib._SwtichActionType.PUSHCNT;
 
             // ﾂﾘｰ項目「ｽｲｯﾁ入力の機能実行方法」を更新します
             UpdateTreeSwExecType();
@@ -1062,7 +1062,7 @@ namespace OpeSetup
         {
             // iSwExecType is set to PUSH_TIME without reading the button's Checked state. The tree
             // and control states are then rebuilt from the model.
-            Program.s_siEdit.stInputInfo.iSwExecType = (int)OpeLib.adefine.SwitchActionType.PUSH_TIME;
+            Program.s_siEdit.stInputInfo.iSwExecType = (int)OpeLib._SwtichActionType.PUSHTIME;
 
             // ﾂﾘｰ項目「ｽｲｯﾁ入力の機能実行方法」を更新します
             UpdateTreeSwExecType();

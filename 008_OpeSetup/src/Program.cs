@@ -278,7 +278,18 @@ namespace OpeSetup
             /// <summary>
             /// MAX_VALUE comes after POINTER_EDGE, so it equals the number of real items, 99 here.
             /// </summary>
-            MAX_VALUE
+            MAX_VALUE,
+            /// <summary>設定値の列(SubItems の添字)。ｱｲﾃﾑではない</summary>
+            _VALINFO = 1
+        }
+
+        /// <summary>
+        /// OpeSetSw に渡す IME 自動設定(OpeSetSw は "1" で ON)
+        /// </summary>
+        public enum _OPE_SW_AUTO_IME
+        {
+            AUTO_IME_OFF = 0,
+            AUTO_IME_ON = 1
         }
 
         #endregion
@@ -552,7 +563,7 @@ namespace OpeSetup
                         // the next send and before the blocks are freed below.
                         ComWin32.SendMessage(
                             s_stWndMenuInfo.stsWndMenuItemInfo[i].hWnd,
-                            (uint)WindowMessage.WM_COPYDATA, IntPtr.Zero, hCDS);
+                            (uint)ComMsg.WM_COPYDATA, IntPtr.Zero, hCDS);
                     }
                 }
                 // Both blocks are freed only after every window has been notified, and cds refers

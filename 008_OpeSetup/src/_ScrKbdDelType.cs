@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 
-using System.Windows.Forms.OpeTLV;
 using OpeLib;
 using OpeSetup;
 

@@ -59,144 +59,144 @@ namespace OpeSetSw
 		private object[,] objsMoveOpeList = new object[35, 2]
 		{
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseMove
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_DIR
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseMoveRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_PREV
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUp
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDown
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_DOWN
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeft
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRight
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.HMOVE_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.HMOVE_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.HMOVE_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.HMOVE_DOWN
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpLeft
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_UP_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpRight
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_UP_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownLeft
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_DOWN_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownRight
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_DOWN_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUp
+				_OperationEventType.MOUSE,
+				_MouseEventType.LMOVE_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDown
+				_OperationEventType.MOUSE,
+				_MouseEventType.LMOVE_DOWN
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUpRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.ROUND_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDownRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.ROUND_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeft
+				_OperationEventType.MOUSE,
+				_MouseEventType.LMOVE_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRight
+				_OperationEventType.MOUSE,
+				_MouseEventType.LMOVE_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeftRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.CHG_DIR
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRightRelative
+				_OperationEventType.MOUSE,
+				_MouseEventType.MOVE_START
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelEjectMedium
+				_OperationEventType.MOUSE,
+				_MouseEventType.SPEED_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelCloseMedium
+				_OperationEventType.MOUSE,
+				_MouseEventType.SPEED_DOWN
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftAllPress
+				_OperationEventType.MOUSE,
+				_MouseEventType.BTNUP_MOVE_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightAllPress
+				_OperationEventType.MOUSE,
+				_MouseEventType.BTNUP_MOVE_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseAllPress
+				_OperationEventType.MOUSE,
+				_MouseEventType.BTNUP_MOVE_DIR
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpAllPress
+				_OperationEventType.MOUSE,
+				_MouseEventType.BTNUP_MOVE_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownAllPress
+				_OperationEventType.MOUSE,
+				_MouseEventType.BTNUP_MOVE_DOWN
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseCenter
+				_OperationEventType.MOUSE,
+				_MouseEventType.STOP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftRelease
+				_OperationEventType.MOUSE,
+				_MouseEventType.TURN_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightRelease
+				_OperationEventType.MOUSE,
+				_MouseEventType.TURN_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseAllRelease
+				_OperationEventType.MOUSE,
+				_MouseEventType.REVERSE
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpAllRelease
+				_OperationEventType.MOUSE,
+				_MouseEventType.TURN_UP
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownAllRelease
+				_OperationEventType.MOUSE,
+				_MouseEventType.TURN_DOWN
 			}
 		};
 
@@ -207,44 +207,44 @@ namespace OpeSetSw
 		private object[,] objsButtonOpeList = new object[10, 2]
 		{
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDoubleLeftClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.DBLCLICK_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDoubleRightClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.DBLCLICK_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUpClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_CENTER
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDownClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_BOTH
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeftClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.DBLCLICK_BOTH
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRightClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_LEFT_SHIFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelEjectMediumClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_LEFT_CTRL
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelCloseMediumClick
+				_OperationEventType.MOUSE,
+				_MouseEventType.CLICK_LEFT_PAUSE
 			}
 		};
 
@@ -254,196 +254,196 @@ namespace OpeSetSw
 		private object[,] objsJumpOpeList = new object[48, 2]
 		{
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS1
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS2
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS3
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS4
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUpJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS5
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDownJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS6
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeftJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS7
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRightJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS8
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelEjectMediumJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS9
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelCloseMediumJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POSS10
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftAllJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_TOP_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightAllJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_TOP_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseAllJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_BOTTOM_LEFT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpAllJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_BOTTOM_RIGHT
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownAllJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_CENTER
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS1
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS2
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDoubleLeftClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS3
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDoubleRightClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS4
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUpClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS5
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDownClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS6
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeftClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS7
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRightClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS8
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelEjectMediumClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS9
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelCloseMediumClickJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS10
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftPressJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS11
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightPressJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS12
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftReleaseJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS13
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightReleaseJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS14
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseAllReleaseJump
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS15
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS16
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS17
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS18
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS19
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelUpStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS20
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelDownStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS21
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelLeftStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS22
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelRightStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS23
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelEjectMediumStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS24
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseWheelCloseMediumStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS25
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseLeftAllStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS26
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseRightAllStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS27
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseAllStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS28
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseUpAllStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS29
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseDownAllStay
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_POS30
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseId
+				_OperationEventType.MOUSE,
+				_MouseEventType.MARKERSCAN_START
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MousePreId
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_PREV
 			},
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.MouseNextId
+				_OperationEventType.MOUSE,
+				_MouseEventType.JUMP_NEXT
 			}
 		};
 
@@ -453,8 +453,8 @@ namespace OpeSetSw
 		private object[,] objsAnotherList = new object[1, 2]
 		{
 			{
-				_OperationEventType.MouseExclusve_Ope,
-				_MouseEventType.NoProcess
+				_OperationEventType.MOUSE,
+				_MouseEventType.NONE
 			}
 		};
 

@@ -503,7 +503,7 @@ namespace OpeSetSw
         /// </summary>
         private void Cut()
         {
-            m_PasteType = _PasteType.TYPE_CUT;
+            m_PasteType = _PasteType.CUT;
 
             // Only the normalized corners of the selection are stored here; no cell value is
             // taken. Paste reads the values at paste time, so whatever the source cells hold then
@@ -530,7 +530,7 @@ namespace OpeSetSw
         /// </summary>
         private void Copy()
         {
-            m_PasteType = _PasteType.TYPE_COPY;
+            m_PasteType = _PasteType.COPY;
 
             // As with Cut, only the corners are kept, and the values are read when Paste runs.
             if( !GetBaseFuncName( m_strSelectFuncNameS, m_strSelectFuncNameE, out m_strPasteFuncNameS, out m_strPasteFuncNameE ) )
@@ -557,10 +557,10 @@ namespace OpeSetSw
         {
             switch( m_PasteType )
             {
-                case _PasteType.TYPE_NONE :
+                case _PasteType.NONE :
                     break;
 
-                case _PasteType.TYPE_COPY :
+                case _PasteType.COPY :
                     // The snapshot into s_ssiBack must come first because CopyFunc reads every
                     // source cell from s_ssiBack. Reading from s_ssiEdit would pick up cells
                     // already overwritten when source and destination overlap. This snapshot is
@@ -574,7 +574,7 @@ namespace OpeSetSw
                     UpdateCmdInfo();
                     break;
 
-                case _PasteType.TYPE_CUT :
+                case _PasteType.CUT :
                     ComApi.CopySetSwInfo( ref Program.s_ssiEdit, ref Program.s_ssiBack );
                     // The source is cleared before copying so that, where source and destination
                     // overlap, the pasted values win. The values still come from the snapshot
@@ -586,7 +586,7 @@ namespace OpeSetSw
                     CopyFunc();
                     CopyEditFunc();
                     // A cut can be pasted once; a copy stays available for repeated pastes.
-                    m_PasteType = _PasteType.TYPE_NONE;
+                    m_PasteType = _PasteType.NONE;
                 
                     UpdateFuncText();
                     UpdateCmdInfo();
@@ -1631,7 +1631,7 @@ namespace OpeSetSw
 
                 switch( Program.s_ssiEdit.stsSwInfo[ iSw ].stsActionInfo[ iAc ].stsFuncInfo[ iFu ].iEventType )
                 {
-                    case ( int )_OperationEventType.TYPE_MIX:
+                    case ( int )_OperationEventType.MIX:
                         ArrayList arrEachEvent = new ArrayList();
 
                         strSt += strMix;
@@ -1664,7 +1664,7 @@ namespace OpeSetSw
 
                         break;
 
-                    case ( int )_OperationEventType.EVENT_NOTHING:
+                    case ( int )_OperationEventType.NONE:
                         strSt += strNone;
 
                         // ﾌｧﾝｸｼｮﾝ情報
@@ -2015,7 +2015,7 @@ namespace OpeSetSw
 
                     // SAVE is set before the check. Its message box runs a modal loop, so a 0x1D08
                     // query arriving meanwhile sees SAVE, not END.
-                    m_SaveState = _SaveState.SAVE;
+                    m_SaveState = _SaveState.EXEC;
 
                     // ｺﾝﾀｸﾄﾒﾆｭｰﾌｧｲﾙの保存
                     DialogResult diaret = CheckSpaceCell( true );
@@ -2030,7 +2030,7 @@ namespace OpeSetSw
                     // 設定ｳｨﾝﾄﾞｳを手前に表示
                     ComApi.ChangeWindow( Program.s_hSetupWnd );
 
-                    m_SaveState = _SaveState.END;
+                    m_SaveState = _SaveState.COMPLETE;
 
                     break;
 
@@ -2039,7 +2039,7 @@ namespace OpeSetSw
 
                     m.Result = ( IntPtr )( int )m_SaveState;
 
-                    if( m_SaveState == _SaveState.END )
+                    if( m_SaveState == _SaveState.COMPLETE )
                     {
                         // 一度で値が戻ったかを確認したいので状態をここでﾘｾｯﾄする
                         m_SaveState = _SaveState.NONE;
@@ -2050,7 +2050,7 @@ namespace OpeSetSw
                 case 0x1D05:
 
                     // 終了結果を初期化しておく
-                    m_CloseState = _CloseState.OK;
+                    m_CloseState = _CloseState.NONE;
 
                     // ﾒﾆｭｰﾌｧｲﾙの保存
                     DialogResult diaret2 = CheckSpaceCell( true );
@@ -2090,7 +2090,7 @@ namespace OpeSetSw
                     if( m_CloseState == _CloseState.CANCEL )
                     {
                         // 終了ｷｬﾝｾﾙの結果を戻す
-                        m_CloseState = _CloseState.OK;
+                        m_CloseState = _CloseState.NONE;
                     }
                     break;
 
@@ -2403,7 +2403,7 @@ namespace OpeSetSw
                         }
 
                         // ｼﾞｬﾝﾌﾟ位置設定画面の呼び出し
-                        using( FormJumpList fjlWork = new FormJumpList( _JumpPosType.TYPE_SW, jpiJump ) )
+                        using( FormJumpList fjlWork = new FormJumpList( _JumpPosType.SW, jpiJump ) )
                         {
                             DialogResult result = DialogResult.None;
 

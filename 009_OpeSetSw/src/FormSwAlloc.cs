@@ -47,34 +47,34 @@ namespace OpeSetSw
         
         // 自動 キーボード用
         private object[,] strAutoKbdScanStopCmdList = 
-            {   { _OperationEventType.KbdScan, _KbdScanEvent.LeftBlock }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.Up },  
-			    { _OperationEventType.KbdScan, _KbdScanEvent.NumPadHome },  
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedUp },
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedLeft }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedRight }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedDown }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedShutDown }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedRestart }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadForceDisp }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadDispClear }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadWindow }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadCalcelOne }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadCalcelAll }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
-                { _OperationEventType.Opnv, _OpnvEventType.WmInteRup },     
-                { _OperationEventType.Opnv, _OpnvEventType.CheckGroup },    
-                { _OperationEventType.Opnv, _OpnvEventType.PollingGIolink }, 
-                { _OperationEventType.Opnv, _OpnvEventType.OpenIni },       
+            {   { _OperationEventType.SCAN_KBD, _KbdScanEvent.AUTO_START_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_UP },  
+			    { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_TOP_KBD },  
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SPEED_UP },
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_PREV_KEY }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_NEXT_KEY }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SPEED_DOWN }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.STOP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.BLINK }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESET }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESUME }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_PREV_GRP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_TOP_GRP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
+                { _OperationEventType.OPNV, _OpnvEventType.CHG_SCR_SCAN },     
+                { _OperationEventType.OPNV, _OpnvEventType.MODE_CHK },    
+                { _OperationEventType.OPNV, _OpnvEventType.SW_CMD_CHK }, 
+                { _OperationEventType.OPNV, _OpnvEventType.MENU_OPEN },       
             };
         /// <summary>
         /// Each row is {event type, event id}, and row order is the combo order. Slots store type
@@ -82,183 +82,183 @@ namespace OpeSetSw
         /// used for action 0 and the move list for action 1.
         /// </summary>
         private object[,] strAutoKbdScanMoveCmdList = 
-            {   { _OperationEventType.KbdScan, _KbdScanEvent.Down }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadHome }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.Left },  
-			    { _OperationEventType.KbdScan, _KbdScanEvent.Right },  
-                { _OperationEventType.KbdScan, _KbdScanEvent.Enter },
-                { _OperationEventType.KbdScan, _KbdScanEvent.Escape }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.RightCtrl }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.LeftCtrl }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
-                { _OperationEventType.Opnv, _OpnvEventType.OpenIni },       
-                { _OperationEventType.KbdScan, _KbdScanEvent.SpaceKey },    
+            {   { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_DOWN }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_LEFT },  
+			    { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_RIGHT },  
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SELECT },
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SELECT_STOP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_NEXT }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_PREV }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
+                { _OperationEventType.OPNV, _OpnvEventType.MENU_OPEN },       
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.PAUSE },    
             };
         // 手持ち キーボード用
         private object[,] strHandKbdScanStopCmdList = 
-            {   { _OperationEventType.KbdScan, _KbdScanEvent.RightBlock }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.Up },  
-			    { _OperationEventType.KbdScan, _KbdScanEvent.NumPadHome },  
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedUp },
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedLeft }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedRight }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedDown }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedShutDown }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPedRestart }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadForceDisp }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadDispClear }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadWindow }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadCalcelOne }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadCalcelAll }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
-                { _OperationEventType.Opnv, _OpnvEventType.WmInteRup },     
-                { _OperationEventType.Opnv, _OpnvEventType.CheckGroup },    
-                { _OperationEventType.Opnv, _OpnvEventType.PollingGIolink }, 
-                { _OperationEventType.Opnv, _OpnvEventType.OpenIni },       
+            {   { _OperationEventType.SCAN_KBD, _KbdScanEvent.HAND_START_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_UP },  
+			    { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_TOP_KBD },  
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SPEED_UP },
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_PREV_KEY }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_NEXT_KEY }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SPEED_DOWN }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.STOP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.BLINK }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESET }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESUME }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_PREV_GRP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.RESTART_TOP_GRP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
+                { _OperationEventType.OPNV, _OpnvEventType.CHG_SCR_SCAN },     
+                { _OperationEventType.OPNV, _OpnvEventType.MODE_CHK },    
+                { _OperationEventType.OPNV, _OpnvEventType.SW_CMD_CHK }, 
+                { _OperationEventType.OPNV, _OpnvEventType.MENU_OPEN },       
             };
         private object[,] strHandKbdScanMoveCmdList = 
-            {   { _OperationEventType.KbdScan, _KbdScanEvent.Down }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.NumPadHome }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.Left },  
-			    { _OperationEventType.KbdScan, _KbdScanEvent.Right },  
-                { _OperationEventType.KbdScan, _KbdScanEvent.Enter }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.Escape }, 
-                { _OperationEventType.KbdScan, _KbdScanEvent.RightShift },  
-                { _OperationEventType.KbdScan, _KbdScanEvent.LeftShift }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
-                { _OperationEventType.Opnv, _OpnvEventType.OpenIni },       
-                { _OperationEventType.KbdScan, _KbdScanEvent.SpaceKey },    
+            {   { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_DOWN }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_TOP_KBD }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_LEFT },  
+			    { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_RIGHT },  
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SELECT }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.SELECT_STOP }, 
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_TOP_GRP },  
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.MOVE_PREV_GRP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
+                { _OperationEventType.OPNV, _OpnvEventType.MENU_OPEN },       
+                { _OperationEventType.SCAN_KBD, _KbdScanEvent.PAUSE },    
             };
 
         // 画面用
         private object[,] strScrScanStopCmdList = 
-            {   { _OperationEventType.Mouse, _MouseEventType.DoubleClick }, 
-                { _OperationEventType.Mouse, _MouseEventType.LeftClick }, 
-                { _OperationEventType.Mouse, _MouseEventType.LeftDrag }, 
-                { _OperationEventType.Mouse, _MouseEventType.RightClick }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special1 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special2 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special3 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special4 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special5 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special6 }, 
-                { _OperationEventType.Mouse, _MouseEventType.Special7 },
-                { _OperationEventType.Mouse, _MouseEventType.Special8 }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleU }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleL }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleRD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleLD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleLU }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleRU }, 
-                { _OperationEventType.Mouse, _MouseEventType.PosY },
-                { _OperationEventType.Mouse, _MouseEventType.PosEsc }, 
-                { _OperationEventType.Mouse, _MouseEventType.PosOthers }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignR }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignH }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickTop }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickUp }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickLeft }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickRight }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickDown }, 
-                { _OperationEventType.Mouse, _MouseEventType.ClickEnd }, 
-                { _OperationEventType.Mouse, _MouseEventType.ElfView1 }, 
-                { _OperationEventType.Mouse, _MouseEventType.ElfViewMove }, 
-                { _OperationEventType.Mouse, _MouseEventType.WindowControl }, 
-                { _OperationEventType.Mouse, _MouseEventType.Mapcontrol }, 
-                { _OperationEventType.Mouse, _MouseEventType.Decord }, 
-                { _OperationEventType.Mouse, _MouseEventType.WCentreAlignL }, 
-                { _OperationEventType.Mouse, _MouseEventType.WCentreAlignV }, 
-                { _OperationEventType.Mouse, _MouseEventType.SkewControl }, 
-                { _OperationEventType.Mouse, _MouseEventType.OriginalOfSkew }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
-                { _OperationEventType.Mouse, _MouseEventType.ResetOfSkew }, 
-                { _OperationEventType.Mouse, _MouseEventType.ExtractACoordinate }, 
-                { _OperationEventType.Mouse, _MouseEventType.WCentreAlignR }, 
-                { _OperationEventType.Mouse, _MouseEventType.WRatescaleUD }, 
-                { _OperationEventType.Mouse, _MouseEventType.WRatescaleU }, 
-                { _OperationEventType.Mouse, _MouseEventType.WRatescaleD }, 
-                { _OperationEventType.Opnv, _OpnvEventType.WmInteRupScr },  
-                { _OperationEventType.Opnv, _OpnvEventType.CheckGroup },    
-                { _OperationEventType.Opnv, _OpnvEventType.PollingGIolink }, 
+            {   { _OperationEventType.MOUSE, _MouseEventType.DBLCLICK_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.PR_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_BOTH }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_CENTER }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT_SHIFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT_CTRL }, 
+                { _OperationEventType.MOUSE, _MouseEventType.DBLCLICK_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.DBLCLICK_BOTH }, 
+                { _OperationEventType.MOUSE, _MouseEventType.PR_RIGHT },
+                { _OperationEventType.MOUSE, _MouseEventType.PR_BOTH }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_START },
+                { _OperationEventType.MOUSE, _MouseEventType.STOP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.SCR_REFRESH }, 
+                { _OperationEventType.MOUSE, _MouseEventType.ROUND_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CHG_DIR }, 
+                { _OperationEventType.MOUSE, _MouseEventType.ROUND_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TOP_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TOP_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_BOTTOM_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_BOTTOM_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_CENTER }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CLICK_LEFT_PAUSE }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS1 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS2 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS3 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS4 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS5 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS6 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS7 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS8 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS9 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_POSS10 }, 
+                { _OperationEventType.MOUSE, _MouseEventType.PR_LEFT_CTRL }, 
+                { _OperationEventType.MOUSE, _MouseEventType.PR_RIGHT_CTRL }, 
+                { _OperationEventType.MOUSE, _MouseEventType.STOP_BTNUP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.SPEED_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.SPEED_DOWN }, 
+                { _OperationEventType.OPNV, _OpnvEventType.CHG_KBD_SCAN },  
+                { _OperationEventType.OPNV, _OpnvEventType.MODE_CHK },    
+                { _OperationEventType.OPNV, _OpnvEventType.SW_CMD_CHK }, 
             };
         private object[,] strScrScanMoveCmdList = 
-            {   { _OperationEventType.Mouse, _MouseEventType.ClickTriangle }, 
-                { _OperationEventType.Mouse, _MouseEventType.Uslide }, 
-                { _OperationEventType.Mouse, _MouseEventType.Uarrow }, 
-                { _OperationEventType.Mouse, _MouseEventType.Dslide }, 
-                { _OperationEventType.Mouse, _MouseEventType.Darrow }, 
-                { _OperationEventType.Mouse, _MouseEventType.Lslide }, 
-                { _OperationEventType.Mouse, _MouseEventType.Larrow }, 
-                { _OperationEventType.Mouse, _MouseEventType.Rslide }, 
-                { _OperationEventType.Mouse, _MouseEventType.Rarrow }, 
-                { _OperationEventType.Mouse, _MouseEventType.Tslide }, 
-                { _OperationEventType.Mouse, _MouseEventType.TarrowU }, 
-                { _OperationEventType.Mouse, _MouseEventType.TarrowD }, 
-                { _OperationEventType.Mouse, _MouseEventType.TarrowL }, 
-                { _OperationEventType.Mouse, _MouseEventType.TarrowR }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleR }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleUD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleU }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleL }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleRD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleLD }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleLU }, 
-                { _OperationEventType.Mouse, _MouseEventType.ScaleRU }, 
-                { _OperationEventType.Mouse, _MouseEventType.PosY },
-                { _OperationEventType.Mouse, _MouseEventType.PosEsc }, 
-                { _OperationEventType.Mouse, _MouseEventType.PosOthers }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignR }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignH }, 
-                { _OperationEventType.Mouse, _MouseEventType.CentreAlignD }, 
-                { _OperationEventType.Mouse, _MouseEventType.WheelUp },     
-                { _OperationEventType.Mouse, _MouseEventType.WheelDown },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelLeft },   
-                { _OperationEventType.Mouse, _MouseEventType.WheelRight },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowTOP },   
-                { _OperationEventType.Mouse, _MouseEventType.WindowChange },
-                { _OperationEventType.Mouse, _MouseEventType.WindowPrev },  
-                { _OperationEventType.Mouse, _MouseEventType.WindowNext },  
-                { _OperationEventType.Mouse, _MouseEventType.DispPic },     
-                { _OperationEventType.Mouse, _MouseEventType.PlayAlt },     
+            {   { _OperationEventType.MOUSE, _MouseEventType.MOVE_PREV }, 
+                { _OperationEventType.MOUSE, _MouseEventType.HMOVE_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.LMOVE_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.HMOVE_DOWN }, 
+                { _OperationEventType.MOUSE, _MouseEventType.LMOVE_DOWN }, 
+                { _OperationEventType.MOUSE, _MouseEventType.HMOVE_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.LMOVE_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.HMOVE_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.LMOVE_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_START }, 
+                { _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_DOWN }, 
+                { _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.BTNUP_MOVE_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.REVERSE }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_DOWN_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.TURN_UP_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_START },
+                { _OperationEventType.MOUSE, _MouseEventType.STOP }, 
+                { _OperationEventType.MOUSE, _MouseEventType.SCR_REFRESH }, 
+                { _OperationEventType.MOUSE, _MouseEventType.ROUND_RIGHT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.CHG_DIR }, 
+                { _OperationEventType.MOUSE, _MouseEventType.ROUND_LEFT }, 
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_UP },     
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_DOWN },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_LEFT },   
+                { _OperationEventType.MOUSE, _MouseEventType.MOVE_RIGHT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_TITLE },   
+                { _OperationEventType.MOUSE, _MouseEventType.MARKERSCAN_START },
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_PREV },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_NEXT },  
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_KBD },     
+                { _OperationEventType.MOUSE, _MouseEventType.JUMP_MENU },     
             };
 
         //----------------------------
@@ -393,7 +393,7 @@ namespace OpeSetSw
 
                 switch(iEventType)
                 {
-                    case _OperationEventType.Nothing:
+                    case _OperationEventType.NONE:
                         // 「設定しない」が選択された時
                         radioButtonNone.Checked = true;
                         comboBoxCmd.Enabled = false;
@@ -408,7 +408,7 @@ namespace OpeSetSw
                         this.textBoxName.Text = string.Empty;
                         break;
 
-                    case _OperationEventType.Mix:
+                    case _OperationEventType.MIX:
                         // 「複合操作」が選択された時
                         radioButtonMix.Checked = true;
                         comboBoxCmd.Enabled = false;
@@ -780,17 +780,17 @@ namespace OpeSetSw
                     // and SelectCmdList rely on.
                     switch((_OperationEventType)objCmdList[i, 0])
                     {
-                        case _OperationEventType.KbdScan:
+                        case _OperationEventType.SCAN_KBD:
                             // The boxed enum id unboxes to int and indexes the matching
                             // display-string array.
                             comboBoxCmd.Items.Add(ComStrs.strsKbdScanEvent[(int)objCmdList[i, 1]]);
                             break;
 
-                        case _OperationEventType.Mouse:
+                        case _OperationEventType.MOUSE:
                             comboBoxCmd.Items.Add(ComStrs.strsMouseEventType[(int)objCmdList[i, 1]]);
                             break;
 
-                        case _OperationEventType.Opnv:
+                        case _OperationEventType.OPNV:
                             comboBoxCmd.Items.Add(ComStrs.strsOpnvEventType[(int)objCmdList[i, 1]]);
                             break;
 
@@ -830,9 +830,9 @@ namespace OpeSetSw
                 {
                     switch ((_OperationEventType)objCmdList[i, 0])
                     {
-                        case _OperationEventType.KbdScan:
-                        case _OperationEventType.Mouse:
-                        case _OperationEventType.Opnv:
+                        case _OperationEventType.SCAN_KBD:
+                        case _OperationEventType.MOUSE:
+                        case _OperationEventType.OPNV:
                             // The first row whose type and id both equal the stored slot wins.
                             // NumPadHome appears in both keyboard lists, but it occurs only once
                             // in each list, so the match is unique per list.
@@ -870,7 +870,7 @@ namespace OpeSetSw
 
             switch ((_ScanType)Program.s_iScanType)
             {
-                case _ScanType.Auto:   // 自動 キーボード用
+                case _ScanType.AUTO:   // 自動 キーボード用
                     if (m_iActionIndex == 0)
                     {
                         objCmdList = this.strAutoKbdScanStopCmdList;
@@ -881,7 +881,7 @@ namespace OpeSetSw
                     }
                     break;
 
-                case _ScanType.Handy:  // 手持ち キーボード用
+                case _ScanType.HAND:  // 手持ち キーボード用
                     if (m_iActionIndex == 0)
                     {
                         objCmdList = this.strHandKbdScanStopCmdList;
@@ -892,7 +892,7 @@ namespace OpeSetSw
                     }
                     break;
 
-                case _ScanType.Screen: // 画面用
+                case _ScanType.SCR: // 画面用
                     if (m_iActionIndex == 0)
                     {
                         objCmdList = this.strScrScanStopCmdList;
@@ -952,7 +952,7 @@ namespace OpeSetSw
                 else if (this.radioButtonMix.Checked)
                 {
                     // イベント種別（0：動作は行わない、1：複合操作、5：OPNV、13：ﾏｳｽ、14：ｷｰﾎﾞｰﾄﾞｽｷｬﾝ）
-                    m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType = (int)_OperationEventType.Mix;
+                    m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType = (int)_OperationEventType.MIX;
 
                     // 複合操作名称
                     m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].strMixName = this.textBoxName.Text;
@@ -974,7 +974,7 @@ namespace OpeSetSw
                 else if (this.radioButtonNone.Checked)
                 {
                     // イベント種別（0：動作は行わない、1：複合操作、5：OPNV、13：ﾏｳｽ、14：ｷｰﾎﾞｰﾄﾞｽｷｬﾝ）
-                    m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType = (int)_OperationEventType.Nothing;
+                    m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType = (int)_OperationEventType.NONE;
 
                     // イベント番号
                     m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventId = 0;
@@ -1037,7 +1037,7 @@ namespace OpeSetSw
                 string strDir = Path.GetDirectoryName(Program.s_strSSIFile) + "\\Sound";
 
                 // 複合
-                if (m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType == (int)_OperationEventType.Mix)
+                if (m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].iEventType == (int)_OperationEventType.MIX)
                 {
                     string[] eventMixList = ComApi.DivMixEvent(m_ssi.stsSwInfo[m_iSwIndex].stsActionInfo[m_iActionIndex].stsFuncInfo[m_iFuncIndex].strMix);
 

@@ -192,36 +192,36 @@ namespace OpeSetSw
 			string strReturn = string.Empty;
 			switch ((_OperationEventType)sfi.iEventType)
 			{
-				case _OperationEventType.EventType_nothing:		//	無し
+				case _OperationEventType.NONE:		//	無し
 					return strReturn;
-				case _OperationEventType.EventType_Mix:			//	ミックス機能
+				case _OperationEventType.MIX:			//	ミックス機能
 					strReturn = sfi.strMixName;
 					break;
-				case _OperationEventType.EventType_LockKey:		//	ロックキー機能
+				case _OperationEventType.LOCKKEY:		//	ロックキー機能
 					strReturn = ComStrs.strsLockKeyEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_AdvKey:		//	アドバンス機能
+				case _OperationEventType.ADV:		//	アドバンス機能
 					strReturn = ComStrs.strsAdvEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_ReadKey:		//	読み込み機能
+				case _OperationEventType.READ:		//	読み込み機能
 					strReturn = ComStrs.strsReadEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_ONPV:		//	PVフェーダーＯＮ
+				case _OperationEventType.OPNV:		//	PVフェーダーＯＮ
 					strReturn = ComStrs.strsOpnvEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_SystemKey:	//	システムファンクション
+				case _OperationEventType.SYS:	//	システムファンクション
 					strReturn = ComStrs.strsSystemEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_SwKey:		//	スイッチ切替操作
+				case _OperationEventType.SW_ACTION:		//	スイッチ切替操作
 					strReturn = ComStrs.strsSwtichActionType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_ScanMix:		//	オートスキャン
+				case _OperationEventType.SCAN_TYPE:		//	オートスキャン
 					strReturn = ComStrs.strsScanType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_MouseEvent:	//	マウスイベント
+				case _OperationEventType.MOUSE:	//	マウスイベント
 					strReturn = ComStrs.strsMouseEventType[sfi.iEventId];
 					break;
-				case _OperationEventType.EventType_KeyboardChr:	//	キーボードスキャンイベント
+				case _OperationEventType.SCAN_KBD:	//	キーボードスキャンイベント
 					strReturn = ComStrs.strsKbdScanEvent[sfi.iEventId];
 					break;
 			}

@@ -48,7 +48,7 @@ namespace OpeTrans
                 // the outer counter over X, while V30/V40 read section "KEY" and loop the outer
                 // counter over Y, so the key names are built as "i-j" in a different order per
                 // version. A file of any other version adds nothing.
-                if ( sfv == OpeLib._OpeVer.VER10 )
+                if ( sfv == OpeLib._OpeVer.VER2_0 )
                 {
                     // Y方向のキートップ数
                     y = (int)OpeLib.ComApi.GetPrivateProfileIntWrapper("MATRIX", "Y", 0, strOldKbdFile);
@@ -215,7 +215,7 @@ namespace OpeTrans
 
                 // for Ope V20
                 // ========== START V200 ==========
-                else if (sfv == OpeLib._OpeVer.VER20)
+                else if (sfv == OpeLib._OpeVer.EX1_0)
                 {
                     // Y方向のキートップ数
                     y = (int)OpeLib.ComApi.GetPrivateProfileIntWrapper("MATRIX", "Y", 0, strOldKbdFile);
@@ -405,7 +405,7 @@ namespace OpeTrans
 
                 // for Ope V30/V40
                 // ========== START V300/V400 ==========
-                else if (sfv == OpeLib._OpeVer.VER30 || sfv == OpeLib._OpeVer.VER40)
+                else if (sfv == OpeLib._OpeVer.EX2_0 || sfv == OpeLib._OpeVer.EX2_1)
                 {
                     // Y方向のキートップ数
                     y = (int)OpeLib.ComApi.GetPrivateProfileIntWrapper("MATRIX", "Y", 0, strOldKbdFile);
@@ -623,7 +623,7 @@ namespace OpeTrans
                 // ========== START V100&V200 ==========
                 switch (sfv)
                 {
-                    case OpeLib._OpeVer.VER10:
+                    case OpeLib._OpeVer.VER2_0:
                         // 2文字目：スイッチ（0:未使用、1:使用）
                         tmpStr = OpeLib.ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", string.Empty, 256, strOldSetFile);
                         // The second character of the UseFunction value is the switch flag and the
@@ -659,7 +659,7 @@ namespace OpeTrans
                         ii.bUseMouse = OpeLib.ComApi.GetPrivateProfileBoolWrapper("UseFunction", "MouseAction", 1, "");
 
                         break;
-                    case OpeLib._OpeVer.VER20:
+                    case OpeLib._OpeVer.EX1_0:
                         // 2文字目：スイッチ（0:未使用、1:使用）
                         tmpStr = OpeLib.ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", string.Empty, 256, strOldSetFile);
                         ii.bUseSw = (int.Parse(tmpStr.Substring(1, 1)) == 1) ? true : false;
@@ -690,8 +690,8 @@ namespace OpeTrans
                     // ========== END V100&V200 ==========
 
                     // ========== START V300&V400 ==========
-                    case OpeLib._OpeVer.VER30:
-                    case OpeLib._OpeVer.VER40:
+                    case OpeLib._OpeVer.EX2_0:
+                    case OpeLib._OpeVer.EX2_1:
                         // スイッチ（0:未使用、1:使用）
                         ii.bUseSw =  OpeLib.ComApi.GetPrivateProfileBoolWrapper("UseFunction", "SwitchAction", 1, strOldSetFile);
 
@@ -715,7 +715,7 @@ namespace OpeTrans
                         ii.iKeyInputFixTime = (int)OpeLib.ComApi.GetPrivateProfileIntWrapper("TenkeyAction", "InputKeyTime", 0, strOldSetFile);
 
                         // マウス（0:未使用、1:使用）
-                        if (sfv == OpeLib._OpeVer.VER30)
+                        if (sfv == OpeLib._OpeVer.EX2_0)
                         {
                             ii.bUseMouse = OpeLib.ComApi.GetPrivateProfileBoolWrapper("UseFunction", "MouseAction", 1, "");
                         }

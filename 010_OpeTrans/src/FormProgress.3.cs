@@ -22,7 +22,7 @@ namespace OpeTrans
 
                 switch (sfv)
                 {
-                    case _OpeVer.Ver20:
+                    case _OpeVer.VER2_0:
                         #region ２〜６スイッチ
                         strFileName = ComApi.GetPrivateProfileStringWrapper("ScanInfo", "PanelSwitchFile", string.Empty, 256, strOldSetFile);
                         // Kind is read only when the path was relative. For a rooted path
@@ -148,7 +148,7 @@ namespace OpeTrans
 
                         break;
 
-                    case _OpeVer.ForWin95_Ver1:
+                    case _OpeVer.EX1_0:
                         #region ４スイッチ（Win95用）
                         strFileName = ComApi.GetPrivateProfileStringWrapper("ScanInfo", "PanelSwitchFile", string.Empty, 256, strOldSetFile);
                         if (System.IO.Path.IsPathRooted(strFileName) == false)
@@ -256,8 +256,8 @@ namespace OpeTrans
                         #endregion
                          break;
 
-                    case _OpeVer.ForWin95_Ver2:
-                    case _OpeVer.ForWin95_Ver3:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         #region ２〜６スイッチ（Win95用）
                         strFileName = ComApi.GetPrivateProfileStringWrapper("ScanInfo", "PanelSwitchFile", string.Empty, 256, strOldSetFile);
                         if (System.IO.Path.IsPathRooted(strFileName) == false)
@@ -389,7 +389,7 @@ namespace OpeTrans
 
                 switch (sfv)
                 {
-                    case _OpeVer.Ver20:
+                    case _OpeVer.VER2_0:
                         #region 
                         ski.bUseScrKbd = ComApi.GetPrivateProfileBoolWrapper("ScrKbd", "UseScrKbd", 1, strOldSetFile);
                         
@@ -417,7 +417,7 @@ namespace OpeTrans
                         ski.iWaitTime = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "AutoHideTime", 500, strOldSetFile);
                         #endregion
                          break;
-                    case _OpeVer.ForWin95_Ver1:
+                    case _OpeVer.EX1_0:
                         #region 
                         ski.bUseScrKbd = ComApi.GetPrivateProfileBoolWrapper("ScrKbd", "UseScrKbd", 1, strOldSetFile);
                         
@@ -439,8 +439,8 @@ namespace OpeTrans
                         ski.iWaitTime = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "AutoHideTime", 500, strOldSetFile);
                         #endregion
                         break;
-                    case _OpeVer.ForWin95_Ver2:
-                    case _OpeVer.ForWin95_Ver3:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         #region
                         ski.bUseScrKbd = ComApi.GetPrivateProfileBoolWrapper("ScrKbd", "UseScrKbd", 1, strOldSetFile);
                         
@@ -483,8 +483,8 @@ namespace OpeTrans
                 int iPanelNum;
                 switch (sfv)
                 {
-                    case _OpeVer.Ver20:
-                    case _OpeVer.ForWin95_Ver1:
+                    case _OpeVer.VER2_0:
+                    case _OpeVer.EX1_0:
                         #region
                         iPanelNum = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Count", 0, strOldSetFile);
                         // These formats always convert exactly 4 display positions and mark all 4
@@ -517,8 +517,8 @@ namespace OpeTrans
                         #endregion
                         break;
 
-                    case _OpeVer.ForWin95_Ver2:
-                    case _OpeVer.ForWin95_Ver3:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         #region
                         iPanelNum = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Count", 0, strOldSetFile);
                         // Here the number of positions comes from Count. A value larger than the

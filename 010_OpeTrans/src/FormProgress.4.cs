@@ -17,93 +17,93 @@ namespace OpeTrans
 			// as passed in.
 			try{
 				switch(sfv){
-					case _OpeVer.OpeVer2:
+					case _OpeVer.VER2_0:
 						fi.bUseFocus = false;
 
 						// Ope2共通
-						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", true, "");		// メニューハイライト
-						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", true, "");		// ウィンドウハイライト
-						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", true, "");			// リンクハイライト
+						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", 1, "");		// メニューハイライト
+						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", 1, "");		// ウィンドウハイライト
+						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", 1, "");			// リンクハイライト
 													// メニュー
 						if(fi.bMenuHighlight == true){
 							// While menu highlight is on, menu voice follows the shared OpeVoice
 							// switch instead of its own MenuVoice key. Only when the highlight is
 							// off is the per-item key read, from the old settings file.
-							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, "");				// メニュー音声（Macとリンク）
+							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, "");				// メニュー音声（Macとリンク）
 						}
 						else{
-							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", false, strOldSetFile);	// メニュー音声
+							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", 0, strOldSetFile);	// メニュー音声
 						}
 													// ウィンドウ
 						if(fi.bWndHighlight == true){
 							// Same rule as for menus: with window highlight on, window voice takes
 							// the shared OpeVoice value.
-							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, "");				// ウィンドウ音声（Macとリンク）
+							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, "");				// ウィンドウ音声（Macとリンク）
 						}
 						else{
-							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", false, strOldSetFile);// ウィンドウ音声
+							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", 0, strOldSetFile);// ウィンドウ音声
 						}
 													// リンク
 						if(fi.bLinkHighlight == true){
 							// Same rule for links: with link highlight on, link voice takes the
 							// shared OpeVoice value.
-							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, "");				// リンク音声（Macとリンク）
+							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, "");				// リンク音声（Macとリンク）
 						}
 						else{
-							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", false, strOldSetFile);// リンク音声
+							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", 0, strOldSetFile);// リンク音声
 						}
 
 						fi.iColor			= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "CsrHighlightColor", 0x000000ff, "");	// 色
 						fi.iVolume			= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "Volume", 7, "");			// 音量
 						break;
-					case _OpeVer.OpeVer3:
+					case _OpeVer.EX1_0:
 						if((fi.bMenuHighlight || fi.bWndHighlight || fi.bLinkHighlight) == true){
 							fi.bUseFocus = true;
 						}
 						else{
 							fi.bUseFocus = false;
 						}
-						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", true, strOldSetFile);	// メニューハイライト
-						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", true, strOldSetFile); // ウィンドウハイライト
-						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", true, strOldSetFile);		// リンクハイライト
+						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", 1, strOldSetFile);	// メニューハイライト
+						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", 1, strOldSetFile); // ウィンドウハイライト
+						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", 1, strOldSetFile);		// リンクハイライト
 															// メニュー
 						if(fi.bMenuHighlight == true){
-							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, strOldSetFile);	// メニュー音声（Macとリンク）
+							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, strOldSetFile);	// メニュー音声（Macとリンク）
 						}
 						else{
-							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", false, strOldSetFile);// メニュー音声
+							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", 0, strOldSetFile);// メニュー音声
 						}
 															// ウィンドウ
 						if(fi.bWndHighlight == true){
-							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, strOldSetFile);	// ウィンドウ音声（Macとリンク）
+							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, strOldSetFile);	// ウィンドウ音声（Macとリンク）
 						}
 						else{
-							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", false, strOldSetFile);// ウィンドウ音声
+							fi.bWndVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", 0, strOldSetFile);// ウィンドウ音声
 						}
 															// リンク
 						if(fi.bLinkHighlight == true){
-							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", false, strOldSetFile);	// リンク音声（Macとリンク）
+							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, strOldSetFile);	// リンク音声（Macとリンク）
 						}
 						else{
-							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", false, strOldSetFile);// リンク音声
+							fi.bLinkVoice	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", 0, strOldSetFile);// リンク音声
 						}
 
 						fi.iColor			= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "CsrHighlightColor", 0x000000ff, strOldSetFile);	// 色
 						fi.iVolume			= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "Volume", 7, "");			// 音量
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						// Here a dedicated UseFunction/FocusHighlight key says whether focus is
 						// used. Each voice flag has its own key and does not depend on the
 						// matching highlight flag.
-						fi.bUseFocus			= ComApi.GetPrivateProfileBoolWrapper("UseFunction", "FocusHighlight", false, strOldSetFile);		// 使用有無
+						fi.bUseFocus			= ComApi.GetPrivateProfileBoolWrapper("UseFunction", "FocusHighlight", 0, strOldSetFile);		// 使用有無
 
-						fi.bMenuHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", true, strOldSetFile);		// メニューハイライト
-						fi.bMenuVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", false, strOldSetFile);			// メニュー音声
-						fi.bWndHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", true, strOldSetFile);	// ウィンドウハイライト
-						fi.bWndVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", false, strOldSetFile);		// ウィンドウ音声
-						fi.bLinkHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", true, strOldSetFile);			// リンクハイライト
-						fi.bLinkVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", false, strOldSetFile);			// リンク音声
+						fi.bMenuHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", 1, strOldSetFile);		// メニューハイライト
+						fi.bMenuVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuVoice", 0, strOldSetFile);			// メニュー音声
+						fi.bWndHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", 1, strOldSetFile);	// ウィンドウハイライト
+						fi.bWndVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogVoice", 0, strOldSetFile);		// ウィンドウ音声
+						fi.bLinkHighlight		= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", 1, strOldSetFile);			// リンクハイライト
+						fi.bLinkVoice			= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEVoice", 0, strOldSetFile);			// リンク音声
 						fi.iColor				= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "CsrHighlightColor", 0x000000ff, strOldSetFile);	// 色
 						fi.iVolume				= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "Volume", 7, strOldSetFile);			// 音量
 						break;
@@ -125,7 +125,7 @@ namespace OpeTrans
 				string	strUseFunction		= String.Empty;
 
 				switch(sfv){
-					case _OpeVer.OpeVer2:
+					case _OpeVer.VER2_0:
 						// 使用有無
 						strUseFunction = ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", String.Empty, 256, strOldSetFile);
 						// UseFunction is a string of per-function digits, and its first character
@@ -153,13 +153,13 @@ namespace OpeTrans
 
 						ii.stFontInfo.strName		= ComApi.GetPrivateProfileStringWrapper("IndicateWindow", "WordFont", "ＭＳ Ｐゴシック", 256, "");			// フォント名
 						ii.stFontInfo.iSize			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordSize", 18, "");						// フォントサイズ
-						ii.stFontInfo.bBold			= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", false, "");								// 太字
+						ii.stFontInfo.bBold			= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", 0, "");								// 太字
 						ii.stFontInfo.iText			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordColor", 0, "");						// 文字色
 						ii.stFontInfo.iBack			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "BackColor", 0x00ffff80, "");				// 背景色
 
 						ii.iViewTime = (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "DispTime", 2000, "");
 						break;
-					case _OpeVer.OpeVer3:
+					case _OpeVer.EX1_0:
 						// 使用有無
 						strUseFunction = ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", String.Empty, 256, strOldSetFile);
 						ii.bUseIndicator = (int.Parse(strUseFunction.Substring(0,1)) == 1)	? (true):(false);
@@ -180,16 +180,16 @@ namespace OpeTrans
 
 						ii.stFontInfo.strName		= ComApi.GetPrivateProfileStringWrapper("IndicateWindow", "WordFont", "ＭＳ Ｐゴシック", 256, strOldSetFile);	// フォント名
 						ii.stFontInfo.iSize			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordSize", 18, strOldSetFile);					// フォントサイズ
-						ii.stFontInfo.bBold			= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", false, strOldSetFile);						// 太字
+						ii.stFontInfo.bBold			= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", 0, strOldSetFile);						// 太字
 						ii.stFontInfo.iText			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordColor", 0, strOldSetFile);					// 文字色
 						ii.stFontInfo.iBack			= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "BackColor", 0x00ffff80, strOldSetFile);			// 背景色
 
 						ii.iViewTime = (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "DispTime", 2000, strOldSetFile);
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						// 使用有無
-						ii.bUseIndicator = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "Indicator", false, strOldSetFile);
+						ii.bUseIndicator = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "Indicator", 0, strOldSetFile);
 
 						// 表示位置
 						iPos = (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "uIndicatPos", 3, strOldSetFile);
@@ -208,7 +208,7 @@ namespace OpeTrans
 
 						ii.stFontInfo.strName = ComApi.GetPrivateProfileStringWrapper("IndicateWindow", "WordFont", "ＭＳ Ｐゴシック", 256, strOldSetFile);			// フォント名
 						ii.stFontInfo.iSize	= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordSize", 18, strOldSetFile);						// フォントサイズ
-						ii.stFontInfo.bBold	= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", false, strOldSetFile);							// 太字
+						ii.stFontInfo.bBold	= ComApi.GetPrivateProfileBoolWrapper("IndicateWindow", "Bold", 0, strOldSetFile);							// 太字
 						ii.stFontInfo.iText	= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "WordColor", 0, strOldSetFile);						// 文字色
 						ii.stFontInfo.iBack	= (int)ComApi.GetPrivateProfileIntWrapper("IndicateWindow", "BackColor", 0x00ffff80, strOldSetFile);				// 背景色
 
@@ -231,7 +231,7 @@ namespace OpeTrans
 			try{
 				string	strUseFunction	= String.Empty;
 				switch(sfv){
-					case _OpeVer.OpeVer2:
+					case _OpeVer.VER2_0:
 						// 使用有無
 						strUseFunction = ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", String.Empty, 256, strOldSetFile);
 						// The voice flag is the sixth character, at index 5, of the UseFunction
@@ -244,11 +244,11 @@ namespace OpeTrans
 						vi.iTune		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoPitch", 5, strOldSetFile);			// ピッチ
 						vi.iVolume		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoVolume", 7, strOldSetFile);			// 音量
 						vi.iAccent		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoAccent", 0, strOldSetFile);			// アクセント
-						vi.bInterval	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", true, strOldSetFile);			// ｲﾝﾀｰﾊﾞﾙ
-						vi.bDigit		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", true, strOldSetFile);		// 数字読み上げ
-						vi.bSign		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", true, strOldSetFile);			// 記号読み上げ
+						vi.bInterval	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", 1, strOldSetFile);			// ｲﾝﾀｰﾊﾞﾙ
+						vi.bDigit		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", 1, strOldSetFile);		// 数字読み上げ
+						vi.bSign		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", 1, strOldSetFile);			// 記号読み上げ
 						break;
-					case _OpeVer.OpeVer3:
+					case _OpeVer.EX1_0:
 						// 使用有無
 						strUseFunction = ComApi.GetPrivateProfileStringWrapper("UseFunction", "UseFunction", String.Empty, 256, strOldSetFile);
 						vi.bUseVoice = (int.Parse(strUseFunction.Substring(5,1)) == 1)	? (true):(false);
@@ -258,14 +258,14 @@ namespace OpeTrans
 						vi.iTune		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoPitch", 5, strOldSetFile);			// ピッチ
 						vi.iVolume		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoVolume", 7, strOldSetFile);			// 音量
 						vi.iAccent		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoAccent", 0, strOldSetFile);			// アクセント
-						vi.bInterval	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", true, strOldSetFile);			// ｲﾝﾀｰﾊﾞﾙ
-						vi.bDigit		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", true, strOldSetFile);		// 数字読み上げ
-						vi.bSign		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", true, strOldSetFile);			// 記号読み上げ
+						vi.bInterval	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", 1, strOldSetFile);			// ｲﾝﾀｰﾊﾞﾙ
+						vi.bDigit		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", 1, strOldSetFile);		// 数字読み上げ
+						vi.bSign		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", 1, strOldSetFile);			// 記号読み上げ
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						// 使用有無
-						vi.bUseVoice = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "VoiceSound", false, strOldSetFile);
+						vi.bUseVoice = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "VoiceSound", 0, strOldSetFile);
 						vi.iVoiceType		= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoType", 0, strOldSetFile);			// ボイスタイプ
 						vi.iSpeed			= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoSpeed", 3, strOldSetFile);			// スピード
 						vi.iTune			= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "EchoPitch", 5, strOldSetFile);			// ピッチ
@@ -274,9 +274,9 @@ namespace OpeTrans
 						// an empty file name rather than from strOldSetFile. The key name also
 						// differs from EchoAccent, which the older formats use.
 						vi.iAccent			= (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "Accent", 0, "");							// アクセント
-						vi.bInterval		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", true, strOldSetFile);				// ｲﾝﾀｰﾊﾞﾙ
-						vi.bDigit			= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", true, strOldSetFile);			// 数字読み上げ
-						vi.bSign			= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", true, strOldSetFile);			// 記号読み上げ
+						vi.bInterval		= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Interval", 1, strOldSetFile);				// ｲﾝﾀｰﾊﾞﾙ
+						vi.bDigit			= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Digit_Speech", 1, strOldSetFile);			// 数字読み上げ
+						vi.bSign			= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "Sign_Speech", 1, strOldSetFile);			// 記号読み上げ
 						break;
 				}
 			}
@@ -293,7 +293,7 @@ namespace OpeTrans
 			// before the failure stay in that list.
 			try{
 				switch(sfv){
-					case _OpeVer.OpeVer2:
+					case _OpeVer.VER2_0:
 						string strAPFolder = ComApi.GetPrivateProfileStringWrapper("StartAPFolder","StartAPFolder", "", 256, strOldSetFile);
 						// The registered applications are the files found directly in the folder
 						// named by StartAPFolder, under strOldSetDir. Subfolders are not listed.
@@ -312,9 +312,9 @@ namespace OpeTrans
 							m_arrayAppFile.Add(strShortCut);
 							ai.stsEntryAppNameInfo[i].strName = Path.GetFileNameWithoutExtension(strAllFiles[i]);
 						}
-						ai.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", false, "");				// 文字AutoIME
+						ai.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", 0, "");				// 文字AutoIME
 						break;
-					case _OpeVer.OpeVer3:
+					case _OpeVer.EX1_0:
 						// If APCount is absent, 64 entries are assumed. ShortCut1..ShortCut64 are
 						// then read, and missing keys come back as empty strings.
 						ai.iEntryNum = (int)ComApi.GetPrivateProfileIntWrapper("StartAPFolder", "APCount", 64, strOldSetFile);
@@ -327,10 +327,10 @@ namespace OpeTrans
 							// stored, not a bare file name.
 							ai.stsEntryAppNameInfo[i].strName = strShortCut;
 						}
-						ai.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", false, "");				// 文字AutoIME
+						ai.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", 0, "");				// 文字AutoIME
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						ai.iEntryNum = (int)ComApi.GetPrivateProfileIntWrapper("StartAPFolder", "APCount", 64, strOldSetFile);
 						for(int i=0; i<ai.iEntryNum; i++){
 							string strShortCut = ComApi.GetPrivateProfileStringWrapper("StartAPFolder", "ShortCut" + (i+1), "", 256, strOldSetFile);
@@ -339,11 +339,11 @@ namespace OpeTrans
 						}
 
 						// ver3.0.5.7
-						if(sfv == _OpeVer.StyleFree){
-							ai.bAutoIme			= ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", false, "");				// 文字AutoIME
+						if(sfv == _OpeVer.EX2_0){
+							ai.bAutoIme			= ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", 0, "");				// 文字AutoIME
 						}
 						else{
-							ai.bAutoIme			= ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", false, strOldSetFile);				// 文字AutoIME
+							ai.bAutoIme			= ComApi.GetPrivateProfileBoolWrapper("PanelKeyboard", "AutoIME", 0, strOldSetFile);				// 文字AutoIME
 						}
 						break;
 				}
@@ -361,15 +361,15 @@ namespace OpeTrans
 			// strOldSetFile. A failure resets the AssistWordInfo to defaults.
 			try{
 				switch(sfv){
-					case _OpeVer.OpeVer2:
-					case _OpeVer.OpeVer3:
-						awi.bUseAssistWord = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "UseAssistWord", false, "");		// 使用有無
-						awi.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "AutoIme", false, "");					// AutoIme
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
+						awi.bUseAssistWord = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "UseAssistWord", 0, "");		// 使用有無
+						awi.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "AutoIme", 0, "");					// AutoIme
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
-						awi.bUseAssistWord = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "UseAssistWord", false, "");		// 使用有無
-						awi.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "AutoIme", false, "");					// AutoIme
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
+						awi.bUseAssistWord = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "UseAssistWord", 0, "");		// 使用有無
+						awi.bAutoIme = ComApi.GetPrivateProfileBoolWrapper("AssistWord", "AutoIme", 0, "");					// AutoIme
 						break;
 				}
 			}
@@ -385,14 +385,14 @@ namespace OpeTrans
 			// A failure resets the whole KbdColorInfo to defaults.
 			try{
 				switch(sfv){
-					case _OpeVer.OpeVer2:
-					case _OpeVer.OpeVer3:
+					case _OpeVer.VER2_0:
+					case _OpeVer.EX1_0:
 						// Older formats keep these values under MainPanel, and StyleFree formats
 						// under KeyboardColor. When the key is missing, the font name defaults to
 						// an empty string.
 						kci.strFontName	= ComApi.GetPrivateProfileStringWrapper("MainPanel", "WordFont", "", 256, strOldSetFile);	// フォント名
 						kci.iFontSize	= (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "WordSize", 18, strOldSetFile);		// フォントサイズ
-						kci.bBold		= ComApi.GetPrivateProfileBoolWrapper("MainPanel", "Bold", false, strOldSetFile);		// 太字
+						kci.bBold		= ComApi.GetPrivateProfileBoolWrapper("MainPanel", "Bold", 0, strOldSetFile);		// 太字
 
 						kci.iNormalText		= (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "WordColor", 0x00FFFFFF, strOldSetFile);	// 文字色（通常）
 						kci.iNormalBack		= (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "BtnBackColor", 0x00800000, strOldSetFile);		// 文字背景色（通常）
@@ -421,15 +421,15 @@ namespace OpeTrans
 
 						// Unlike the other MainPanel values, NormalTextShare is read from the
 						// KeyboardColor section with an empty file name.
-						kci.bNormalTextShare = ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "NormalTextShare", false, "");	// 文字色共通化
+						kci.bNormalTextShare = ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "NormalTextShare", 0, "");	// 文字色共通化
 
 						kci.iKbdFrame = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "MainBackColor", 0x00C0C0C0, strOldSetFile);	// キーボードフレーム
 						break;
-					case _OpeVer.StyleFree:
-					case _OpeVer.StyleFreeV2:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						kci.strFontName	= ComApi.GetPrivateProfileStringWrapper("KeyboardColor", "WordFont", "", 256, strOldSetFile);			// フォント名
 						kci.iFontSize	= (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "WordSize", 18, strOldSetFile);				// フォントサイズ
-						kci.bBold		= ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "Bold", false, strOldSetFile);					// 太字
+						kci.bBold		= ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "Bold", 0, strOldSetFile);					// 太字
 
 						kci.iNormalText		= (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "WordColor", 0x00FFFFFF, strOldSetFile);	// 文字色（通常）
 						kci.iNormalBack		= (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "BtnBackColor", 0x00800000, strOldSetFile);	// 文字背景色（通常）
@@ -451,7 +451,7 @@ namespace OpeTrans
 						kci.iScanBack		= (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "CursorColor", 0x0080FFFF, strOldSetFile);	// 文字背景色（スキャン中）
 						kci.iContinueMark	= (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "MackColor", 0x00ff0000, strOldSetFile);		// 継続入力表示マークの背景色
 
-						kci.bNormalTextShare = ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "NormalTextShare", false, strOldSetFile);	// 文字色共通化
+						kci.bNormalTextShare = ComApi.GetPrivateProfileBoolWrapper("KeyboardColor", "NormalTextShare", 0, strOldSetFile);	// 文字色共通化
 
 						kci.iKbdFrame = (int)ComApi.GetPrivateProfileIntWrapper("KeyboardColor", "MainBackColor", 0x00C0C0C0, strOldSetFile);	// キーボードフレーム
 						break;

@@ -31,7 +31,7 @@ namespace OpeTrans
 				// caller passed it.
 				switch (sfv)
 				{
-					case _OpeVer.SF_VER10202:
+					case _OpeVer.VER2_0:
 						{
 							iTmp = (int)ComApi.GetPrivateProfileIntWrapper("VoiceSound", "ScanVoice", (int)_PlsScan.GROUP,
 								strOldSetFile);
@@ -96,7 +96,7 @@ namespace OpeTrans
 						break;
 					// 1.02.05 stores separate group and key scan types directly, so no split from
 					// a combined value is needed.
-					case _OpeVer.SF_VER10205:
+					case _OpeVer.EX1_0:
 						{
 							sei.bKbd = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "EffectSound", 0,
 								strOldSetFile);
@@ -156,8 +156,8 @@ namespace OpeTrans
 						break;
 					// 1.02.06 and the Windows 10 release share one branch. Only the fields in the
 					// version checks below differ between them.
-					case _OpeVer.SF_VER10206:
-					case _OpeVer.EACH_VER_WINDOWS10_RTM:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						{
 							sei.bKbd = ComApi.GetPrivateProfileBoolWrapper("UseFunction", "EffectSound", 0,
 								strOldSetFile);
@@ -184,7 +184,7 @@ namespace OpeTrans
 							// 1.02.06 and the Windows 10 release read the same keys and differ
 							// only in the file argument passed for these fields. That difference
 							// is why the version is tested again inside the shared case.
-							if (sfv == _OpeVer.SF_VER10206)
+							if (sfv == _OpeVer.EX2_0)
 							{
 								sei.iMoveReadAfterMoveType = (int)ComApi.GetPrivateProfileIntWrapper("EffectSound",
 									"MoveAfterReadMove", (int)_MoveAfterReadType.MOVEAFTER_READ_NAME, "");
@@ -215,7 +215,7 @@ namespace OpeTrans
 							}
 							sei.iSelectKeyScanType = iTmp;
 
-							if (sfv == _OpeVer.SF_VER10206)
+							if (sfv == _OpeVer.EX2_0)
 							{
 								sei.iSelectReadAfterMoveType = (int)ComApi.GetPrivateProfileIntWrapper("EffectSound",
 									"MoveAfterReadSelect", (int)_SelectMoveAfterReadType.SELECT_MOVEAFTER_READ_NAME, "");
@@ -236,7 +236,7 @@ namespace OpeTrans
 
 							// The switch volume key is "VolumeSwitch" here, while 1.02.02 and
 							// 1.02.05 read it from "SwitchSound".
-							if (sfv == _OpeVer.SF_VER10206)
+							if (sfv == _OpeVer.EX2_0)
 							{
 								sei.iSwVolume = (int)ComApi.GetPrivateProfileIntWrapper("EffectSound", "VolumeSwitch",
 									(int)ComConst.FX_MAX_SOUND_VOLUME, "");
@@ -276,7 +276,7 @@ namespace OpeTrans
 				// missing entries in the old file still yield a complete ReadInfo.
 				switch (sfv)
 				{
-					case _OpeVer.SF_VER10202:
+					case _OpeVer.VER2_0:
 						{
 							ri.iReadType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "ReadFacility",
 								(int)_TtsType.SOFTALK, "");
@@ -289,10 +289,10 @@ namespace OpeTrans
 							ri.stFontInfo.iBack = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "BackColor",
 								8388608, "");
 							ri.iViewPosType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "uIndicatPos",
-								(int)_IndicatePos.INDICATEPOS_BOTTOM, "");
+								(int)_ViewPositionType.SCR_BOTTOM_HORIZON, "");
 						}
 						break;
-					case _OpeVer.SF_VER10205:
+					case _OpeVer.EX1_0:
 						{
 							ri.iReadType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "ReadFacility",
 								(int)_TtsType.SOFTALK, strOldSetFile);
@@ -305,13 +305,13 @@ namespace OpeTrans
 							ri.stFontInfo.iBack = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "BackColor",
 								8388608, strOldSetFile);
 							ri.iViewPosType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "uIndicatPos",
-								(int)_IndicatePos.INDICATEPOS_BOTTOM, strOldSetFile);
+								(int)_ViewPositionType.SCR_BOTTOM_HORIZON, strOldSetFile);
 						}
 						break;
 					// 1.02.06 and the Windows 10 release share this branch. The Speech keys and
 					// defaults match 1.02.05.
-					case _OpeVer.SF_VER10206:
-					case _OpeVer.EACH_VER_WINDOWS10_RTM:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						{
 							ri.iReadType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "ReadFacility",
 								(int)_TtsType.SOFTALK, strOldSetFile);
@@ -324,7 +324,7 @@ namespace OpeTrans
 							ri.stFontInfo.iBack = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "BackColor",
 								8388608, strOldSetFile);
 							ri.iViewPosType = (int)ComApi.GetPrivateProfileIntWrapper("Speech", "uIndicatPos",
-								(int)_IndicatePos.INDICATEPOS_BOTTOM, strOldSetFile);
+								(int)_ViewPositionType.SCR_BOTTOM_HORIZON, strOldSetFile);
 						}
 						break;
 				}
@@ -356,7 +356,7 @@ namespace OpeTrans
 				// passed for KbdScanOn.
 				switch (sfv)
 				{
-					case _OpeVer.SF_VER10202:
+					case _OpeVer.VER2_0:
 						{
 							// The speed, time and count defaults apply whenever a key is absent.
 							// For example, a file without "ChangeTime" yields 3000.
@@ -375,10 +375,10 @@ namespace OpeTrans
 							pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "CsrHighlightColor", 255,
 								strOldSetFile);
 							pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "ScreenEdge",
-								(int)_ScreenEdge.BOUND, strOldSetFile);
+								(int)_PointerScreenEdgeType.RETURN, strOldSetFile);
 						}
 						break;
-					case _OpeVer.SF_VER10205:
+					case _OpeVer.EX1_0:
 						{
 							pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "Speed1", 10, strOldSetFile);
 							pi.iSpeedHigh = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "Speed2", 70, strOldSetFile);
@@ -396,11 +396,11 @@ namespace OpeTrans
 							pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "CsrHighlightColor",
 								255, strOldSetFile);
 							pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "ScreenEdge",
-								(int)_ScreenEdge.BOUND, strOldSetFile);
+								(int)_PointerScreenEdgeType.RETURN, strOldSetFile);
 						}
 						break;
-					case _OpeVer.SF_VER10206:
-					case _OpeVer.EACH_VER_WINDOWS10_RTM:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						{
 							pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "Speed1", 10,
 								strOldSetFile);
@@ -421,7 +421,7 @@ namespace OpeTrans
 							pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "CsrHighlightColor",
 								255, strOldSetFile);
 							pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper("ScreenScan", "ScreenEdge",
-								(int)_ScreenEdge.BOUND, strOldSetFile);
+								(int)_PointerScreenEdgeType.RETURN, strOldSetFile);
 						}
 						break;
 				}
@@ -464,7 +464,7 @@ namespace OpeTrans
 				// The three old formats number their functions differently, so the same new event
 				// has a different old number per version. For example, new id 22 comes from old 15
 				// in 1.02.02 and from old 150 in 1.02.05.
-				case _OpeVer.SF_VER10202:
+				case _OpeVer.VER2_0:
 					switch (iOldEvent)
 					{
 						// Several old functions collapse into one new event, whose id depends on
@@ -478,57 +478,57 @@ namespace OpeTrans
 						case 16:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 1;
 							}
 							else
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 2;
 							}
 							break;
 						case 3:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 3;
 							break;
 						case 4:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 5:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 12;
 							break;
 						case 6:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 13;
 							break;
 						case 7:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 14;
 							break;
 						case 8:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 15;
 							break;
 						case 9:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 16;
 							break;
 						case 10:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 17;
 							break;
 						case 11:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 18;
 							break;
 						case 12:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 19;
 							break;
 						case 15:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 22;
 							break;
 						// Type 5 is written as a bare number rather than a _DEFAULT_STG_NO member.
@@ -556,7 +556,7 @@ namespace OpeTrans
 				// 1.02.05 numbers stop functions from 150 upward. 150 maps to id 22 and 151 to 164
 				// follow the 1.02.02 order shifted by 150. Unlike 1.02.02 and 1.02.06, no old
 				// number here maps to type 5 with id 1.
-				case _OpeVer.SF_VER10205:
+				case _OpeVer.EX1_0:
 					switch (iOldEvent)
 					{
 						case 151:
@@ -565,57 +565,57 @@ namespace OpeTrans
 						case 164:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 1;
 							}
 							else
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 2;
 							}
 							break;
 						case 153:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 3;
 							break;
 						case 154:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 155:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 12;
 							break;
 						case 156:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 13;
 							break;
 						case 157:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 14;
 							break;
 						case 158:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 15;
 							break;
 						case 159:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 16;
 							break;
 						case 160:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 17;
 							break;
 						case 161:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 18;
 							break;
 						case 162:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 19;
 							break;
 						case 150:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 22;
 							break;
 						case 165:
@@ -636,73 +636,73 @@ namespace OpeTrans
 				// 1.02.06 and the Windows 10 release share one numbering. Unlike 1.02.02, old 13
 				// and 14 get their own ids, 20 and 21, instead of joining the mode-dependent
 				// group.
-				case _OpeVer.SF_VER10206:
-				case _OpeVer.EACH_VER_WINDOWS10_RTM:
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1:
 					switch (iOldEvent)
 					{
 						case 1:
 						case 2:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 1;
 							}
 							else
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 2;
 							}
 							break;
 						case 3:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 3;
 							break;
 						case 4:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 5:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 12;
 							break;
 						case 6:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 13;
 							break;
 						case 7:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 14;
 							break;
 						case 8:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 15;
 							break;
 						case 9:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 16;
 							break;
 						case 10:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 17;
 							break;
 						case 11:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 18;
 							break;
 						case 12:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 19;
 							break;
 						case 13:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 20;
 							break;
 						case 14:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 21;
 							break;
 						case 15:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 22;
 							break;
 						case 16:
@@ -796,37 +796,37 @@ namespace OpeTrans
 			{
 				// Some pairs of old move functions merge into one new event: 25 and 26 become id
 				// 7, and 28 and 29 become id 9.
-				case _OpeVer.SF_VER10202:
+				case _OpeVer.VER2_0:
 					switch (iOldEvent)
 					{
 						case 21:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 25;
 							break;
 						case 22:
 							sfi.iEventId = 5;
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							break;
 						case 23:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 24:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 6;
 							break;
 						case 25:
 						case 26:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 7;
 							break;
 						case 27:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 8;
 							break;
 						case 28:
 						case 29:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 9;
 							break;
 						// Only the automatic mode has a target for this function. With bAuto false
@@ -834,7 +834,7 @@ namespace OpeTrans
 						case 30:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 10;
 							}
 							break;
@@ -848,36 +848,36 @@ namespace OpeTrans
 				// 1.02.05 numbers move functions from 180 upward, in the same order as 1.02.02's
 				// 21 to 31 minus one merged pair. For example, 184 alone maps to id 7, where
 				// 1.02.02 mapped both 25 and 26 there.
-				case _OpeVer.SF_VER10205:
+				case _OpeVer.EX1_0:
 					switch (iOldEvent)
 					{
 						case 180:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 25;
 							break;
 						case 181:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 5;
 							break;
 						case 182:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 183:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 6;
 							break;
 						case 184:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 7;
 							break;
 						case 185:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 8;
 							break;
 						case 186:
 						case 187:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 9;
 							break;
 						// Only the automatic mode has a target for this function. With bAuto false
@@ -885,7 +885,7 @@ namespace OpeTrans
 						case 188:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 10;
 							}
 							break;
@@ -896,32 +896,32 @@ namespace OpeTrans
 					}
 
 					break;
-				case _OpeVer.SF_VER10206:
-				case _OpeVer.EACH_VER_WINDOWS10_RTM:
+				case _OpeVer.EX2_0:
+				case _OpeVer.EX2_1:
 					switch (iOldEvent)
 					{
 						case 1:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 5;
 							break;
 						case 2:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 4;
 							break;
 						case 3:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 6;
 							break;
 						case 4:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 7;
 							break;
 						case 5:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 8;
 							break;
 						case 6:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 9;
 							break;
 						// Cases 7 and 8 map only when bAuto is true, and cases 9 and 10 only when
@@ -929,28 +929,28 @@ namespace OpeTrans
 						case 7:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 10;
 							}
 							break;
 						case 8:
 							if (bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 11;
 							}
 							break;
 						case 9:
 							if (!bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 23;
 							}
 							break;
 						case 10:
 							if (!bAuto)
 							{
-								sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+								sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 								sfi.iEventId = 24;
 							}
 							break;
@@ -963,7 +963,7 @@ namespace OpeTrans
 						// In this numbering id 25 comes last, at 12, whereas the older formats put
 						// it first, at 21 and 180.
 						case 12:
-							sfi.iEventType = (int)_DEFAULT_STG_NO.UTL_POLY_PUSHING;
+							sfi.iEventType = (int)_OperationEventType.SCAN_KBD;
 							sfi.iEventId = 25;
 							break;
 						// Unlike the stop mapping, each raw-key case here sets strMixName to the

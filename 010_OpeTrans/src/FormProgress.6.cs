@@ -17,8 +17,8 @@ namespace OpeTrans
 		/// </summary>
 		/// <param name="sfv">
 		///     対象となるOperationのバージョンを格納した列挙値。
-		///     <para>OpeLib._OpeVer.OpeV3:  Windows XP以前</para>
-		///     <para>OpeLib._OpeVer.OpeVN:  Windows Vista以降</para>
+		///     <para>OpeLib._OpeVer.VER2_0:  Windows XP以前</para>
+		///     <para>OpeLib._OpeVer.EX1_0:  Windows Vista以降</para>
 		/// </param>
 		/// <param name="sfi">
 		///     生成されたイベント情報構造体のポインタ。
@@ -58,7 +58,7 @@ namespace OpeTrans
 				// was written for.
 				switch (sfv)
 				{
-					case OpeVersion.OpeV3:
+					case OpeVersion.VER2_0:
 					{
 						switch (iId)
 						{
@@ -349,7 +349,7 @@ namespace OpeTrans
 					}
 						break;
 
-					case OpeVersion.OpeVN:
+					case OpeVersion.EX1_0:
 					{
 						// OpeVN IDs are the OpeV3 IDs plus 168 from F1 up to 238 (for example,
 						// 32→200 and 70→238). After that the offset no longer holds, because
@@ -664,8 +664,8 @@ namespace OpeTrans
 					// Ver3 and Ver5 share one table, numbered from 1. ID 1 gives the F1 code (31),
 					// IDs 2–11 give the F3–F12 codes, and ID 12 gives the F2 code (1). Only this
 					// table produces codes 57, 58, 59, 117 and 118.
-					case OpeVersion.Ver3:
-					case OpeVersion.Ver5:
+					case OpeVersion.EX2_0:
+					case OpeVersion.EX2_1:
 					{
 						switch (iId)
 						{
@@ -966,8 +966,8 @@ namespace OpeTrans
 		/// </summary>
 		/// <param name="sfv">
 		///     対象となるOperationのバージョンを格納した列挙値。
-		///     <para>OpeLib._OpeVer.OpeV3:  Windows XP以前</para>
-		///     <para>OpeLib._OpeVer.OpeVN:  Windows Vista以降</para>
+		///     <para>OpeLib._OpeVer.VER2_0:  Windows XP以前</para>
+		///     <para>OpeLib._OpeVer.EX1_0:  Windows Vista以降</para>
 		/// </param>
 		/// <param name="sfi">
 		///     生成されたイベント情報構造体のポインタ。

@@ -20,7 +20,7 @@ namespace OpeTrans
                 // iEventId comes back exactly as passed in.
                 switch (sfv)
                 {
-                    case _OpeVer.Ver_ProSP:
+                    case _OpeVer.VER2_0:
                         // Ver_ProSP codes start at 0, and 0 is a real action here. Codes 0 to 29
                         // move up by one, so 0 becomes 1 and 29 becomes 30.
                         switch (iEventId)
@@ -259,7 +259,7 @@ namespace OpeTrans
                     // Ver_ProEntSP codes 60 to 113 are the Ver_ProSP codes shifted by 60 and
                     // convert to the same results. For example, 60 gives 1 as 0 does above, 90
                     // gives 38 as 30 does, and 113 gives 80 as 53 does.
-                    case _OpeVer.Ver_ProEntSP:
+                    case _OpeVer.EX1_0:
                         switch (iEventId)
                         {
                             // Codes below 60 are not listed, so 0 to 59 all fall to the default
@@ -545,8 +545,8 @@ namespace OpeTrans
                         break;
 
                     // Both editions share one table. Codes 1 to 30 pass through unchanged.
-                    case _OpeVer.Ver_VistaLater:
-                    case _OpeVer.Ver_Win2003:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         switch (iEventId)
                         {
                             // Every mapped case here ends in return, not break, because the

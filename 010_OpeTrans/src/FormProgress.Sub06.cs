@@ -31,7 +31,7 @@ namespace OpeTrans
 				// Every branch sets the version to "5.0", so the saved file is tagged with the
 				// current format whatever the source version was.
 				switch (sfv) {
-					case _OpeVer.enOpeVer50:
+					case _OpeVer.VER2_0:
 						//バージョンにバージョン5.0を設定
 						stsInfoSetKbd.strVersion = "5.0";     //バージョン
 
@@ -95,9 +95,7 @@ namespace OpeTrans
 									iTransparentCaptionDiv = (int)ComApi.GetPrivateProfileIntWrapper("通常", x + "-" + y + ".KeytopCaptionDiv", 0, strOldKbdFile);
 									// A KeytopDiv of 0 always gives a normal key top. Otherwise
 									// KeytopCaptionDiv picks the type, and a value other than 0, 1
-									// or 2 leaves the type unchanged. This block indexes [y, x]
-									// while the rest of the key writes in this branch index [x,
-									// y].
+									// or 2 leaves the type unchanged.
 									if (iTopType == 0) {
 										stsInfoSetKbd.stsKeyInfo[y, x].iKeyTopType = (int)KeyTopType.enNormal;
 									} else {
@@ -115,7 +113,7 @@ namespace OpeTrans
 									}
 
 									//キートップテキスト
-									stsInfoSetKbd.stsKeyInfo[x, y].strViewText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".Keytop", string.Empty, 256u, strOldKbdFile);
+									stsInfoSetKbd.stsKeyInfo[y, x].strViewText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".Keytop", string.Empty, 256u, strOldKbdFile);
 
 									//キートップイメージ
 									str = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopBmp", string.Empty, 256u, strOldKbdFile);
@@ -132,19 +130,15 @@ namespace OpeTrans
 											break;
 										}
 									}
-									stsInfoSetKbd.stsKeyInfo[x, y].strImgFilePath = str;
+									stsInfoSetKbd.stsKeyInfo[y, x].strImgFilePath = str;
 
 									//キートップ透過
-									stsInfoSetKbd.stsKeyInfo[x, y].bEdging = true;
+									stsInfoSetKbd.stsKeyInfo[y, x].bEdging = true;
 
 									//キートップ朗読
-									stsInfoSetKbd.stsKeyInfo[x, y].iReadType = (int)KeyReadType.enArbitrarily;
-									// This read passes an empty file path, not strOldKbdFile.
-									stsInfoSetKbd.stsKeyInfo[x, y].strReadText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopRead", string.Empty, 256u, string.Empty);
-									// The sound lookup below starts from an empty name, so the key
-									// only gets a sound path when a list entry's old name compares
-									// equal to an empty string.
-									str = string.Empty;
+									stsInfoSetKbd.stsKeyInfo[y, x].iReadType = (int)KeyReadType.enArbitrarily;
+									stsInfoSetKbd.stsKeyInfo[y, x].strReadText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopRead", string.Empty, 256u, strOldKbdFile);
+									str = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopWav", string.Empty, 256u, strOldKbdFile);
 
 									//WAVファイル
 									//ファイルリスト内から該当ファイルの設定名を検索
@@ -156,20 +150,20 @@ namespace OpeTrans
 											break;
 										}
 									}
-									stsInfoSetKbd.stsKeyInfo[x, y].strWavFilePath = str;
+									stsInfoSetKbd.stsKeyInfo[y, x].strWavFilePath = str;
 
 									//押下中動作
-									stsInfoSetKbd.stsKeyInfo[x, y].bContinue = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".RepeatDiv", 0, strOldKbdFile);
+									stsInfoSetKbd.stsKeyInfo[y, x].bContinue = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".RepeatDiv", 0, strOldKbdFile);
 
 									//文字フォント情報
-									stsInfoSetKbd.stsKeyInfo[x, y].bFont = false;
+									stsInfoSetKbd.stsKeyInfo[y, x].bFont = false;
 									// Per-key fonts are off; these defaults match the
 									// keyboard-wide font set further down.
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.strName = "ＭＳ Ｐゴシック";
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iSize = 18;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.bBold = false;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iText = (int)ColorPalette.WHITE;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iBack = (int)ColorPalette.DARKBLUE;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.strName = "ＭＳ Ｐゴシック";
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iSize = 18;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.bBold = false;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iText = (int)ColorPalette.WHITE;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iBack = (int)ColorPalette.DARKBLUE;
 
 									//キーイベント
 									int iKeyEvent;
@@ -182,18 +176,18 @@ namespace OpeTrans
 									// returns.
 									TransEvent(sfv, ref iKeyEvent, ref strKeyEvent, ref iEventId, ref arrayKbdFile, ref arraySoundFile);
 
-									stsInfoSetKbd.stsKeyInfo[x, y].iEventType = iKeyEvent;
-									stsInfoSetKbd.stsKeyInfo[x, y].iEventId = iEventId;
-									stsInfoSetKbd.stsKeyInfo[x, y].strEvent = strKeyEvent;
+									stsInfoSetKbd.stsKeyInfo[y, x].iEventType = iKeyEvent;
+									stsInfoSetKbd.stsKeyInfo[y, x].iEventId = iEventId;
+									stsInfoSetKbd.stsKeyInfo[y, x].strEvent = strKeyEvent;
 
 									//キー結合情報
-									stsInfoSetKbd.stsKeyInfo[x, y].iCombineType = (int)KeyCombineType.enNone;
-									stsInfoSetKbd.stsKeyInfo[x, y].iCombineNumX = 0;
-									stsInfoSetKbd.stsKeyInfo[x, y].iCombineNumY = 0;
+									stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.NONE;
+									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumX = 0;
+									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumY = 0;
 									// Keys in this format are never combined, and -1 marks no
 									// parent key.
-									stsInfoSetKbd.stsKeyInfo[x, y].iParentPosX = -1;
-									stsInfoSetKbd.stsKeyInfo[x, y].iParentPosY = -1;
+									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosX = -1;
+									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosY = -1;
 
 								}
 							}
@@ -350,7 +344,7 @@ namespace OpeTrans
 
 					// Version 4.1 reads the same 通常 section as 5.0 but also has jump positions,
 					// image edging, a key sound and key combining.
-					case _OpeVer.enOpeVer41:
+					case _OpeVer.EX1_0:
 						//バージョンにバージョン5.0を設定
 						stsInfoSetKbd.strVersion = "5.0";     //バージョン
 
@@ -437,7 +431,7 @@ namespace OpeTrans
 									}
 
 									//キートップテキスト
-									stsInfoSetKbd.stsKeyInfo[x, y].strViewText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".Keytop", string.Empty, 256u, strOldKbdFile);
+									stsInfoSetKbd.stsKeyInfo[y, x].strViewText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".Keytop", string.Empty, 256u, strOldKbdFile);
 
 									//キートップイメージ
 									str = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopBmp", string.Empty, 256u, strOldKbdFile);
@@ -450,21 +444,19 @@ namespace OpeTrans
 											break;
 										}
 									}
-									stsInfoSetKbd.stsKeyInfo[x, y].strImgFilePath = str;
+									stsInfoSetKbd.stsKeyInfo[y, x].strImgFilePath = str;
 
 									//キートップ透過
-									stsInfoSetKbd.stsKeyInfo[x, y].bEdging = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".KeytopBmpEdging", 0, strOldKbdFile);
+									stsInfoSetKbd.stsKeyInfo[y, x].bEdging = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".KeytopBmpEdging", 0, strOldKbdFile);
 
 									//キートップ朗読
-									stsInfoSetKbd.stsKeyInfo[x, y].iReadType = (int)KeyReadType.enArbitrarily;
-									// As in the 5.0 branch, the reading text is fetched with an
-									// empty file path.
-									stsInfoSetKbd.stsKeyInfo[x, y].strReadText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopRead", string.Empty, 256u, string.Empty);
+									stsInfoSetKbd.stsKeyInfo[y, x].iReadType = (int)KeyReadType.enArbitrarily;
+									stsInfoSetKbd.stsKeyInfo[y, x].strReadText = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopRead", string.Empty, 256u, strOldKbdFile);
 									str = string.Empty;
 
 
 									//WAVファイル
-									str = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopWav", string.Empty, 256u, string.Empty);
+									str = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".KeytopWav", string.Empty, 256u, strOldKbdFile);
 									//ファイルリスト内から該当ファイルの設定名を検索
 									for (int i = 0; i < arraySoundFile.Count; i++) {
 										strTmpBuf = (String[])arraySoundFile[i];
@@ -474,18 +466,18 @@ namespace OpeTrans
 											break;
 										}
 									}
-									stsInfoSetKbd.stsKeyInfo[x, y].strWavFilePath = str;
+									stsInfoSetKbd.stsKeyInfo[y, x].strWavFilePath = str;
 
 									//押下中動作
-									stsInfoSetKbd.stsKeyInfo[x, y].bContinue = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".RepeatDiv", 0, strOldKbdFile);
+									stsInfoSetKbd.stsKeyInfo[y, x].bContinue = ComApi.GetPrivateProfileBoolWrapper("通常", x + "-" + y + ".RepeatDiv", 0, strOldKbdFile);
 
 									//文字フォント情報
-									stsInfoSetKbd.stsKeyInfo[x, y].bFont = false;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.strName = "ＭＳ Ｐゴシック";
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iSize = 18;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.bBold = false;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iText = (int)ColorPalette.WHITE;
-									stsInfoSetKbd.stsKeyInfo[x, y].stFontInfo.iBack = (int)ColorPalette.DARKBLUE;
+									stsInfoSetKbd.stsKeyInfo[y, x].bFont = false;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.strName = "ＭＳ Ｐゴシック";
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iSize = 18;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.bBold = false;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iText = (int)ColorPalette.WHITE;
+									stsInfoSetKbd.stsKeyInfo[y, x].stFontInfo.iBack = (int)ColorPalette.DARKBLUE;
 
 									//キーイベント
 									int iKeyEvent;
@@ -495,42 +487,42 @@ namespace OpeTrans
 									int iEventId = 0;
 									TransEvent(sfv, ref iKeyEvent, ref strKeyEvent, ref iEventId, ref arrayKbdFile, ref arraySoundFile);
 
-									stsInfoSetKbd.stsKeyInfo[x, y].iEventType = iKeyEvent;
-									stsInfoSetKbd.stsKeyInfo[x, y].iEventId = iEventId;
-									stsInfoSetKbd.stsKeyInfo[x, y].strEvent = strKeyEvent;
+									stsInfoSetKbd.stsKeyInfo[y, x].iEventType = iKeyEvent;
+									stsInfoSetKbd.stsKeyInfo[y, x].iEventId = iEventId;
+									stsInfoSetKbd.stsKeyInfo[y, x].strEvent = strKeyEvent;
 
 									//キー結合情報
-									int iIndex = (int)ComApi.GetPrivateProfileIntWrapper("KEY", x + "-" + y + ".CombineDiv", 0, strOldKbdFile);
+									int iIndex = (int)ComApi.GetPrivateProfileIntWrapper("通常", x + "-" + y + ".CombineDiv", 0, strOldKbdFile);
 									// An unknown CombineDiv leaves the combine type as it was.
 									switch (iIndex) {
 										case 0:
-											stsInfoSetKbd.stsKeyInfo[x, y].iCombineType = (int)KeyCombineType.enNone;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.NONE;
 											break;
 										case 1:
-											stsInfoSetKbd.stsKeyInfo[x, y].iCombineType = (int)KeyCombineType.enChild;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.CHILD;
 											break;
 										case 2:
-											stsInfoSetKbd.stsKeyInfo[x, y].iCombineType = (int)KeyCombineType.enParent;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.PARENT;
 											break;
 									}
 
 									//結合元キーの大きさを取得
 									string strCombine;
 									string[] sSplitList;
-									strCombine = ComApi.GetPrivateProfileStringWrapper("KEY", x + "-" + y + ".CombineSize", string.Empty, 256u, strOldKbdFile);
+									strCombine = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".CombineSize", string.Empty, 256u, strOldKbdFile);
 									// CombineSize and ParentPos store Y first and X second. For
 									// "2,3", X is 3 and Y is 2. A missing value splits to one
 									// field, so indexing [1] throws and sends the file to the
 									// catch block.
 									sSplitList = strCombine.Split(',');
-									stsInfoSetKbd.stsKeyInfo[x, y].iCombineNumX = int.Parse(sSplitList[1]);
-									stsInfoSetKbd.stsKeyInfo[x, y].iCombineNumY = int.Parse(sSplitList[0]);
+									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumX = int.Parse(sSplitList[1]);
+									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumY = int.Parse(sSplitList[0]);
 
 									//結合子キーの位置を取得
-									strCombine = ComApi.GetPrivateProfileStringWrapper("KEY", x + "-" + y + ".ParentPos", string.Empty, 256u, strOldKbdFile);
+									strCombine = ComApi.GetPrivateProfileStringWrapper("通常", x + "-" + y + ".ParentPos", string.Empty, 256u, strOldKbdFile);
 									sSplitList = strCombine.Split(',');
-									stsInfoSetKbd.stsKeyInfo[x, y].iParentPosX = int.Parse(sSplitList[1]);
-									stsInfoSetKbd.stsKeyInfo[x, y].iParentPosY = int.Parse(sSplitList[0]);
+									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosX = int.Parse(sSplitList[1]);
+									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosY = int.Parse(sSplitList[0]);
 								}
 							}
 						}
@@ -659,8 +651,8 @@ namespace OpeTrans
 					// Versions 4.0 and 2.0 share one layout. Keys are named row-column in a KEY
 					// section and groups have their own GROUP section, so the tree is rebuilt from
 					// explicit child lists instead of being inferred.
-					case _OpeVer.enOpeVer40:
-					case _OpeVer.enOpeVer20:
+					case _OpeVer.EX2_0:
+					case _OpeVer.EX2_1:
 						//バージョンにバージョン5.0を設定
 						stsInfoSetKbd.strVersion = "5.0";     //バージョン
 
@@ -822,13 +814,13 @@ namespace OpeTrans
 									int iIndex = (int)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".CombineDiv", 0, strOldKbdFile);
 									switch (iIndex) {
 										case 0:
-											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)KeyCombineType.enNone;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.NONE;
 											break;
 										case 1:
-											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)KeyCombineType.enChild;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.CHILD;
 											break;
 										case 2:
-											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)KeyCombineType.enParent;
+											stsInfoSetKbd.stsKeyInfo[y, x].iCombineType = (int)_KeyCombineType.PARENT;
 											break;
 									}
 

@@ -237,21 +237,21 @@ namespace OpeTrans
                 {
                     if (!m_bCancel)
                     {
-                        bRet = TransSetData(_OpeVer.EXVER1_0, m_strExVer1_0Dir);
+                        bRet = TransSetData(_OpeVer.EX1_0, m_strExVer1_0Dir);
                     }
                 }
                 if (bRet && m_strExVer2_0Dir != string.Empty)
                 {
                     if (!m_bCancel)
                     {
-                        bRet = TransSetData(_OpeVer.EXVER2_0, m_strExVer2_0Dir);
+                        bRet = TransSetData(_OpeVer.EX2_0, m_strExVer2_0Dir);
                     }
                 }
                 if (bRet && m_strExVer2_1Dir != string.Empty)
                 {
                     if (!m_bCancel)
                     {
-                        TransSetData(_OpeVer.EXVER2_1, m_strExVer2_1Dir);
+                        TransSetData(_OpeVer.EX2_1, m_strExVer2_1Dir);
                     }
                 }
 
@@ -404,7 +404,7 @@ namespace OpeTrans
                         File.Copy(strNewDicFilePath, strDicPath, true);
                     }
 
-                    if (sfv == _OpeVer.EXVER2_0 || sfv == _OpeVer.EXVER2_1)
+                    if (sfv == _OpeVer.EX2_0 || sfv == _OpeVer.EX2_1)
                     {
                         //Document出力
                         {
@@ -493,9 +493,9 @@ namespace OpeTrans
                 switch (sfv)
                 {
                     case _OpeVer.VER2_0:
-                    case _OpeVer.EXVER1_0:
-                    case _OpeVer.EXVER2_0:
-                    case _OpeVer.EXVER2_1:
+                    case _OpeVer.EX1_0:
+                    case _OpeVer.EX2_0:
+                    case _OpeVer.EX2_1:
                         // ﾃﾞﾌﾌｫﾙﾄ辞書から最大スコア値取得
                         int iMaxScore = 0;
                         bool bScore_y2 = false;
@@ -532,14 +532,14 @@ namespace OpeTrans
 
                         ArrayList di_register = new ArrayList();
                         // The registered dictionary lives in SYS\Dic beside the set folder. It is
-                        // read with the system ANSI code page, unlike the default dictionary.
+                        // read with the Japanese ANSI code page (932), unlike the default dictionary.
                         string strRegisterDic = new Uri(new Uri(strOldSetDir + "\\"), "..\\SYS\\Dic").LocalPath + "\\Openavi.wrd";
                         // With no Openavi.wrd, no file is written to the temporary path. The copy
                         // in TransSetData is then skipped, and each new set keeps the dictionary
                         // copied from the default set.
                         if (File.Exists(strRegisterDic))
                         {
-                            string[] strRegisterDic_Lines = File.ReadAllLines(strRegisterDic, System.Text.Encoding.Default);
+                            string[] strRegisterDic_Lines = File.ReadAllLines(strRegisterDic, System.Text.Encoding.GetEncoding(932));
                             foreach (var strLine in strRegisterDic_Lines)
                             {
                                 if (strLine != string.Empty)
@@ -553,7 +553,7 @@ namespace OpeTrans
                                         wordInfo.strWord = strCols[3];
                                         // The reading is stored as full-width hiragana to match
                                         // the default dictionary's readings.
-                                        wordInfo.strRead = Strings.StrConv(strCols[2], VbStrConv.Hiragana | VbStrConv.Wide, 0);
+                                        wordInfo.strRead = Strings.StrConv(Strings.StrConv(strCols[2], VbStrConv.Wide, 0), VbStrConv.Hiragana, 0);
                                         // Registered scores are offset by the highest default
                                         // score, so a registered score of 0 or more lands at or
                                         // above every default word. With a default maximum of

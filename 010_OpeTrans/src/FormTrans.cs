@@ -63,6 +63,7 @@ namespace OpeTrans
             this.UpdateCtrlExVer1_0();   //Ex Ver1.0
             this.UpdateCtrlExVer2_0();   //Ex Ver2.0
             this.UpdateCtrlExVer2_1();   //Ex Ver2.1
+            this.UpdateCtrlOutput();     //出力ﾌｫﾙﾀﾞ
             this.UpdateCtrlTrans();      //変換開始
             this.UpdateCtrlClose();      //閉じる
         }

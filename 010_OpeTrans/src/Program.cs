@@ -23,7 +23,7 @@ namespace OpeTrans
                 Application.SetCompatibleTextRenderingDefault(false);
                 // Only Windows 7 passes, so any other OS stops here before the current user is
                 // prepared.
-                if (ComApi.GetOSType() != _OSType.OS_TYPE_WIN7)
+                if (ComApi.GetOSType() != _OSType.WIN_7)
                 {
                     MessageBox.Show("対象外のOSです。起動を中止します。", TITLE, MessageBoxButtons.OK);
                 }

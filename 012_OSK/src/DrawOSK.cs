@@ -98,7 +98,7 @@ namespace OSK
         /// </summary>
         public int LockSts()              // 0:なし, 1:1ロック中 2:2ロック中
         {
-            if (mActKey.mEventType == _OperationEventType.OPENEVENT_TYPE_SINGLEKEY)
+            if (mActKey.mEventType == _OperationEventType.LOCKKEY)
             {
                 uint det = Glb.LockBit((_LockKeyEventType)mActKey.mEventId);
                 if ((Glb.Lock2 & det) != 0)
@@ -229,14 +229,14 @@ namespace OSK
                 }
                 switch ((_KeyTopViewType)mKeyInfo.iKeyTopType)
                 {
-                    case _KeyTopViewType.SHORTCUTKEY_TYPE_TEXT:
+                    case _KeyTopViewType.STRONLY:
                         DrawKeyTopText(gr, mKeyInfo.strViewText, iTextColor, x1 + 1, y1 + 1, w1 - 2, h1 - 2);
                         break;
-                    case _KeyTopViewType.SHORTCUTKEY_TYPE_IMAGE:
+                    case _KeyTopViewType.IMGONLY:
                         img = BmpKey;
                         DrawKeyTopImage(gr, img, x1 + 1, y1 + 1, w1 - 2, h1 - 2);
                         break;
-                    case _KeyTopViewType.SHORTCUTKEY_TYPE_XTEXT:
+                    case _KeyTopViewType.MIXR:
                         img = BmpKey;
                         // When the bitmap is missing, the key falls back to text only across the
                         // full width.
@@ -253,7 +253,7 @@ namespace OSK
                             DrawKeyTopText(gr, mKeyInfo.strViewText, iTextColor, x1 + 1, y1 + 1, w1 - 2, h1 - 2);
                         }
                         break;
-                    case _KeyTopViewType.SHORTCUTKEY_TYPE_YTEXT:
+                    case _KeyTopViewType.MIXB:
                         img = BmpKey;
                         if (img != null)
                         {

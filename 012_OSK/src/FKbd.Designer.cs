@@ -47,6 +47,7 @@ namespace OSK
             this.pct_Kbd.TabIndex = 0;
             this.pct_Kbd.TabStop = false;
             this.pct_Kbd.SizeChanged += new System.EventHandler(this.pct_Kbd_SizeChanged);
+            this.pct_Kbd.Click += new System.EventHandler(this.FKbd_Click);
             // 
             // FKbd
             // 

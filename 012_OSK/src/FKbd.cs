@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using HookCS;
 
 namespace OSK
 {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System;
 using System.Windows.Forms;
 using HookSys;
-using HookCS;
 using Microsoft.JScript;
 using static System.Windows.Forms.PictureBox;
 using System.Xml.Serialization;
@@ -76,7 +75,7 @@ namespace OSK
 					key = new TKey(kbd,kbd.mKbd.stsKeyInfo[y,x],this,y,x);		// ctor of Key
 					// A key with no action, or with a null operation, is drawn but cannot be
 					// chosen, and it does not enable its group.
-					if(key.mActKey.mAct == EAct.eNoAct || (key.mActKey.mAct == EAct.eOpeAct && key.mActKey.mEventType == _OperationEventType.EV_NULL))
+					if(key.mActKey.mAct == EAct.eNoAct || (key.mActKey.mAct == EAct.eOpeAct && key.mActKey.mEventType == _OperationEventType.NONE))
 					{
 						key.EnableCtr = false;
 					}
@@ -402,8 +401,8 @@ namespace OSK
 			KeyInfo key;
 			TKey	key1;
 			_AdvEventType[]	iEvent = 
-				{	_AdvEventType.ADV_RESULT_KEY,_AdvEventType.ADV_FORWARD_KEY,_AdvEventType.ADV_BACK_KEY,
-					_AdvEventType.ADV_PREVCHANGE,_AdvEventType.ADV_NEXTCHANGE,_AdvEventType.ADV_RESIZE_KEY};
+				{	_AdvEventType.SELECT_1,_AdvEventType.SELECT_2,_AdvEventType.SELECT_3,
+					_AdvEventType.SELECT_4,_AdvEventType.SELECT_PREV,_AdvEventType.SELECT_NEXT};
 			// An odd number of columns adds an eighth, disabled filler key in the cell that the
 			// two halves leave uncovered. For example, with 9 columns each half is 4 wide, so
 			// column 8 is left empty.
@@ -423,11 +422,11 @@ namespace OSK
 				key.strEvent = "";
 				if(i==0 || i == 7)
 				{
-					key.iEventType = (int)_OperationEventType.EV_NULL;
+					key.iEventType = (int)_OperationEventType.NONE;
 				}
 				else
 				{
-					key.iEventType = (int)_OperationEventType.EV_FUNCTION_ACTION;
+					key.iEventType = (int)_OperationEventType.ADV;
 					// iEvent is indexed by i-1, so keys 1 to 6 get its six events in order.
 					key.iEventId = (int)iEvent[i-1];
 				}

@@ -66,6 +66,26 @@ namespace OSK
         KEYCODE_TWOMODE,        // 二重テンキー
         KEYCODE_NONE 	        // 未割当（何もしない）
     }
+    /// <summary>
+    /// キーコードリストの1項目（TCns.KeyCodeList）
+    /// </summary>
+    public struct KEYCODELIST
+    {
+        public string strKeyName;       // キー名（K("…")の中の文字列）
+        public _KeyCodeMode iMode;      // キーコードのモード
+        public int iKeyCode;            // キーコード
+        public int iKeyCode2;           // 二重モードの2つ目のキーコード
+        public int iKbdType;            // 0:共通 1:PC-98表記 2:Windows表記
+
+        public KEYCODELIST(string name, _KeyCodeMode mode, int code, int code2, int kbd_type)
+        {
+            strKeyName = name;
+            iMode = mode;
+            iKeyCode = code;
+            iKeyCode2 = code2;
+            iKbdType = kbd_type;
+        }
+    }
     public enum EBtnSts
     {
         eNormalBtn = 0,

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.JScript;
 using OpeLib;
 using HookSys;
-using HookCS;
 
 namespace OSK
 {
@@ -33,8 +32,8 @@ namespace OSK
 		internal double PeriodAct;
 		internal int JumpPnt;
 
-		public _OperationEventType mEventType = _OperationEventType.EV_NULL;
-		public _MixEventType mMixEventType = _MixEventType.ME_NULL;
+		public _OperationEventType mEventType = _OperationEventType.NONE;
+		public _MixEventType mMixEventType = _MixEventType.NONE;
 		public int mEventId;
 		public string mEventStr;
 		public int ModKey;
@@ -68,8 +67,8 @@ namespace OSK
 			RoundAct = 0;
 			PeriodAct = 0;
 			JumpPnt = 0;
-			mEventType = _OperationEventType.EV_NULL;
-			mMixEventType = _MixEventType.ME_NULL;
+			mEventType = _OperationEventType.NONE;
+			mMixEventType = _MixEventType.NONE;
 			mEventId = 0;
 			mEventStr = null;
 			ModKey = 0;
@@ -112,7 +111,7 @@ namespace OSK
 			this.mKeyAct = key1;
 			// A mix action string is parsed into a block of children; any other event type keeps
 			// the raw string in mEventStr.
-			if(ev_type == _OperationEventType.EV_MIX_ACTION)
+			if(ev_type == _OperationEventType.MIX)
 			{
 				this.mAct = EAct.eBlock;
 				this.ChildAct = new List<TAct>();
@@ -158,7 +157,7 @@ namespace OSK
 
 						default:
 						act = new TAct(EAct.eOpeAct);
-						act.mEventType = _OperationEventType.EV_MIX_ACTION;
+						act.mEventType = _OperationEventType.MIX;
 						act.mKeyAct = key1;
 						ptct.AddChildAct(act);
 						switch(ev_str[i]){
@@ -166,7 +165,7 @@ namespace OSK
 							i +=2;
 							pos = ev_str.IndexOf(")",i);
 							arg = ev_str.Substring(i,pos-i).Split(',');
-							act.mMixEventType = _MixEventType.ME_MOUSE;
+							act.mMixEventType = _MixEventType.MOUSE;
 							try{
 								act.lData1 = int.Parse(arg[0]);
 								// A first value of 120 takes no further numbers, so M(120) is
@@ -183,7 +182,7 @@ namespace OSK
 							break;
 
 							case 'K':
-							act.mMixEventType = _MixEventType.ME_KEY;
+							act.mMixEventType = _MixEventType.KEY;
 							string str1;
 							// Each K("...") joined by '+' to a following K adds a modifier bit;
 							// the last name, the one not followed by '+', becomes the key string.
@@ -223,7 +222,7 @@ namespace OSK
 							break;
 
 							case 'W':
-							act.mMixEventType = _MixEventType.ME_WAIT;
+							act.mMixEventType = _MixEventType.WAV;
 							i +=3;
 							pos = ev_str.IndexOf("\")",i);
 							act.mEventStr = ev_str.Substring(i,pos-i);
@@ -231,7 +230,7 @@ namespace OSK
 							break;
 
 							case 'F':
-							act.mMixEventType = _MixEventType.ME_FUNCTION;
+							act.mMixEventType = _MixEventType.KBD;
 							i += 3;
 							pos = ev_str.IndexOf("\")",i);
 							act.mEventStr = ev_str.Substring(i,pos-i);
@@ -250,13 +249,13 @@ namespace OSK
 							}
 							else
 							{
-								act.mMixEventType = _MixEventType.ME_STRING;
+								act.mMixEventType = _MixEventType.STRING;
 							}
 							i = pos +2; 
 							break;
 
 							case 'P':
-							act.mMixEventType = _MixEventType.ME_SLEEP;
+							act.mMixEventType = _MixEventType.PAUSE;
 							i += 2;
 							pos = ev_str.IndexOf(")",i);
 							try
@@ -281,29 +280,20 @@ namespace OSK
 				mAct = EAct.eOpeAct;
 				this.mEventStr = ev_str;
 				switch(ev_type){
-					case _OperationEventType.EV_NULL:
+					case _OperationEventType.NONE:
 					break;
 
-					case _OperationEventType.EV_DRG_SCR_ACTION:
+					case _OperationEventType.OPNV:
 					break;
 
-					case _OperationEventType.EV_NAVI_ACTION:
+					case _OperationEventType.MOUSE:
 					break;
 
-					case _OperationEventType.EV_KEY_ACTION:
+					case _OperationEventType.ADV:
 					break;
 
-					case _OperationEventType.EV_MOUSE_BUTTON:
+					case _OperationEventType.EXEC_AP:
 					break;
-
-					case _OperationEventType.EV_FUNCTION_ACTION:
-					break;
-
-					case _OperationEventType.EV_ExcuteApp:
-					break;
-
-					case _OperationEventType.EV_EXIT_KEYBOD:
-						break;
 
 					default:
 						THookSys.Log(string.Format("不明な操作 {0} {1}",ev_type,ev_id));

@@ -84,6 +84,7 @@ namespace OSK
                 {
                     TKey k1 = el as TKey;
                     c2 += k1.SpanX;
+                    g1.MaxRow = Math.Max(g1.MaxRow, r1);
                     // The wrap check runs after the key is placed, so a wide key that overruns the
                     // row stays where it is, and only the next key moves down.
                     if (KbdCtr.iKeyNumX <= c2)

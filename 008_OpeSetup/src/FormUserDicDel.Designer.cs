@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Drawing;
 
-namespace HookCS
+namespace OpeSetup
 {
-    public class FUserDicDel : System.Windows.Forms.Form
+    public partial class FormUserDicDel : System.Windows.Forms.Form
     {
         /// <summary>
         /// 必要なデザイナ変数です。
@@ -39,7 +39,7 @@ namespace HookCS
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FUserDicDel));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormUserDicDel));
             this.columnHeaderWord = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderRead = new System.Windows.Forms.ColumnHeader();
             this.buttonCancel = new System.Windows.Forms.Button();
@@ -111,7 +111,7 @@ namespace HookCS
             this.columnHeader2.Text = "読み";
             this.columnHeader2.Width = 145;
             // 
-            // FUserDicDel
+            // FormUserDicDel
             // 
             this.AcceptButton = this.buttonOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -126,7 +126,7 @@ namespace HookCS
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FUserDicDel";
+            this.Name = "FormUserDicDel";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "単語削除 - ｵﾍﾟﾚｰﾄﾅﾋﾞ設定";
             this.ResumeLayout(false);
@@ -135,7 +135,7 @@ namespace HookCS
         }
 #endregion
 
-public FUserDicDel()
+public FormUserDicDel()
 {
 
 	InitializeComponent();

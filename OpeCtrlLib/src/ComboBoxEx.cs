@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace OpeCtrlLib
+{
+	/// <summary>
+	/// 操作用コンボボックス
+	/// </summary>
+	public class ComboBoxEx : ComboBox
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace OpeCtrlLib
+{
+	/// <summary>
+	/// 操作用リストビュー
+	/// </summary>
+	public class ListViewEx : ListView
+	{
+	}
+}
