@@ -6,6 +6,7 @@ namespace HookCS
 	public enum EDomDir
 	{
 		eDownDom = 0,
-		eUpDom = 1
+		eUpDom = 1,
+		SkipOut = 2		// 子を見終えて要素を抜ける
 	}
 }

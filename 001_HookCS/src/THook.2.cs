@@ -257,8 +257,7 @@ namespace HookCS {
                 try {
                     obj = dom1;
                     ele1 = (IHTMLElement)obj;
-                    string str1 = (string)ele1.getAttribute("SbrDomIdx", 1);
-                    idx = int.Parse(str1);
+                    idx = (int)ele1.getAttribute("SbrDomIdx", 1);
                 } catch (Exception) {
                     //何もしない
                 }

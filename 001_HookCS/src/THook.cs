@@ -415,6 +415,7 @@ namespace HookCS
 
                 case EAct.eRepeat:
                 case EAct.eStay:
+                case EAct.eBlock:
                     // Repeat and Stay do not run themselves. They hand control to their first
                     // child and mark it to be started on the next tick.
                     TGlb.CurAct = TGlb.CurAct.ChildAct[0];
@@ -448,9 +449,6 @@ namespace HookCS
                     TGlb.StartTimer(ETimerMode.eUserTimer, act1.mWaitTime);
                     ClearUserPaint();
                     OnUserPaint();
-                    break;
-
-                case EAct.eBlock:
                     break;
             }
         }

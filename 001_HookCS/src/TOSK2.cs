@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using OpeLib;
 
 namespace HookCS
 {
@@ -96,7 +97,7 @@ namespace HookCS
 		{
 			if (this.m_Timer.Enabled == false)
 			{
-				this.IXsv = -1;this.IXsv = -1;
+				this.IXsv = -1;this.IYsv = -1;
 				this.m_Timer.Enabled = true;
 			}
 			else
@@ -117,7 +118,7 @@ namespace HookCS
 					this.DrawBtn(graph,this.NormalBackBrs,this.NormalTextBrs,this.IXsv,this.IYsv);
 					graph.Dispose();
 
-					this.IXsv=-1;this.IXsv=-1;
+					this.IXsv=-1;this.IYsv=-1;
 				}
 			}
 		}

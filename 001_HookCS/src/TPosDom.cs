@@ -7,6 +7,7 @@ namespace HookCS {
 		public TPosDom () {
 			InitPos ();
 		}
+		public TPosDom (IHTMLDOMNode dom1) : this (dom1, -1, -1) { }
 		public TPosDom (IHTMLDOMNode dom1, int st, int ed) {
 			DomPos = dom1;
 			StartPos = st;

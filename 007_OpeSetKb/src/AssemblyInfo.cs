@@ -18,6 +18,9 @@ using System.Runtime.InteropServices;
 // その型の ComVisible 属性を true に設定してください。
 [assembly: ComVisible(false)]
 
+// テストから内部クラス(Program, KeyMatrix 等)を使う
+[assembly: InternalsVisibleTo("OpeSetKb.Tests")]
+
 [assembly: System.Reflection.AssemblyVersion("3.1.0.5")]
 
 [assembly: System.Reflection.AssemblyFileVersion("3.1.0.5")]

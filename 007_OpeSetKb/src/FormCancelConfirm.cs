@@ -12,6 +12,7 @@ namespace OpeSetKb {
         private ArrayList m_List;
         private string m_Title;
         private string m_Msg;
+        private string m_AppTitle;
 
 		/// <summary>
 		/// コンストラクタ
@@ -19,12 +20,14 @@ namespace OpeSetKb {
         /// <param name="oList">キャンセルによってデータが削除される一覧</param>
 		/// <param name="strTitle">画面のタイトル情報</param>
 		/// <param name="strMsg">キャンセル警告メッセージ情報</param>
-		public FormCancelConfirm(ArrayList oList,string strTitle,string strMsg) {
+		/// <param name="strAppTitle">呼び出し元の名称(ｽｲｯﾁ設定から使うとき)</param>
+		public FormCancelConfirm(ArrayList oList,string strTitle,string strMsg,string strAppTitle = "ｷｰﾎﾞｰﾄﾞ編集") {
 			InitializeComponent();
 			this.DialogResult = DialogResult.Cancel;
 			m_List = oList;
 			m_Title = strTitle;
 			m_Msg = strMsg;
+			m_AppTitle = strAppTitle;
 		}
 
 		/// <summary>
@@ -35,7 +38,7 @@ namespace OpeSetKb {
                 this.AcceptButton = this.buttonOK;
                 this.CancelButton = this.buttonCancel;
                 // 画面のタイトル文字列設定
-                this.Text = m_Title + " - ｷｰﾎﾞｰﾄﾞ編集";
+                this.Text = m_Title + " - " + m_AppTitle;
                 // キャンセル警告表示文字列設定
                 this.labelMsg1.Text = m_Msg;
                 // 対象リストの追加

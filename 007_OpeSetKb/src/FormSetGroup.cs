@@ -534,10 +534,9 @@ namespace OpeSetKb
 		{
 			//ｸﾞﾙｰﾌﾟ解除
 			int iSlctIdx = 0;
-			// This passes the list position, not the Tag. With nothing selected it falls back to
-			// 0, the root.
+			// With nothing selected it falls back to 0, the root.
 			if (TLVOpeSetKb.SelectedItems.Count > 0)
-				iSlctIdx = TLVOpeSetKb.SelectedItems[0].Index;
+				iSlctIdx = (int)TLVOpeSetKb.SelectedItems[0].Tag;
 			m_GrpTreeProc.CommandCancelGroup(iSlctIdx);
 			SetEnableMenuItem();
 		}

@@ -982,7 +982,7 @@ namespace OpeSetKb
                                 // 「作成済み一覧から新規作成」はキー保存が伴うが、「作成済み一覧から選択」は保存を伴わないので先んじて
                                 strKbdFilePath = fns.RefKbdPath;
                                 strTitlePath = System.IO.Path.GetFileNameWithoutExtension(strKbdFilePath);
-                                Program.s_CurrKbdFile = strKbdFilePath;
+                                Program.s_CurrKbdFile = System.IO.Path.GetFileName(strKbdFilePath);
                                 SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                             }
                             else
@@ -1469,11 +1469,11 @@ namespace OpeSetKb
                 {
                     // An empty strNewName overwrites the current file. A file that has never been
                     // named falls through to the else branch, so callers pass a name in that case.
-                    strKbdFilePath = Program.s_SetRootPath + @"\\KeyBoard\" + Program.s_CurrKbdFile;
+                    strKbdFilePath = Program.s_SetRootPath + @"\KeyBoard\" + Program.s_CurrKbdFile;
                 }
                 else
                 {
-                    strKbdFilePath = Program.s_SetRootPath + @"\\KeyBoard\" + strNewName;
+                    strKbdFilePath = Program.s_SetRootPath + @"\KeyBoard\" + strNewName;
                 }
                 try
                 {

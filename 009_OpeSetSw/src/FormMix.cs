@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.IO;
 using OpeLib;
+using OpeSetKb;
 
 namespace OpeSetSw
 {

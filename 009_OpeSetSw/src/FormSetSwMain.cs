@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using OpeLib;
+using OpeSetKb;
 
 #endregion
 
@@ -399,7 +400,7 @@ namespace OpeSetSw
                 // 編集しようとしたｾﾙに空欄があった場合はどうするか確認する
                 if( m_arrayEditCell.Count > 1 )
                 {
-                    using( FormCancelConfirm fcf = new FormCancelConfirm( ref m_arrayEditCell ) )
+                    using( FormCancelConfirm fcf = new FormCancelConfirm( m_arrayEditCell, "取り消し確認", "以下のｾﾙの編集内容が元に戻されます。", Program.TITLE ) )
                     {
                         DialogResult result = DialogResult.None;
 
@@ -1208,7 +1209,7 @@ namespace OpeSetSw
             // The column index equals the function digit, so a header click selects that function
             // starting from switch 0 stop.
             m_strSelectFuncNameS = "00" + e.Column.ToString();
-            m_strSelectFuncNameE = Program.s_iSwCount.ToString() + "1" + e.Column.ToString();
+            m_strSelectFuncNameE = ( Program.s_iSwCount - 1 ).ToString() + "1" + e.Column.ToString();
             ChgSelectButton();
         }
         

@@ -1,4 +1,5 @@
 using OpeLib;
+using OpeSetKb;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -330,7 +331,7 @@ namespace OpeSetSw
                     if (m_arrayEditCell.Count > 1)
                     {
                         // 【確認メッセージ】変更を破棄して閉じるか確認 
-                        using (FormCancelConfirm dlg = new FormCancelConfirm(ref m_arrayEditCell))
+                        using (FormCancelConfirm dlg = new FormCancelConfirm(m_arrayEditCell, "ｷｬﾝｾﾙ確認", "以下のｾﾙの編集内容がｷｬﾝｾﾙされます。", Program.TITLE))
                         {
                             // 確認メッセージ表示   
                             DialogResult dlgrst = DialogResult.None;

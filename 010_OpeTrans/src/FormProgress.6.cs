@@ -17,8 +17,8 @@ namespace OpeTrans
 		/// </summary>
 		/// <param name="sfv">
 		///     対象となるOperationのバージョンを格納した列挙値。
-		///     <para>OpeLib._OpeVer.VER2_0:  Windows XP以前</para>
-		///     <para>OpeLib._OpeVer.EX1_0:  Windows Vista以降</para>
+		///     <para>OpeLib._OpeVer.OpeV3:  Windows XP以前</para>
+		///     <para>OpeLib._OpeVer.OpeVN:  Windows Vista以降</para>
 		/// </param>
 		/// <param name="sfi">
 		///     生成されたイベント情報構造体のポインタ。
@@ -966,8 +966,8 @@ namespace OpeTrans
 		/// </summary>
 		/// <param name="sfv">
 		///     対象となるOperationのバージョンを格納した列挙値。
-		///     <para>OpeLib._OpeVer.VER2_0:  Windows XP以前</para>
-		///     <para>OpeLib._OpeVer.EX1_0:  Windows Vista以降</para>
+		///     <para>OpeLib._OpeVer.OpeV3:  Windows XP以前</para>
+		///     <para>OpeLib._OpeVer.OpeVN:  Windows Vista以降</para>
 		/// </param>
 		/// <param name="sfi">
 		///     生成されたイベント情報構造体のポインタ。

@@ -230,6 +230,7 @@ namespace OpeTrans
 							}
 
 							//ルートグループ以降の処理
+							int iGrpCnt = 1;	//ルートグループ＋読み込んだグループ数
 							for (int i = 1; i < stsInfoSetKbd.iGrpNum + 1; i++) {
 
 								//グループ位置
@@ -247,6 +248,7 @@ namespace OpeTrans
 								}
 
 								stsInfoSetKbd.stsGrpInfo[i].strName = strTmpBuf[2];
+								iGrpCnt++;
 
 								//グループ位置がルートのグループだったら
 								if (strTmpBuf[0] == "0") {
@@ -259,7 +261,6 @@ namespace OpeTrans
 										stsInfoSetKbd.stsGrpInfo[i].isChildGrpId[iIndex] = stsInfoSetKbd.stsGrpInfo[0].isChildGrpId[iIndex] + 1;
 										stsInfoSetKbd.stsGrpInfo[i].iChildGrpNum = iIndex + 1;
 										iIndex++;
-										stsInfoSetKbd.stsGrpInfo[i].isChildKeyId = null;
 										stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum = 0;
 									}
 								} else if (strTmpBuf[0] != "0") {
@@ -271,11 +272,10 @@ namespace OpeTrans
 										// j as a member key, so key ids here are positions in that
 										// list.
 										if (strScanTmpBuf[j] != "0") {
-											stsInfoSetKbd.stsGrpInfo[i].isChildKeyId[j] = j;
+											stsInfoSetKbd.stsGrpInfo[i].isChildKeyId[stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum] = j;
 											stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum++;
 										}
 									}
-									stsInfoSetKbd.stsGrpInfo[i].isChildGrpId = null;
 									stsInfoSetKbd.stsGrpInfo[i].iChildGrpNum = 0;
 								}
 								// Every non-root group gets parent 0 and no group sound in this
@@ -284,6 +284,8 @@ namespace OpeTrans
 								stsInfoSetKbd.stsGrpInfo[i].bWavFile = false;
 								stsInfoSetKbd.stsGrpInfo[i].strWavFilePath = string.Empty;
 							}
+							if (stsInfoSetKbd.iGrpNum != 0)
+								stsInfoSetKbd.iGrpNum = iGrpCnt;
 						}
 
 						//関連ウィンドウ設定
@@ -556,6 +558,7 @@ namespace OpeTrans
 							}
 
 							//ルートグループ以降の処理
+							int iGrpCnt = 1;	//ルートグループ＋読み込んだグループ数
 							for (int i = 1; i < stsInfoSetKbd.iGrpNum + 1; i++) {
 
 								//グループ位置
@@ -569,6 +572,7 @@ namespace OpeTrans
 								}
 
 								stsInfoSetKbd.stsGrpInfo[i].strName = strTmpBuf[2];
+								iGrpCnt++;
 
 								//グループ位置がルートのグループだったら
 								if (strTmpBuf[0] == "0") {
@@ -578,7 +582,6 @@ namespace OpeTrans
 										stsInfoSetKbd.stsGrpInfo[i].isChildGrpId[iIndex] = stsInfoSetKbd.stsGrpInfo[0].isChildGrpId[iIndex] + 1;
 										stsInfoSetKbd.stsGrpInfo[i].iChildGrpNum = iIndex + 1;
 										iIndex++;
-										stsInfoSetKbd.stsGrpInfo[i].isChildKeyId = null;
 										stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum = 0;
 									}
 								} else if (strTmpBuf[0] != "0") {
@@ -587,17 +590,18 @@ namespace OpeTrans
 									//KEY_ID取得
 									for (int j = 0; j < strScanTmpBuf.Length; j++) {
 										if (strScanTmpBuf[j] != "0") {
-											stsInfoSetKbd.stsGrpInfo[i].isChildKeyId[j] = j;
+											stsInfoSetKbd.stsGrpInfo[i].isChildKeyId[stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum] = j;
 											stsInfoSetKbd.stsGrpInfo[i].iChildKeyNum++;
 										}
 									}
-									stsInfoSetKbd.stsGrpInfo[i].isChildGrpId = null;
 									stsInfoSetKbd.stsGrpInfo[i].iChildGrpNum = 0;
 								}
 								stsInfoSetKbd.stsGrpInfo[i].iParentGrpId = 0;
 								stsInfoSetKbd.stsGrpInfo[i].bWavFile = false;
 								stsInfoSetKbd.stsGrpInfo[i].strWavFilePath = string.Empty;
 							}
+							if (stsInfoSetKbd.iGrpNum != 0)
+								stsInfoSetKbd.iGrpNum = iGrpCnt;
 						}
 
 						//関連ウィンドウ設定

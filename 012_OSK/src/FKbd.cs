@@ -175,7 +175,7 @@ namespace OSK
             KbdBmp = new Bitmap(
                 pct_Kbd.ClientSize.Width,
                 pct_Kbd.ClientSize.Height,
-                System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             KbdGrp = Graphics.FromImage(KbdBmp);
         }
 

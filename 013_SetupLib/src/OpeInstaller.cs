@@ -150,7 +150,7 @@ namespace SetupLib
                         rk.SetValue("Profile", "<HCIModel><Accommodation type=\"severe dexterity\" /><Accommodation type=\"mild dexterity\" /></HCIModel>", RegistryValueKind.String);
                         rk.SetValue("SimpleProfile", "On-screen Keyboard", RegistryValueKind.String);
                         rk.SetValue("StartExe", dst_dir + "\\TT\\Bin\\OpeKB.exe", RegistryValueKind.ExpandString);
-                        rk.SetValue("CopySettingsToLockedDesktopv", 1, RegistryValueKind.DWord);
+                        rk.SetValue("CopySettingsToLockedDesktop", 1, RegistryValueKind.DWord);
                         rk.Close();
                     }
                     else
@@ -172,7 +172,7 @@ namespace SetupLib
                     rk.SetValue("Profile", "<HCIModel><Accommodation type=\"severe dexterity\" /><Accommodation type=\"mild dexterity\" /></HCIModel>", RegistryValueKind.String);
                     rk.SetValue("SimpleProfile", "On-screen Keyboard", RegistryValueKind.String);
                     rk.SetValue("StartExe", dst_dir + "\\TT\\Bin\\OpeKB.exe", RegistryValueKind.ExpandString);
-                    rk.SetValue("CopySettingsToLockedDesktopv", 1, RegistryValueKind.DWord);
+                    rk.SetValue("CopySettingsToLockedDesktop", 1, RegistryValueKind.DWord);
                     rk.Close();
                 }
                 else

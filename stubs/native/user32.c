@@ -1,6 +1,7 @@
-/* Stand-in for user32.dll and imm32.dll: there are no other windows, messages go nowhere, hooks are not installed. */
+/* Stand-in for user32.dll and imm32.dll: there are no other windows (FindWindow finds only those OPE_NATIVE_WINDOWS names), messages go nowhere, hooks are not installed. */
 #include "native.h"
 
+#include <stdlib.h>
 #include <string.h>
 
 /* Not exported, as no code calls it: GetAsyncKeyState. */
@@ -44,10 +45,32 @@ EXPORT intptr_t PostMessageW(intptr_t hwnd, uint32_t msg, intptr_t wp, intptr_t 
     return 0;
 }
 
+/*
+ * Only the windows whose titles OPE_NATIVE_WINDOWS lists ('|' between titles) are found, as made-up
+ * handles 0x10001, 0x10002, ... in list order: how a run stands in for a program outside the project
+ * (the voice manager OpeFocus speaks through). Each call is logged.
+ */
 EXPORT intptr_t FindWindow(const u16 *cls, const u16 *title)
 {
-    (void)cls, (void)title;
-    return 0;
+    const char *list = getenv("OPE_NATIVE_WINDOWS");
+    char *c = cls ? w_to_utf8(cls, w_len(cls), NULL) : NULL, *t = title ? w_to_utf8(title, w_len(title), NULL) : NULL;
+    intptr_t hwnd = 0;
+    if (list && t) {
+        size_t n = strlen(t);
+        for (int i = 1; *list; i++) {
+            const char *end = strchr(list, '|');
+            size_t len = end ? (size_t)(end - list) : strlen(list);
+            if (len == n && memcmp(list, t, n) == 0) {
+                hwnd = 0x10000 + i;
+                break;
+            }
+            list += len + (end ? 1 : 0);
+        }
+    }
+    native_log("FindWindow class=%s title=%s -> 0x%lx", c ? c : "", t ? t : "", (long)hwnd);
+    free(c);
+    free(t);
+    return hwnd;
 }
 
 EXPORT int IsWindow(intptr_t hwnd)
@@ -226,9 +249,10 @@ EXPORT int SetCursorPos(int x, int y)
     return 1;
 }
 
+/* Windows are not moved; the request is logged. */
 EXPORT int SetWindowPos(intptr_t hwnd, intptr_t after, int x, int y, int cx, int cy, uint32_t flags)
 {
-    (void)hwnd, (void)after, (void)x, (void)y, (void)cx, (void)cy, (void)flags;
+    native_log("SetWindowPos hwnd=0x%lx after=%ld x=%d y=%d cx=%d cy=%d flags=0x%x", (long)hwnd, (long)after, x, y, cx, cy, flags);
     return 0;
 }
 

@@ -2,10 +2,12 @@
 // not have. Handlers are kept as the real class keeps them, but only focus changes are ever reported:
 // the system's part is played by RaiseFocusChanged (an addition of this stand-in, for callers in this
 // process such as tests) and by a focus feed: when the environment variable OPE_UIA_FOCUS names a text
-// file, each line added to it is reported as a focus change to a described element, on a thread of the
-// stand-in as UI Automation uses its own threads. A line holds, separated by tabs, the control type name
+// file, a thread of the stand-in reports each line added to it as a focus change to a described element.
+// A line holds, separated by tabs, the control type name
 // (Button, MenuItem, Hyperlink, ...), the name, "left,top,width,height" in screen pixels and, optionally,
-// the window class name (IEFrame: an element of a browser window). Its parent is the desktop.
+// the window class name (IEFrame: an element of a browser window). Its parent is the desktop. The feed hands
+// each change to the thread that registered the first focus handler (through its SynchronizationContext),
+// because Mono's Windows Forms cannot show or hide a window from another thread.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +26,8 @@ namespace System.Windows.Automation
         private static readonly List<Delegate> s_lstOther = new List<Delegate>();
         //! フォーカス通知ファイルの読込スレッド
         private static Thread s_thFeed = null;
+        //! 通知を渡す先（登録したスレッド）
+        private static SynchronizationContext s_ctxFeed = null;
 
         public static void AddAutomationFocusChangedEventHandler( AutomationFocusChangedEventHandler eventHandler )
         {
@@ -33,6 +37,7 @@ namespace System.Windows.Automation
                 string strFeed = Environment.GetEnvironmentVariable( "OPE_UIA_FOCUS" );
                 if( s_thFeed == null && !String.IsNullOrEmpty( strFeed ) )
                 {
+                    s_ctxFeed = SynchronizationContext.Current;
                     s_thFeed = new Thread( () => ReadFeed( strFeed ) );
                     s_thFeed.IsBackground = true;
                     s_thFeed.Start();
@@ -125,7 +130,15 @@ namespace System.Windows.Automation
                     {
                         continue;
                     }
-                    RaiseFocusChanged( new AutomationElement( ct, cols[1], ( cols.Length > 3 ) ? cols[3].Trim() : "", rc ) );
+                    AutomationElement ae = new AutomationElement( ct, cols[1], ( cols.Length > 3 ) ? cols[3].Trim() : "", rc );
+                    if( s_ctxFeed != null )
+                    {
+                        s_ctxFeed.Post( state => RaiseFocusChanged( ae ), null );
+                    }
+                    else
+                    {
+                        RaiseFocusChanged( ae );
+                    }
                 }
             }
         }

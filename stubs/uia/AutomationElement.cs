@@ -178,6 +178,31 @@ namespace System.Windows.Automation
         }
 
         /// <summary>
+        /// 最初の子要素（なければ null）
+        /// </summary>
+        internal AutomationElement GetFirstChild()
+        {
+            if( m_control == null || m_control.Controls.Count == 0 )
+            {
+                return null;
+            }
+            return new AutomationElement( m_control.Controls[0] );
+        }
+
+        /// <summary>
+        /// 次の兄弟要素（なければ null）
+        /// </summary>
+        internal AutomationElement GetNextSibling()
+        {
+            if( m_control == null || m_control.Parent == null )
+            {
+                return null;
+            }
+            int idx = m_control.Parent.Controls.IndexOf( m_control ) + 1;
+            return ( idx < m_control.Parent.Controls.Count ) ? new AutomationElement( m_control.Parent.Controls[idx] ) : null;
+        }
+
+        /// <summary>
         /// コントロールの種類
         /// </summary>
         private ControlType GetControlType()
@@ -314,6 +339,22 @@ namespace System.Windows.Automation
         public AutomationElement GetParent( AutomationElement element )
         {
             return element.GetParent();
+        }
+
+        /// <summary>
+        /// 最初の子要素（なければ null）
+        /// </summary>
+        public AutomationElement GetFirstChild( AutomationElement element )
+        {
+            return element.GetFirstChild();
+        }
+
+        /// <summary>
+        /// 次の兄弟要素（なければ null）
+        /// </summary>
+        public AutomationElement GetNextSibling( AutomationElement element )
+        {
+            return element.GetNextSibling();
         }
     }
 

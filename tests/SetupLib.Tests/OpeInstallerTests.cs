@@ -49,12 +49,12 @@ namespace SetupLib.Tests
             // CommonApplicationData は Mono では /usr/share 固定：テストが作った分は後で消す
             m_strsShared = Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
 
-            // 配布元 bin と、セットの雛形（MSI が置く TT\Set）
+            // 配布元 bin と、MSI が置く既定セットのアプリケーションフォルダ
             string strSrc = Path.Combine(m_strRoot, "src");
             Directory.CreateDirectory(Path.Combine(strSrc, "bin", "Sub"));
             File.WriteAllText(Path.Combine(strSrc, "bin", "OpeSetMgr.exe"), "exe");
             File.WriteAllText(Path.Combine(strSrc, "bin", "Sub", "a.txt"), "a");
-            Directory.CreateDirectory(Path.Combine(m_strInstallDir, "TT", "Set", "Default"));
+            Directory.CreateDirectory(Path.Combine(m_strInstallDir, "TT", "Set", "Default", "Application"));
 
             RegistryKey rk = Registry.LocalMachine.CreateSubKey(TSetup.mUserReg);
             rk.SetValue("SourceDir", strSrc);
@@ -109,7 +109,7 @@ namespace SetupLib.Tests
         private static string ReadAT(string strName)
         {
             RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Accessibility\ATs\OpeKB");
-            return (rk == null) ? null : rk.GetValue(strName).ToString();
+            return (rk == null) ? null : Convert.ToString(rk.GetValue(strName));
         }
 
         [Fact]
@@ -125,10 +125,13 @@ namespace SetupLib.Tests
             // スクリーンキーボードの登録と、一時フォルダ経由の bin コピー
             Assert.Equal(m_strInstallDir + @"\TT\Bin\OpeKB.exe", ReadAT("StartExe"));
             Assert.Equal("OpeKB.exe", ReadAT("ATExe"));
+            Assert.Equal("1", ReadAT("CopySettingsToLockedDesktop"));
             Assert.Equal("exe", File.ReadAllText(Path.Combine(m_strInstallDir, "TT", "Bin", "OpeSetMgr.exe")));
             Assert.Equal("a", File.ReadAllText(Path.Combine(m_strInstallDir, "TT", "Bin", "Sub", "a.txt")));
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "OpeTTCopy", "OpeSetMgr.exe")));
-            // 既定ショートカットは Windows のシステムフォルダを使うので Mono ではここで止まる
+            // 既定セットにショートカットを作った後、Mono はフォルダ一覧を '/' 区切りで返すので
+            // 既定セットを別セットと見て自身へコピーしようとし、ここで止まる
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(m_strInstallDir, "TT", "Set", "Default", "Application"), "*.lnk"));
             Assert.IsType<InstallException>(ex);
             Assert.StartsWith("ショートカット作成エラー", ex.Message);
             Assert.StartsWith("ショートカット作成エラー", texts[2]);

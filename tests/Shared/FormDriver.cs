@@ -20,6 +20,11 @@ namespace OpeTests
             Assembly asm = typeof(OpeLib.ComApi).Assembly;
             string strSrc = Path.Combine(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath), "libnativestub.so");
             string strDst = Path.Combine(Path.GetDirectoryName(asm.Location), "libnativestub.so");
+            if (strSrc == strDst)
+            {
+                // 影コピーがないとインストール先がリポジトリの外になる (<テスト>.xunit.runner.json)
+                throw new InvalidOperationException("shadowCopy is off: " + asm.Location);
+            }
             if (!File.Exists(strDst))
             {
                 File.Copy(strSrc, strDst);
