@@ -6,6 +6,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -58,6 +59,18 @@ namespace Microsoft.JScript
 
         public override CompilerResults CompileAssemblyFromSource(CompilerParameters options, params string[] sources)
         {
+            // 参照名の大文字小文字は Windows と同じく区別しない（実行中のフレームワークのフォルダの名前に合わせる）
+            string dir = Path.GetDirectoryName(typeof(object).Assembly.Location);
+            for (int i = 0; i < options.ReferencedAssemblies.Count; i++)
+            {
+                foreach (string file in Directory.GetFiles(dir, "*.dll"))
+                {
+                    if (string.Compare(Path.GetFileName(file), options.ReferencedAssemblies[i], true) == 0)
+                    {
+                        options.ReferencedAssemblies[i] = Path.GetFileName(file);
+                    }
+                }
+            }
             string[] cs = new string[sources.Length];
             for (int i = 0; i < sources.Length; i++)
             {

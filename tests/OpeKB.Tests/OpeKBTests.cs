@@ -46,6 +46,7 @@ namespace OpeKB.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
+            Registry.CurrentUser.CreateSubKey(ComDefine.REGKEY_OPENAVI).DeleteValue(ComDefine.REGSUBKEY_NORMALSETFILE, false);
             foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
             {
                 f.Dispose();

@@ -18,16 +18,20 @@ namespace OpeSetMgr.Tests
     {
         private const string BASE = "[Input]\r\nUseSw=1\r\n[Scan]\r\nSwNum=3\r\n[Voice]\r\nUseVoice=1\r\n[KbdPos]\r\nUse0=1\r\n";
 
-        // FormNewName に名前を入れて OK
+        // FormNewName に名前を入れて OK (拒まれたらｷｬﾝｾﾙ)、それ以外は strsOther のﾎﾞﾀﾝ
         private static Action<Form> NewName(string strName, params string[] strsOther)
         {
-            Action<Form> other = Answer(null, strsOther);
+            Action<Form> other = Answer(null, strsOther.Length > 0 ? strsOther : new[] { "OK" });
             return delegate(Form f)
             {
                 if (f is FormNewName)
                 {
                     f.Controls.OfType<TextBox>().First().Text = strName;
                     FormDriver.Click(f, "OK");
+                    if (f.DialogResult != DialogResult.OK)
+                    {
+                        FormDriver.Click(f, "ｷｬﾝｾﾙ");
+                    }
                 }
                 else
                 {
@@ -79,7 +83,7 @@ namespace OpeSetMgr.Tests
             Assert.Equal("5", Ini(strNew, "Scan", "SwNum"));
 
             // 編集中と同じ名前は拒まれ、別の名前で保存すると新しいｾｯﾄが編集中になる
-            List<string> texts = FormDriver.Run(() => Menu("ToolStripMenuItemSaveAs"), NewName("NewSet", "ｷｬﾝｾﾙ"));
+            List<string> texts = FormDriver.Run(() => Menu("ToolStripMenuItemSaveAs"), NewName("NewSet"));
             Assert.Equal(new[] { "現在編集中のセットファイルと同じ名前は作成できません。" }, texts);
             FormDriver.Run(() => Menu("ToolStripMenuItemSaveAs"), NewName("Copy"));
             string strCopy = m_strAppData + "\\Copy\\Copy.ope";

@@ -115,9 +115,10 @@ namespace OpeSetMgr.Tests
                     f.Controls.OfType<ComboBox>().First().Text = strPath;
                     f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 }
-                else if (iButton < strsButtons.Length)
+                else if (strsButtons.Length > 0)
                 {
-                    FormDriver.Click(f, strsButtons[iButton++]);
+                    // 足りなければ最後のﾎﾞﾀﾝを繰り返す
+                    FormDriver.Click(f, strsButtons[Math.Min(iButton++, strsButtons.Length - 1)]);
                 }
             };
         }

@@ -146,12 +146,14 @@ namespace OpeSetSw.Tests
         }
 
         // 6. 複合操作の編集（待ち時間・音・ﾏｳｽ・繰り返し）と音ﾌｧｲﾙの SubDirList.txt
+        //    Mono の ListBox は挿入で選択位置を動かさないので、利用者と同じく挿入前に <追加> を選ぶ
         [Fact]
         public void EditMixedOperationWithSound()
         {
             string strWav = Path.Combine(Path.GetDirectoryName(m_strDir), "a.wav");
             File.WriteAllBytes(strWav, new byte[] { 0 });
             strWav = strWav.Replace('/', '\\');
+            int iShown = 0;
             using (FormSetSwMain fm = Open(0, 3))
             {
                 fm.SelectFuncButton("010");
@@ -162,22 +164,23 @@ namespace OpeSetSw.Tests
                         FormDriver.Get<RadioButton>(f, "radioButtonMix").Checked = true;
                         FormDriver.Get<TextBox>(f, "textBoxName").Text = "ﾃｽﾄ";
                         FormDriver.Get<Button>(f, "buttonMix").PerformClick();
-                        Assert.Equal(4, FormDriver.Get<ListBox>(f, "listBoxExMixEvent").Items.Count);
+                        iShown = FormDriver.Get<ListBox>(f, "listBoxExMixEvent").Items.Count;
                         FormDriver.Get<Button>(f, "buttonOK").PerformClick();
                     }
                     else if (f is FormMix)
                     {
+                        ListBox lb = FormDriver.Get<ListBox>(f, "listBoxExMixEvent");
                         FormDriver.Get<RadioButton>(f, "radioButtonPause").Checked = true;
                         FormDriver.Get<NumericUpDown>(f, "numericUpDownPause").Value = 1.5m;
                         FormDriver.Get<Button>(f, "buttonInsert").PerformClick();
+                        Pick(lb, lb.Items.Count - 1);
                         FormDriver.Get<RadioButton>(f, "radioButtonSound").Checked = true;
                         FormDriver.Get<TextBox>(f, "textBoxSound").Text = strWav;
                         FormDriver.Get<Button>(f, "buttonInsert").PerformClick();
+                        Pick(lb, lb.Items.Count - 1);
                         FormDriver.Get<RadioButton>(f, "radioButtonMouse").Checked = true;
                         FormDriver.Get<Button>(f, "buttonMouseOperate").PerformClick();
-                        ListBox lb = FormDriver.Get<ListBox>(f, "listBoxExMixEvent");
-                        lb.SelectedIndices.Clear();
-                        lb.SelectedIndices.Add(2);
+                        Pick(lb, 2);
                         FormDriver.Get<Button>(f, "buttonRepeat").PerformClick();
                         FormDriver.Get<Button>(f, "buttonOK").PerformClick();
                     }
@@ -189,15 +192,24 @@ namespace OpeSetSw.Tests
                     }
                     else if (f is OpeSetKb.FormSetRepeat)
                     {
+                        FormDriver.Get<NumericUpDown>(f, "numericUpDownNum").Value = 3;
                         FormDriver.Click(f, "OK");
                     }
                 });
+                Assert.Equal(5, iShown);
                 Assert.Equal((int)_OperationEventType.MIX, Cell(0, 1, 0).iEventType);
                 Assert.Equal("ﾃｽﾄ", Cell(0, 1, 0).strMixName);
-                Assert.Equal("P(1500),W(\"" + strWav + "\"),R(0,1,0),M(" + (int)_MouseEventType.JUMP_POSS1 + ",0,0),C()", Cell(0, 1, 0).strMix);
+                Assert.Equal("P(1500),W(\"" + strWav + "\"),R(0,3,0),M(" + (int)_MouseEventType.JUMP_POSS1 + ",0,0),C()", Cell(0, 1, 0).strMix);
                 string strList = File.ReadAllText(Path.Combine(m_strDir, "Sound", "SubDirList.txt"));
                 Assert.Equal(strWav + ",a.wav,0", strList.Trim());
             }
+        }
+
+        // 利用者がｸﾘｯｸしたときと同じく、ほかの選択を外して 1 項目を選ぶ
+        private static void Pick(ListBox lb, int iIndex)
+        {
+            lb.ClearSelected();
+            lb.SelectedIndex = iIndex;
         }
 
         // 7. 設定画面の保存要求（0x1D07/0x1D08）とﾒﾆｭｰの閉じる
