@@ -215,7 +215,6 @@ namespace OpeLib
             this.Controls.Add(this.radioButtonSaveAs);
             this.Controls.Add(this.radioButtonSave);
             this.Controls.Add(this.label1);
-            this.Enabled = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "FormSaveAs";

@@ -175,12 +175,12 @@ namespace OpeSetMgr.Tests
             Open(strSetA);
             Program.s_clssTLVI[(int)TI.SCAN_SWNUM].Selected = true;
             FormDriver.Get<NumericUpDown>(Program.s_clsFormScan, "numericUpDownSwNum").Value = 2;
-            List<string> texts = FormDriver.Run(() => Menu("ToolStripMenuItemClose"), Answer(null, "ｷｬﾝｾﾙ"));
+            List<string> texts = FormDriver.Run(() => Menu("ToolStripMenuItemClose"), Answer(null, "Cancel"));
             Assert.Equal(new[] { "ｾｯﾄﾌｧｲﾙが編集されています。保存しますか？" }, texts);
             Assert.True(m_fm.Visible);
             Assert.Equal("3", Ini(strSetA, "Scan", "SwNum"));
 
-            FormDriver.Run(() => Menu("ToolStripMenuItemClose"), Answer(null, "はい"));
+            FormDriver.Run(() => Menu("ToolStripMenuItemClose"), Answer(null, "Yes"));
             Assert.False(m_fm.Visible);
             Assert.Equal("2", Ini(strSetA, "Scan", "SwNum"));
         }

@@ -56,7 +56,7 @@ namespace OpeSetMgr.Tests
 
         protected static string MakeSetDir(string strSetDir)
         {
-            foreach (string strSub in new[] { "KeyBoard", "Sound", "Image", "Application", "Dictionary" })
+            foreach (string strSub in new[] { "KeyBoard", "Sound", "Image", "Application", "Dictionary", "Document" })
             {
                 Directory.CreateDirectory(strSetDir + "\\" + strSub);
             }
@@ -110,9 +110,13 @@ namespace OpeSetMgr.Tests
             int iButton = 0;
             return delegate(Form f)
             {
-                if (f.GetType().FullName.EndsWith("DialogForm") && strPath != null)
+                if (f is FormSplash || f is FormProgress)
                 {
-                    f.Controls.OfType<ComboBox>().First().Text = strPath;
+                    // 進捗表示はﾎﾞﾀﾝがなく、自分で閉じる
+                }
+                else if (f.GetType().FullName.EndsWith("DialogForm") && strPath != null)
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strPath;
                     f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 }
                 else if (strsButtons.Length > 0)

@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using OpeLib;
+using OpeSetup;
+using OpeTests;
+using Xunit;
+using TI = OpeSetup.Program._TreeItemIndex;
+
+namespace OpeSetMgr.Tests
+{
+    // ﾀﾞｲｱﾛｸﾞと他ﾌﾟﾛｸﾞﾗﾑを通す仕事: ｽｲｯﾁ機能・ｼﾞｬﾝﾌﾟ位置、ｷｰﾎﾞｰﾄﾞ、ｱﾌﾟﾘ、語句補完、音声辞書、見本表示
+    public class DialogJobTests : SetMgrFixture
+    {
+        private const string BASE = "[Input]\r\nUseSw=1\r\n[Scan]\r\nSwNum=3\r\n[Voice]\r\nUseVoice=1\r\n[KbdPos]\r\nUse0=1\r\n" +
+            "[ScrKbd]\r\nUseScrKbd=1\r\nEntryKbdNum=2\r\n[EntryKbd]\r\nName0=k1.kbd\r\nName1=k2.kbd\r\n[AssistWord]\r\nUseAssistWord=1\r\n";
+
+        private string m_strSetA;
+
+        public DialogJobTests()
+        {
+            Environment.SetEnvironmentVariable("OPE_SAPI_DIC", Path.Combine(m_strDir, "sapi.txt"));
+            m_strSetA = MakeSet("SetA", BASE);
+            // k2 のｷｰが k1 を開く(参照する)
+            foreach (string strKbd in new[] { "k1", "k2" })
+            {
+                SetKbdInfo ski = new SetKbdInfo();
+                ComApi.AllocSetKbdInfo(ref ski);
+                ComApi.InitSetKbdInfo(ref ski, null);
+                ski.iKeyNumX = 1;
+                ski.iKeyNumY = 1;
+                if (strKbd == "k2")
+                {
+                    ski.stsKeyInfo[0, 0].iEventType = (int)_OperationEventType.MIX;
+                    ski.stsKeyInfo[0, 0].strEvent = "F(\"k1.kbd\")";
+                }
+                ComApi.SaveSetKbdInfo(ref ski, m_strAppData + "\\SetA\\KeyBoard\\" + strKbd + ".kbd", false);
+            }
+        }
+
+        // 単語(語句)と読みを入れて OK (拒まれたらｷｬﾝｾﾙ)
+        private static void TypeAndOk(Form f, string strWord, string strRead)
+        {
+            FormDriver.Get<TextBox>(f, "textBoxWord").Text = strWord;
+            FormDriver.Get<TextBox>(f, "textBoxRead").Text = strRead;
+            FormDriver.Click(f, "OK");
+            if (f.DialogResult != DialogResult.OK && f.Visible)
+            {
+                FormDriver.Click(f, "ｷｬﾝｾﾙ");
+            }
+        }
+
+        [Fact]
+        public void ScanPageSeedsTheSwitchEditorFileReadsItBackAndEditsJumpPositions()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.SCAN_KBD].Selected = true;
+            string strIni = m_strAppData + "\\SetA\\ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ.ini";
+            FormDriver.Get<Button>(Program.s_clsFormScan, "buttonSetSwKbdScan").PerformClick();
+            Assert.True(File.Exists(strIni));
+            Assert.True(File.Exists(m_strAppData + "\\SetA\\JumpPosList.ini"));
+            Assert.Equal("ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ", Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle);
+
+            // ｽｲｯﾁ機能設定(OpeSetSw)がﾌｧｲﾙを書き換えて終わった時
+            SetSwInfo ssi = new SetSwInfo();
+            ComApi.AllocSetSwInfo(ref ssi);
+            ComApi.InitSetSwInfo(ref ssi, strIni, 0, 3);
+            ssi.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix = "K(\"A\")";
+            ComApi.SaveSetSwInfo(ref ssi, strIni, 0, 3, false);
+            FormDriver.Call(Program.s_clsFormScan, "KbdScanProcess_Exited", null, EventArgs.Empty);
+            Assert.Equal("K(\"A\")", Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix);
+            Assert.False(File.Exists(strIni));
+            Assert.Equal("", Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle);
+
+            FormDriver.Get<CheckBox>(Program.s_clsFormScan, "checkBoxUseScrScan").Checked = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScan, "buttonSetJumpPos").PerformClick(), delegate(Form f)
+            {
+                ((FormJumpList)f).m_stsJumpPosInfo[0].iX = 123;
+                FormDriver.Click(f, "OK");
+            });
+            Assert.Equal(123, Program.s_siEdit.stScanInfo.stsScrJumpPosInfo[0].iX);
+        }
+
+        [Fact]
+        public void KeyboardPageTakesTheReportedTitleDeletesAfterTheReferenceCheckExportsImportsAndIncludes()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.OSKBD_ENTRYNUM].Selected = true;
+            ListView lv = FormDriver.Get<ListView>(Program.s_clsFormScrKbd, "listViewExEntryKbd");
+            Assert.Equal(new[] { "k1", "k2" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+            // ｷｰﾎﾞｰﾄﾞ編集(OpeSetKb)が枠1で新しいｷｰﾎﾞｰﾄﾞ名を知らせる
+            IntPtr pName = Marshal.StringToHGlobalAuto("k3");  // OpeSetKb と同じ
+            CS_COPYDATASTRUCT cds = new CS_COPYDATASTRUCT();
+            cds.dwData = (IntPtr)7433;
+            cds.lpData = pName;
+            IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
+            Marshal.StructureToPtr(cds, pCds, false);
+            Message m = Message.Create(m_fm.Handle, ComMsg.WM_COPYDATA, (IntPtr)1, pCds);
+            FormDriver.Call(m_fm, "WndProc", m);
+            Assert.Equal("k3", Program.s_stWndMenuInfo.stsWndMenuItemInfo[1].strTitle);
+            Assert.Equal(3, Program.s_siEdit.stScrKbdInfo.iEntryKbdNum);
+            Assert.Equal("k3.kbd", Program.s_siEdit.stScrKbdInfo.stsEntryKbdInfo[2].strName);
+
+            // k1 を書き出しておく(削除の後で取り込み直す)
+            string strKbz = m_strDir + "\\k1.kbz";
+            lv.Items[0].Selected = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonExport").PerformClick(), Answer(strKbz));
+            Assert.True(File.Exists(strKbz));
+
+            // k1 の削除: 参照を調べると k2 が使っている。ﾌｧｲﾙも削除する
+            string[] strsRef = null;
+            lv.Items[0].Selected = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonDelete").PerformClick(), delegate(Form f)
+            {
+                if (f is FormScrKbdDelList)
+                {
+                    strsRef = f.Controls.OfType<ListBox>().First().Items.Cast<string>().ToArray();
+                    f.Controls.OfType<RadioButton>().First(r => r.Text.StartsWith("ﾌｧｲﾙも")).Checked = true;
+                    FormDriver.Click(f, "OK");
+                }
+                else if (f is FormScrKbdDelType)
+                {
+                    f.Controls.OfType<RadioButton>().First(r => r.Text.StartsWith("参照")).Checked = true;
+                    FormDriver.Click(f, "OK");
+                }
+            });
+            Assert.Equal(new[] { "k2" }, strsRef);
+            Assert.Equal(new[] { "k2.kbd", "k3.kbd" }, new[] { 0, 1 }.Select(i => Program.s_siEdit.stScrKbdInfo.stsEntryKbdInfo[i].strName));
+            Assert.False(File.Exists(m_strAppData + "\\SetA\\KeyBoard\\k1.kbd"));
+
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonImport").PerformClick(), Answer(strKbz));
+            Assert.Equal("k1.kbd", Program.s_siEdit.stScrKbdInfo.stsEntryKbdInfo[2].strName);
+            Assert.True(File.Exists(m_strAppData + "\\SetA\\KeyBoard\\k1.kbd"));
+
+            // 他のｾｯﾄ(SetB)の k2 を取り込む: 同名があるので別名 k2b で保存して一覧に加える
+            MakeSet("SetB", "");
+            File.Copy(m_strAppData + "\\SetA\\KeyBoard\\k2.kbd", m_strAppData + "\\SetB\\KeyBoard\\k2.kbd");
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonInclude").PerformClick(), delegate(Form f)
+            {
+                if (f is FormIncludeKbd)
+                {
+                    TreeViewEx tv = FormDriver.Get<TreeViewEx>(f, "treeViewExRelKbd");
+                    TreeNode node = tv.Nodes.Cast<TreeNode>().First(n => n.Text == "SetB").Nodes[0];
+                    ((CheckBoxEx)tv.GetEmbeddedControl(node)).setChecked(true);
+                    FormDriver.Click(f, "OK");
+                }
+                else if (f is FormSaveAs)
+                {
+                    f.Controls.OfType<RadioButton>().First(r => r.Text.StartsWith("名前を付けて")).Checked = true;
+                    f.Controls.OfType<TextBox>().First().Text = "k2b";
+                    FormDriver.Click(f, "OK");
+                }
+            });
+            Assert.True(File.Exists(m_strAppData + "\\SetA\\KeyBoard\\k2b.kbd"));
+            Assert.Equal("k2b.kbd", Program.s_siEdit.stScrKbdInfo.stsEntryKbdInfo[3].strName);
+        }
+
+        [Fact]
+        public void ApplicationsPageAddsAShortcutRemovesAndOrders()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.APP_ENTRYNUM].Selected = true;
+            Button add = FormDriver.Get<Button>(Program.s_clsFormApp, "buttonAdd");
+            foreach (string strName in new[] { "edit", "calc" })
+            {
+                string strTarget = m_strDir + "\\" + strName + ".exe";
+                File.WriteAllText(strTarget, "");
+                FormDriver.Run(() => add.PerformClick(), Answer(strTarget));
+            }
+            Assert.True(File.Exists(m_strAppData + "\\SetA\\Application\\calc.lnk"));
+            Assert.Equal(new[] { "edit", "calc" }, new[] { 0, 1 }.Select(i => Program.s_siEdit.stAppInfo.stsEntryAppNameInfo[i].strName));
+
+            ListView lv = FormDriver.Get<ListView>(Program.s_clsFormApp, "listViewExApp");
+            lv.Items[1].Selected = true;
+            FormDriver.Get<Button>(Program.s_clsFormApp, "buttonMoveUp").PerformClick();
+            Assert.Equal(new[] { "calc", "edit" }, new[] { 0, 1 }.Select(i => Program.s_siEdit.stAppInfo.stsEntryAppNameInfo[i].strName));
+
+            lv.SelectedIndices.Clear();
+            lv.Items[0].Selected = true;
+            FormDriver.Get<Button>(Program.s_clsFormApp, "buttonDelete").PerformClick();
+            Assert.Equal(1, Program.s_siEdit.stAppInfo.iEntryNum);
+            Assert.Equal("edit", Program.s_siEdit.stAppInfo.stsEntryAppNameInfo[0].strName);
+            Assert.False(File.Exists(m_strAppData + "\\SetA\\Application\\calc.lnk"));
+        }
+
+        [Fact]
+        public void AssistWordsNewEditAndDeleteInTheDictionaryFile()
+        {
+            string strDic = m_strAppData + "\\SetA\\Dictionary\\OpnvKW.dic";
+            File.WriteAllText(strDic, "#comment\r\nあい,あい,5,1\r\nかき,かき,9,1\r\n");
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.ASSISTWORD_ENTRYNUM].Selected = true;
+            Assert.Equal("2個", Tree(TI.ASSISTWORD_ENTRYNUM));
+            ListView lv = FormDriver.Get<ListView>(Program.s_clsFormAssistWord, "listViewExEntryWord");
+            Assert.Equal("かき", lv.Items[0].Text);
+
+            // 編集: 並べ替えた一覧の先頭(ﾌｧｲﾙでは2行目)を書き換える
+            lv.Items[0].Selected = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormAssistWord, "buttonEdit").PerformClick(), f => TypeAndOk(f, "かく", "かく"));
+            Assert.Equal(new[] { "あい,あい,5,1", "かく,かく,9,0" }, File.ReadAllLines(strDic));
+
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormAssistWord, "buttonNew").PerformClick(), f => TypeAndOk(f, "さし", "さし"));
+            Assert.Equal("さし,さし,9,0", File.ReadAllLines(strDic)[2]);
+            Assert.Equal("3個", Tree(TI.ASSISTWORD_ENTRYNUM));
+
+            lv.SelectedIndices.Clear();
+            lv.Items.Cast<ListViewItem>().First(i => i.Text == "あい").Selected = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormAssistWord, "buttonDelete").PerformClick(), Answer(null, "OK"));
+            Assert.Equal(new[] { "かく,かく,9,0", "さし,さし,9,0" }, File.ReadAllLines(strDic));
+        }
+
+        [Fact]
+        public void NewAssistWordIsOffAtTheWordLimit()
+        {
+            File.WriteAllLines(m_strAppData + "\\SetA\\Dictionary\\OpnvKW.dic", Enumerable.Range(0, 3000).Select(i => "w" + i + ",w,1,1"));
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.ASSISTWORD_ENTRYNUM].Selected = true;
+            Assert.False(FormDriver.Get<Button>(Program.s_clsFormAssistWord, "buttonNew").Enabled);
+        }
+
+        [Fact]
+        public void UserDictionaryAddsRefusesDuplicatesExportsDeletesAndImports()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.VOICE].Selected = true;
+            string strDct = m_strDir + "\\words.dct";
+            List<string> texts = null;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormVoice, "buttonUserDicEdit").PerformClick(), delegate(Form f)
+            {
+                if (!(f is FormUserDicMain))
+                {
+                    return;
+                }
+                texts = FormDriver.Run(delegate
+                {
+                    FormDriver.Click(f, "追加");
+                    FormDriver.Click(f, "追加");
+                    FormDriver.Click(f, "ｴｸｽﾎﾟｰﾄ");
+                    FormDriver.Get<ListView>(f, "listViewExReadWord").Items[0].Selected = true;
+                    FormDriver.Click(f, "削除");
+                    Assert.Equal(0, ComApi.GetSapiWordNum());
+                    FormDriver.Click(f, "ｲﾝﾎﾟｰﾄ");
+                }, delegate(Form g)
+                {
+                    if (g is FormUserDicEdit)
+                    {
+                        TypeAndOk(g, "猫", "ネコ");
+                    }
+                    else
+                    {
+                        Answer(strDct, "OK")(g);
+                    }
+                });
+                FormDriver.Click(f, "閉じる");
+            });
+            Assert.Contains(texts, t => t.StartsWith("指定された単語は登録済みです。"));
+            Assert.Equal(new[] { "猫,ネコ,0" }, File.ReadAllLines(strDct));
+            SapiWordInfo[] words = new SapiWordInfo[ComApi.GetSapiWordNum()];
+            ComApi.GetSapiWordList(words.Length, words);
+            Assert.Equal(new[] { "猫" }, words.Select(w => w.strWord));
+        }
+
+        [Fact]
+        public void PreviewsShowTheStoredColours()
+        {
+            Open(m_strSetA);
+            Program.s_siEdit.stReadInfo.stFontInfo.iBack = 0x0000ff;
+            Program.s_siEdit.stIndicatorInfo.stFontInfo.iBack = 0x00ff00;
+            Program.s_clssTLVI[(int)TI.READ_BACK].Selected = true;
+            PictureBox sample = FormDriver.Get<PictureBox>(Program.s_clsFormRead, "pictureBoxEx");
+            using (Bitmap bmp = new Bitmap(sample.Width, sample.Height))
+            {
+                sample.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(1, 1).ToArgb());
+            }
+            Program.s_clssTLVI[(int)TI.INDICATOR_BACK].Selected = true;
+            Assert.Equal(Color.Lime.ToArgb(), FormDriver.Get<Button>(Program.s_clsFormIndicator, "buttonBack").BackColor.ToArgb());
+            Program.s_clssTLVI[(int)TI.POINTER_HIGHLIGHT_COL].Selected = true;
+            Assert.Equal(ColorTranslator.FromWin32(Program.s_siEdit.stPointerInfo.iHighlightColor).ToArgb(),
+                FormDriver.Get<Button>(Program.s_clsFormMousePointer, "buttonHighlightColor").BackColor.ToArgb());
+        }
+    }
+}
