@@ -3938,7 +3938,7 @@ namespace OpeLib
                         //使わないようにしました
                         try
                         {
-                            File.Copy(strSubFile, strSubFile.Replace(strBaseSrcDir, strOpeTempDir));
+                            File.Copy(strSubFile, Path.GetFullPath(strSubFile).Replace(strBaseSrcDir, strOpeTempDir));
                         }
                         catch (Exception ex)
                         {

@@ -161,7 +161,8 @@ namespace OpeSetKb
                 {
                     if (File.Exists(strPath))
                     {
-                        using (Image img = Image.FromFile(strPath))
+                        using (FileStream fs = File.OpenRead(strPath))
+                        using (Image img = Image.FromStream(fs))
                         {
                             m_Image = new Bitmap(img);
                         }

@@ -280,9 +280,10 @@ namespace OpeSetKb
 
         public void Dispose()
         {
-            // This removes the panel from its parent and drops references; controls are not
-            // disposed here.
+            // This removes the panel from its parent, disposes it so that no paint message left
+            // in the queue reaches the old key panel, and drops references.
             m_BasePanel.Parent.Controls.Remove(m_BasePanel);
+            m_BasePanel.Dispose();
             m_KeyArray = null;
             m_HScrollBar = null;
             m_VScrollBar = null;

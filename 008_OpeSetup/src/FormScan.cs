@@ -622,7 +622,7 @@ namespace OpeSetup
 
 				//設定を行うﾌﾟﾛｾｽを実行する
 				ProcessStartInfo sInfo = new ProcessStartInfo();
-				sInfo.FileName = Application.StartupPath + "\\OpeSetSw.exe";
+				sInfo.FileName = Path.Combine(Application.StartupPath, "OpeSetSw.exe");
 				// Argument order is handle in hex, switch count, scan type, action, quoted file
 				// path, IME flag. OpeSetSw parses them by position, so changing the order breaks
 				// it. For example, handle 0x1A2B with 3 switches gives "1a2b 3 ...".
@@ -729,7 +729,7 @@ namespace OpeSetup
 
 				//ｽｲｯﾁ割付の画面ｽｷｬﾝｼﾞｬﾝﾌﾟの設定を行うﾌﾟﾛｾｽを実行する
 				ProcessStartInfo sInfo = new ProcessStartInfo();
-				sInfo.FileName = Application.StartupPath + "\\OpeSetSw.exe";
+				sInfo.FileName = Path.Combine(Application.StartupPath, "OpeSetSw.exe");
 				sInfo.Arguments = string.Format("{0} {1} {2} {3} \"{4}\" {5}", System.Convert.ToString(iHWnd, 16), iSwNum, iType, iActionIni, bkupFilePath, iReg);
 				Process prsChildProcess = Process.Start(sInfo);
 				// Needed for ScrScanProcess_Exited to run at all.

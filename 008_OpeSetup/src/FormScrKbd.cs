@@ -1021,7 +1021,7 @@ namespace OpeSetup
 										iAutoIme = 1;
 								}
 								ProcessStartInfo startInfo = new ProcessStartInfo();
-								startInfo.FileName = Application.StartupPath + @"\OpeSetKb.exe";
+								startInfo.FileName = Path.Combine(Application.StartupPath, "OpeSetKb.exe");
 								startInfo.Arguments = String.Format("{0} {1} \"{2}\" {3}", Convert.ToString(iHwnd, 16), iIndex, strKeyFile, iAutoIme);
 
 								// プロセスの開始

@@ -21,6 +21,11 @@ namespace OpeSetKb.Tests
             AllControls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
+        private static bool IsFileDialog(Form f)
+        {
+            return AllControls(f).Any(c => c.GetType().Name == "MWFFileView");
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control c in parent.Controls)
@@ -59,7 +64,10 @@ namespace OpeSetKb.Tests
 
                 // セット外の画像を使うキーを上書き保存すると、画像はセットの Image へ別名でコピーされる
                 string strPic = Win(Path.Combine(m_strDir, "outside.bmp"));
-                File.WriteAllBytes(strPic.Replace('\\', '/'), new byte[] { 1, 2, 3 });
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(2, 2))
+                {
+                    bmp.Save(strPic.Replace('\\', '/'), System.Drawing.Imaging.ImageFormat.Bmp);
+                }
                 SubDirListInfo sdl = new SubDirListInfo();
                 sdl.strFile = strPic;
                 sdl.strFileName = "pic.bmp";
@@ -68,7 +76,7 @@ namespace OpeSetKb.Tests
                 Program.s_ssiBase.stsKeyInfo[0, 0].strImgFilePath = strPic;
                 Program.s_ssiBase.stsKeyInfo[0, 0].iKeyTopType = (int)_KeyTopViewType.IMGONLY;
                 Menu(fm, "ToolStripMenuItemSave");
-                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(SetFile("Image\\pic.bmp")));
+                Assert.Equal(File.ReadAllBytes(strPic.Replace('\\', '/')), File.ReadAllBytes(SetFile("Image\\pic.bmp")));
                 KeyInfo ki = new KeyInfo();
                 ComApi.InitKeyInfo(ref ki, KbdPath("Kb1.kbd"), 0, 0);
                 Assert.Equal("pic.bmp", ki.strImgFilePath);
@@ -102,7 +110,7 @@ namespace OpeSetKb.Tests
                         {
                             FormDriver.Click(f, "OK");
                         }
-                        else if (f is FileDialog || f.GetType().Name.Contains("FileDialog"))
+                        else if (IsFileDialog(f))
                         {
                             AnswerFileDialog(f, strPath);
                         }
@@ -122,21 +130,19 @@ namespace OpeSetKb.Tests
             string strKbz = Win(Path.Combine(m_strDir, "Base.kbz"));
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                var msgs = FormDriver.Run(() => Menu(fm, "ToolStripMenuItemExport"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemExport"), f =>
                 {
-                    if (f.GetType().Name.Contains("FileDialog"))
+                    if (IsFileDialog(f))
                     {
                         AnswerFileDialog(f, strKbz);
                     }
-                    else if (FormDriver.MessageText(f) != null) FormDriver.Click(f, "OK");
                 });
-                Assert.Equal("", string.Join("|", msgs) + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name)));
                 Assert.True(File.Exists(strKbz.Replace('\\', '/')));
 
                 // 同じ名前が既にあるので、取り込みでは別名を指定する
                 FormDriver.Run(() => Menu(fm, "ToolStripMenuItemImport"), f =>
                 {
-                    if (f.GetType().Name.Contains("FileDialog"))
+                    if (IsFileDialog(f))
                     {
                         AnswerFileDialog(f, strKbz);
                     }

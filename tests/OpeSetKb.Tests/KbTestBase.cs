@@ -14,6 +14,7 @@ namespace OpeSetKb.Tests
         protected readonly string m_strDir;       // 一時フォルダ
         protected readonly string m_strSetName;   // セット名（履歴のレジストリがテストごとに分かれるよう一意）
         protected readonly string m_strSetRoot;   // セットフォルダ（'\' 区切り）
+        private Exception m_exThread;              // メッセージ処理中に捕まえられなかった例外
 
         protected KbTestBase()
         {
@@ -25,15 +26,23 @@ namespace OpeSetKb.Tests
             Directory.CreateDirectory(Path.Combine(m_strDir, m_strSetName, "Sound"));
             FormDriver.PrepareShadowInstall();
             CopyNativeStub(typeof(FormSetKbMain).Assembly);
+            // 既定ではアプリケーションが終了してしまう（画面が黙って閉じる）ので、記録してテストを失敗させる
+            Application.ThreadException += OnThreadException;
+        }
+
+        private void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            m_exThread = e.Exception;
         }
 
         public void Dispose()
         {
-            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-            {
-                f.Dispose();
-            }
+            Application.ThreadException -= OnThreadException;
             Directory.Delete(m_strDir, true);
+            if (m_exThread != null)
+            {
+                throw new Exception("メッセージ処理中の例外", m_exThread);
+            }
         }
 
         // 影コピーされた OpeSetKb.exe の横にもネイティブの代替ライブラリを置く
@@ -51,6 +60,11 @@ namespace OpeSetKb.Tests
         protected static string Win(string strPath)
         {
             return strPath.Replace('/', '\\');
+        }
+
+        protected static void MakeDir(string strPath)
+        {
+            Directory.CreateDirectory(strPath);
         }
 
         protected string KbdPath(string strName)
@@ -82,8 +96,13 @@ namespace OpeSetKb.Tests
             ComApi.AllocSetKbdInfo(ref Program.s_ssiOrg);
         }
 
-        // キーボードファイルを rows×cols の新規キーボードとして保存しておく
+        // キーボードファイルを rows×cols の新規キーボードとして保存しておく（キーの表示文字は K行列）
         protected void MakeKbdFile(string strName, int iRows, int iCols)
+        {
+            MakeKbdFileAt(KbdPath(strName), iRows, iCols);
+        }
+
+        protected static void MakeKbdFileAt(string strPath, int iRows, int iCols)
         {
             SetKbdInfo ski = new SetKbdInfo();
             ComApi.AllocSetKbdInfo(ref ski);
@@ -104,7 +123,7 @@ namespace OpeSetKb.Tests
                     ski.stsKeyInfo[r, c].strViewText = "K" + r + c;
                 }
             }
-            ComApi.SaveSetKbdInfo(ref ski, KbdPath(strName), false);
+            ComApi.SaveSetKbdInfo(ref ski, strPath, false);
         }
 
         // 既存のキーボードファイルを開いた編集画面（開いたダイアログには answer で応答）
@@ -113,6 +132,7 @@ namespace OpeSetKb.Tests
             StartProgram(strKbdArg);
             FormSetKbMain fm = new FormSetKbMain();
             FormDriver.Run(() => fm.Show(), answer ?? (f => { }));
+            Application.DoEvents();
             return fm;
         }
 
@@ -121,10 +141,13 @@ namespace OpeSetKb.Tests
             return FormDriver.Get<KeyMatrix>(fm, "m_KeyMatrix");
         }
 
-        // メインメニュー・右クリックメニューの項目を押す
+        // メインメニュー・右クリックメニューの項目を押す（メニューを開いた時と同じく有効/無効を更新してから）
         protected static void Menu(Form fm, string strItem)
         {
+            FormDriver.Call(fm, "SetEnableMenuItem");
             FormDriver.Get<ToolStripMenuItem>(fm, strItem).PerformClick();
+            // メッセージループに戻った時と同じく、溜まったメッセージを処理する
+            Application.DoEvents();
         }
 
         // 行列（1始まり）の範囲を選択する

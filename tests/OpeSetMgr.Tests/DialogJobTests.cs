@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetup;
@@ -20,10 +22,14 @@ namespace OpeSetMgr.Tests
             "[ScrKbd]\r\nUseScrKbd=1\r\nEntryKbdNum=2\r\n[EntryKbd]\r\nName0=k1.kbd\r\nName1=k2.kbd\r\n[AssistWord]\r\nUseAssistWord=1\r\n";
 
         private string m_strSetA;
+        private readonly string m_strLog;
 
         public DialogJobTests()
         {
             Environment.SetEnvironmentVariable("OPE_SAPI_DIC", Path.Combine(m_strDir, "sapi.txt"));
+            // ﾈｲﾃｨﾌﾞの代替ﾗｲﾌﾞﾗﾘは呼ばれる度にこの変数を読む。起動した子ﾌﾟﾛｾｽも引き継ぐ
+            m_strLog = Path.Combine(m_strDir, "native.log");
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", m_strLog);
             m_strSetA = MakeSet("SetA", BASE);
             // k2 のｷｰが k1 を開く(参照する)
             foreach (string strKbd in new[] { "k1", "k2" })
@@ -54,26 +60,98 @@ namespace OpeSetMgr.Tests
             }
         }
 
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        // ﾎﾞﾀﾝで起動された子ﾌﾟﾛｾｽ (mono が .exe を自分で走らせる) とその引数。ﾃｽﾄﾎｽﾄの下では Application.StartupPath
+        // (Mono では argv[0] のﾌｫﾙﾀﾞ) が SDK のﾃｽﾄﾎｽﾄのﾌｫﾙﾀﾞで、そこに OpeSetSw.exe も OpeSetKb.exe も無いので、
+        // 押す間だけ bin の OpeSetMgr.exe から起動されたことにする。子が設定画面へ起動を知らせる(ﾛｸﾞ)まで待つ
+        private Process StartChild(Button button, int iSlot, out string[] strsArgs)
+        {
+            string[] strsMain = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new[] { new Uri(typeof(Program).Assembly.CodeBase).LocalPath });
+            try
+            {
+                button.PerformClick();
+            }
+            finally
+            {
+                mono_runtime_set_main_args(strsMain.Length, strsMain);
+            }
+            string strDone = string.Format("SendMessage hwnd=0x{0:x} msg=0x{1:x} ", (long)m_fm.Handle, ComMsg.MSG_SET_COMPLETE_EXEC);
+            WaitFor(() => File.Exists(m_strLog) && File.ReadLines(m_strLog).Any(l => l.StartsWith(strDone) && l.EndsWith(" lParam=0x" + iSlot)));
+            foreach (Process p in Process.GetProcesses())
+            {
+                string strCmd;
+                try
+                {
+                    strCmd = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+                }
+                catch (IOException)
+                {
+                    continue;  // 調べる間に終わったﾌﾟﾛｾｽ
+                }
+                if (strCmd.Contains(m_strDir))
+                {
+                    strsArgs = strCmd.TrimEnd('\0').Split('\0');
+                    return p;
+                }
+            }
+            throw new InvalidOperationException("no child");
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.True(done());
+        }
+
+        private string[] ExpectedArgs(string strExe, params string[] strsArgs)
+        {
+            string strBin = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath);
+            return new[] { Path.Combine(strBin, strExe), Convert.ToString((int)m_fm.Handle, 16) }.Concat(strsArgs).ToArray();
+        }
+
         [Fact]
-        public void ScanPageSeedsTheSwitchEditorFileReadsItBackAndEditsJumpPositions()
+        public void ScanPageStartsTheSwitchEditorReadsItsFileBackAndEditsJumpPositions()
         {
             Open(m_strSetA);
             Program.s_clssTLVI[(int)TI.SCAN_KBD].Selected = true;
             string strIni = m_strAppData + "\\SetA\\ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ.ini";
-            FormDriver.Get<Button>(Program.s_clsFormScan, "buttonSetSwKbdScan").PerformClick();
-            Assert.True(File.Exists(strIni));
-            Assert.True(File.Exists(m_strAppData + "\\SetA\\JumpPosList.ini"));
-            Assert.Equal("ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ", Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle);
+            string strJumpList = m_strAppData + "\\SetA\\JumpPosList.ini";
+            Button button = FormDriver.Get<Button>(Program.s_clsFormScan, "buttonSetSwKbdScan");
+            string[] strsArgs;
+            using (Process child = StartChild(button, (int)_WndMenuItemType.KBDSCAN, out strsArgs))
+            {
+                try
+                {
+                    // 本物の OpeSetSw.exe: ﾊﾝﾄﾞﾙ、ｽｲｯﾁ数、ｽｷｬﾝ種別、枠、ﾌｧｲﾙ、IME
+                    Assert.Equal(ExpectedArgs("OpeSetSw.exe", "3", "0", "6", strIni, "0"), strsArgs.Skip(1));
+                    Assert.True(File.Exists(strJumpList));
+                    Assert.Equal("ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ", Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle);
+                    Assert.False(button.Enabled);
 
-            // ｽｲｯﾁ機能設定(OpeSetSw)がﾌｧｲﾙを書き換えて終わった時
-            SetSwInfo ssi = new SetSwInfo();
-            ComApi.AllocSetSwInfo(ref ssi);
-            ComApi.InitSetSwInfo(ref ssi, strIni, 0, 3);
-            ssi.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix = "K(\"A\")";
-            ComApi.SaveSetSwInfo(ref ssi, strIni, 0, 3, false);
-            FormDriver.Call(Program.s_clsFormScan, "KbdScanProcess_Exited", null, EventArgs.Empty);
+                    // OpeSetSw がﾌｧｲﾙを書き換えて終わる (閉じる操作は他のﾌﾟﾛｾｽの窓なので、書き換えてから終わらせる)
+                    SetSwInfo ssi = new SetSwInfo();
+                    ComApi.AllocSetSwInfo(ref ssi);
+                    ComApi.InitSetSwInfo(ref ssi, strIni, 0, 3);
+                    ssi.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix = "K(\"A\")";
+                    ComApi.SaveSetSwInfo(ref ssi, strIni, 0, 3, false);
+                }
+                finally
+                {
+                    child.Kill();
+                }
+            }
+            // 終了の知らせで読み戻し、ﾌｧｲﾙを消す (ｼﾞｬﾝﾌﾟﾘｽﾄが最後)
+            WaitFor(() => !File.Exists(strJumpList));
             Assert.Equal("K(\"A\")", Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix);
             Assert.False(File.Exists(strIni));
+            Assert.True(button.Enabled);
             Assert.Equal("", Program.s_stWndMenuInfo.stsWndMenuItemInfo[(int)_WndMenuItemType.KBDSCAN].strTitle);
 
             FormDriver.Get<CheckBox>(Program.s_clsFormScan, "checkBoxUseScrScan").Checked = true;
@@ -158,6 +236,32 @@ namespace OpeSetMgr.Tests
             });
             Assert.True(File.Exists(m_strAppData + "\\SetA\\KeyBoard\\k2b.kbd"));
             Assert.Equal("k2b.kbd", Program.s_siEdit.stScrKbdInfo.stsEntryKbdInfo[3].strName);
+        }
+
+        [Fact]
+        public void KeyboardNewStartsTheEditorInAFreeSlotAndFreesItWhenItEnds()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.OSKBD_ENTRYNUM].Selected = true;
+            Button button = FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonNew");
+            int iRunning = Program.s_iSetKb;
+            string[] strsArgs;
+            using (Process child = StartChild(button, (int)_WndMenuItemType.KBD1, out strsArgs))
+            {
+                try
+                {
+                    // 本物の OpeSetKb.exe: ﾊﾝﾄﾞﾙ、枠 1、新規はｷｰﾎﾞｰﾄﾞﾌｫﾙﾀﾞ、IME
+                    Assert.Equal(ExpectedArgs("OpeSetKb.exe", "1", m_strAppData + "\\SetA\\KeyBoard", "0"), strsArgs.Skip(1));
+                    Assert.Equal("無題", Program.s_stWndMenuInfo.stsWndMenuItemInfo[1].strTitle);
+                    Assert.Equal(iRunning + 1, Program.s_iSetKb);
+                }
+                finally
+                {
+                    child.Kill();
+                }
+            }
+            WaitFor(() => Program.s_iSetKb == iRunning);
+            Assert.Equal("", Program.s_stWndMenuInfo.stsWndMenuItemInfo[1].strTitle);
         }
 
         [Fact]
@@ -263,6 +367,26 @@ namespace OpeSetMgr.Tests
             SapiWordInfo[] words = new SapiWordInfo[ComApi.GetSapiWordNum()];
             ComApi.GetSapiWordList(words.Length, words);
             Assert.Equal(new[] { "猫" }, words.Select(w => w.strWord));
+        }
+
+        [Fact]
+        public void TestVoiceSendsTheTextToTheVoiceManagersWindow()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.VOICE].Selected = true;
+            FormDriver.Get<TextBox>(Program.s_clsFormVoice, "textBoxVoiceTest").Text = "ﾃｽﾄ";
+            // 音声管理 (このﾌﾟﾛｼﾞｪｸﾄの外) の窓を、ﾈｲﾃｨﾌﾞの代替ﾗｲﾌﾞﾗﾘの FindWindow が作り物のﾊﾝﾄﾞﾙ 0x10001 で見つける
+            Environment.SetEnvironmentVariable("OPE_NATIVE_WINDOWS", "音声/効果音管理");
+            try
+            {
+                FormDriver.Get<Button>(Program.s_clsFormVoice, "buttonVoiceTest").PerformClick();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("OPE_NATIVE_WINDOWS", null);
+            }
+            Assert.Contains(File.ReadLines(m_strLog), l => l.StartsWith("SendMessage hwnd=0x10001 msg=0x4a wParam=0x0 ") &&
+                l.EndsWith(" dwData=0x1a06 cbData=" + Marshal.SizeOf(typeof(VoiceReadInfo))));
         }
 
         [Fact]
