@@ -2860,13 +2860,13 @@ namespace OpeSetKb
             }
         }
         /// <summary>
-        /// Keeps the group edits and makes the main window visible again.
+        /// Keeps the group edits and makes the main window visible again. The group form is still
+        /// in its modal loop here; CommandSetGroup disposes it once ShowDialog returns.
         /// </summary>
         private void FormGrpSet_ExitGrpSet(object sender)
         {
             FormSetGroup form = (FormSetGroup)sender;
             form.GetGroupInfo(ref Program.s_ssiBase);
-            form.Dispose();
             this.Visible = true;
         }
         // ジャンプ位置設定

@@ -316,10 +316,10 @@ namespace OpeKB.Tests
             Assert.Equal(_MixEventType.KBD, kids[3].mMixEventType);
             Assert.Equal(EAct.eScrAct, F<EAct>(kids[4], "mAct"));
             Assert.Equal(new long[] { 5, 10, 20 }, new[] { kids[5].lData1, kids[5].lData2, kids[5].lData3 });
-            Assert.Equal(Glb.KeyCode("a"), 0x41);
-            Assert.Equal(Glb.KeyCode("A"), 0x41 | TCns.F_SHIFT);
-            Assert.Equal(Glb.KeyCode("Esc"), 0x1B);
-            Assert.Equal(Glb.KeyCode("~"), 0xDE | TCns.F_SHIFT);   // 同じ名前は Windows 表記
+            Assert.Equal(0x41, Glb.KeyCode("a"));
+            Assert.Equal(0x41 | TCns.F_SHIFT, Glb.KeyCode("A"));
+            Assert.Equal(0x1B, Glb.KeyCode("Esc"));
+            Assert.Equal(0xDE | TCns.F_SHIFT, Glb.KeyCode("~"));   // 同じ名前は Windows 表記
         }
 
         [Fact]

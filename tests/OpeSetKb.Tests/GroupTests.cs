@@ -37,18 +37,20 @@ namespace OpeSetKb.Tests
             Queue<string> names = new Queue<string>(new[] { "G1", "G2", "G2x" });
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
+                Drive(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
                 {
                     if (f is FormSetGroup)
                     {
                         Assert.False(fm.Visible);
-                        // 全体の下に G1 を作り、1行目の2キーを登録
+                        // 全体の下に G1 を作り（作成後の選択は元の全体に戻る）、1行目の2キーを登録
                         Menu(f, "ToolStripMenuItemMakeGroup");
+                        SelectGroup(f, Root(f).Items[0]);
                         SelectKeys(f, 1, 1, 2, 1);
                         Menu(f, "ToolStripMenuItemAddGroup");
                         // 全体の下に G2 を作り、G1 の前へ、さらに次の兄弟(G1)の下へ
                         SelectGroup(f, Root(f));
                         Menu(f, "ToolStripMenuItemMakeGroup");
+                        SelectGroup(f, Root(f).Items[1]);
                         Menu(f, "ToolStripMenuItemGroupOrderUp");
                         Assert.Equal("G2", Root(f).Items[0].Text);
                         Menu(f, "ToolStripMenuItemGroupLevelDown");
@@ -85,7 +87,7 @@ namespace OpeSetKb.Tests
             Queue<string> names = new Queue<string>(new[] { "G1", "G2" });
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
+                Drive(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
                 {
                     if (f is FormSetGroup)
                     {
@@ -94,10 +96,13 @@ namespace OpeSetKb.Tests
                         SelectKeys(f, 1, 1, 1, 1);
                         Assert.False(proc.IsAddGroupEnable());
                         Menu(f, "ToolStripMenuItemMakeGroup");
-                        TreeListViewItem g1 = FormDriver.Get<TreeListView>(f, "TLVOpeSetKb").SelectedItems[0];
+                        TreeListViewItem g1 = Root(f).Items[0];
+                        SelectGroup(f, g1);
                         Menu(f, "ToolStripMenuItemAddGroup");
                         // 他のグループのキーを含む選択は、別のグループに登録できない
+                        SelectGroup(f, Root(f));
                         Menu(f, "ToolStripMenuItemMakeGroup");
+                        SelectGroup(f, Root(f).Items[1]);
                         Assert.False(proc.IsAddGroupEnable());
                         Assert.True(proc.IsCancelGroupEnable());
                         // G2 は最後の兄弟なので階層を下げられず、全体直下なので上げられない

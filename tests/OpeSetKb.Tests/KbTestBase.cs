@@ -38,6 +38,7 @@ namespace OpeSetKb.Tests
         public void Dispose()
         {
             Application.ThreadException -= OnThreadException;
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
             Directory.Delete(m_strDir, true);
             if (m_exThread != null)
             {
@@ -60,11 +61,6 @@ namespace OpeSetKb.Tests
         protected static string Win(string strPath)
         {
             return strPath.Replace('/', '\\');
-        }
-
-        protected static void MakeDir(string strPath)
-        {
-            Directory.CreateDirectory(strPath);
         }
 
         protected string KbdPath(string strName)
@@ -126,12 +122,38 @@ namespace OpeSetKb.Tests
             ComApi.SaveSetKbdInfo(ref ski, strPath, false);
         }
 
+        // FormDriver.Run と同じ。応答の中で起きた例外は、そのフォームを閉じてテストを先へ進め、最後に投げ直す
+        protected static System.Collections.Generic.List<string> Drive(Action act, Action<Form> answer)
+        {
+            Exception exAnswer = null;
+            System.Collections.Generic.List<string> texts = FormDriver.Run(act, f =>
+            {
+                try
+                {
+                    answer(f);
+                }
+                catch (Exception ex)
+                {
+                    if (exAnswer == null)
+                    {
+                        exAnswer = ex;
+                    }
+                    f.Close();
+                }
+            });
+            if (exAnswer != null)
+            {
+                throw new Exception("ダイアログへの応答中の例外", exAnswer);
+            }
+            return texts;
+        }
+
         // 既存のキーボードファイルを開いた編集画面（開いたダイアログには answer で応答）
         protected FormSetKbMain OpenMain(string strKbdArg, Action<Form> answer = null)
         {
             StartProgram(strKbdArg);
             FormSetKbMain fm = new FormSetKbMain();
-            FormDriver.Run(() => fm.Show(), answer ?? (f => { }));
+            Drive(() => fm.Show(), answer ?? (f => { }));
             Application.DoEvents();
             return fm;
         }

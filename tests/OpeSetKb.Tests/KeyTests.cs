@@ -38,7 +38,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 Select(fm, 2, 1, 1, 1);
-                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemOperate"), f =>
+                Drive(() => Menu(fm, "ToolStripMenuItemOperate"), f =>
                 {
                     if (f is FormOperate)
                     {
@@ -122,7 +122,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 Select(fm, 1, 1, 1, 1);
-                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemKeyTop"), f =>
+                Drive(() => Menu(fm, "ToolStripMenuItemKeyTop"), f =>
                 {
                     if (f is FormKeyTop)
                     {
@@ -163,6 +163,35 @@ namespace OpeSetKb.Tests
                 Menu(fm, "ToolStripMenuItemSave");
                 Assert.True(File.Exists(SetFile("Image\\pic2.bmp")));
                 Assert.Equal("pic2.bmp", Program.s_ssiBase.stsKeyInfo[0, 0].strImgFilePath);
+            }
+        }
+        // 直接打鍵入力: フックが受け取ったキーを仮想キーの名前表で K(…) に直す
+        [Fact]
+        public void DirectKeyInputRecordsKeysWithModifiers()
+        {
+            MakeKbdFile("Base.kbd", 1, 1);
+            StartProgram(KbdPath("Base.kbd"));
+            System.Collections.ArrayList events = new System.Collections.ArrayList();
+            using (FormKeyInput fk = new FormKeyInput(ref events))
+            {
+                fk.Show();
+                // 「入力」はキーボードフックを掛けて入力中にする。代替の user32 はフックを掛けないので、
+                // 掛かった後の状態にして、フックが受け取るキーを渡す
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+                typeof(FormKeyInput).GetField("m_bKeyInput", flags).SetValue(null, true);
+                System.Reflection.MethodInfo down = typeof(FormKeyInput).GetMethod("KeyDownEvent", flags);
+                System.Reflection.MethodInfo up = typeof(FormKeyInput).GetMethod("KeyUpEvent", flags);
+                Action<System.Reflection.MethodInfo, Keys> key = (mi, k) => mi.Invoke(null, new object[] { fk, new KeyEventArgs(k) });
+                key(down, Keys.LShiftKey);
+                key(down, Keys.A);
+                key(up, Keys.A);
+                key(up, Keys.LShiftKey);
+                key(down, Keys.Capital);
+                key(up, Keys.Capital);
+                key(down, Keys.F5);
+                key(up, Keys.F5);
+                typeof(FormKeyInput).GetField("m_bKeyInput", flags).SetValue(null, false);
+                Assert.Equal(new object[] { "K(\"SHIFT\")+K(\"a\")", "K(\"英数\")", "K(\"F5\")" }, events.ToArray());
             }
         }
     }

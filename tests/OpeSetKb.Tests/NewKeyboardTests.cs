@@ -65,7 +65,7 @@ namespace OpeSetKb.Tests
         {
             // 標準キーボードはインストール先の TT\Set\<セット>\KeyBoard（テストでは影コピー先の一時フォルダ）
             string strStdSet = ComApi.GetOpeProgramFilesPath() + "\\Set";
-            MakeDir(strStdSet + "\\Std\\KeyBoard");
+            Directory.CreateDirectory(strStdSet + "\\Std\\KeyBoard");
             MakeKbdFileAt(strStdSet + "\\Std\\KeyBoard\\Std1.kbd", 1, 3);
             try
             {
