@@ -7,13 +7,10 @@ using OpeLib;
 namespace HookCS
 {
     /// <summary>
-    /// 画面全体に重ねて線や枠を描く透明なシート（白が透明）と、前面のウィンドウの項目のスキャン
+    /// 重ねて描くシートに、前面のウィンドウの項目のスキャンを加えたもの
     /// </summary>
-    public class TSheet : Form
+    public class TSheet : HookSys.TSheet
     {
-        public Bitmap BGBmp;
-        public Graphics BGGr;
-        public Graphics theGr;
         public Bitmap IconBmp = new Bitmap(100, 100);
         public Graphics IconGr;
         internal TScanScr RootScr;
@@ -21,34 +18,7 @@ namespace HookCS
 
         public TSheet()
         {
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.ShowInTaskbar = false;
-            this.TopMost = true;
-            this.StartPosition = FormStartPosition.Manual;
-            this.Bounds = SystemInformation.VirtualScreen;
-            this.BackColor = Color.White;
-            this.TransparencyKey = Color.White;
-            BGBmp = new Bitmap(this.Width, this.Height);
-            BGGr = Graphics.FromImage(BGBmp);
-            BGGr.Clear(Color.White);
             IconGr = Graphics.FromImage(IconBmp);
-            theGr = this.CreateGraphics();
-        }
-
-        //クリックを下のウィンドウへ通す、アクティブにならない
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= 0x00000020 | 0x00000080 | 0x08000000;
-                return cp;
-            }
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            e.Graphics.DrawImage(BGBmp, 0, 0);
         }
 
         //前面のウィンドウの項目を枠で示す

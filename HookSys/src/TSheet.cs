@@ -1,10 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace OSK
+namespace HookSys
 {
     /// <summary>
-    /// 画面全体に重ねて、マウスの方向線やスキャン枠を描く透明なシート（白が透明）
+    /// 画面全体に重ねて、線や枠を描く透明なシート（白が透明）
     /// </summary>
     public class TSheet : Form
     {
@@ -33,7 +33,7 @@ namespace OSK
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.ExStyle |= 0x00000020 | TCns.WS_EX_TOOLWINDOW | TCns.WS_EX_NOACTIVATE;
+                cp.ExStyle |= 0x00000020 | 0x00000080 | 0x08000000;
                 return cp;
             }
         }
