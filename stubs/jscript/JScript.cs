@@ -40,11 +40,6 @@ namespace Microsoft.JScript
     /// </summary>
     public class JScriptCodeProvider : CodeDomProvider
     {
-        public override string FileExtension
-        {
-            get { return "js"; }
-        }
-
         [Obsolete]
         public override ICodeGenerator CreateGenerator()
         {
@@ -60,10 +55,10 @@ namespace Microsoft.JScript
         public override CompilerResults CompileAssemblyFromSource(CompilerParameters options, params string[] sources)
         {
             // 参照名の大文字小文字は Windows と同じく区別しない（実行中のフレームワークのフォルダの名前に合わせる）
-            string dir = Path.GetDirectoryName(typeof(object).Assembly.Location);
+            string[] files = Directory.GetFiles(Path.GetDirectoryName(typeof(object).Assembly.Location), "*.dll");
             for (int i = 0; i < options.ReferencedAssemblies.Count; i++)
             {
-                foreach (string file in Directory.GetFiles(dir, "*.dll"))
+                foreach (string file in files)
                 {
                     if (string.Compare(Path.GetFileName(file), options.ReferencedAssemblies[i], true) == 0)
                     {
@@ -85,7 +80,7 @@ namespace Microsoft.JScript
         /// <summary>
         /// JScript の書式を C# に置き換える
         /// </summary>
-        public static string ToCSharp(string js)
+        private static string ToCSharp(string js)
         {
             string src = Regex.Replace(js, @"^\s*import\s+", "using ", RegexOptions.Multiline);
             src = Regex.Replace(src, @"\bpackage\s+(\w+)", "namespace $1");

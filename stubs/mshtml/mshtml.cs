@@ -8,7 +8,7 @@ namespace mshtml
     public interface IHTMLDOMNode
     {
         string nodeName { get; }
-        object nodeValue { get; set; }
+        object nodeValue { get; }
         IHTMLDOMNode parentNode { get; }
         IHTMLDOMNode firstChild { get; }
         IHTMLDOMNode lastChild { get; }
@@ -20,7 +20,7 @@ namespace mshtml
     public interface IHTMLElement
     {
         string tagName { get; }
-        string innerText { get; set; }
+        string innerText { get; }
         IHTMLElement parentElement { get; }
         object children { get; }
         IHTMLStyle style { get; }
@@ -36,10 +36,10 @@ namespace mshtml
 
     public interface IHTMLRect
     {
-        int left { get; set; }
-        int top { get; set; }
+        int left { get; }
+        int top { get; }
         int right { get; set; }
-        int bottom { get; set; }
+        int bottom { get; }
     }
 
     public interface IHTMLStyle
@@ -56,7 +56,7 @@ namespace mshtml
 
     public interface IHTMLElementCollection : IEnumerable
     {
-        int length { get; set; }
+        int length { get; }
     }
 
     public interface IHTMLTable
@@ -67,13 +67,13 @@ namespace mshtml
 
     public interface IHTMLImgElement
     {
-        string alt { get; set; }
+        string alt { get; }
     }
 
     public interface IHTMLDocument2
     {
         IHTMLElement body { get; }
-        string url { get; set; }
+        string url { get; }
         IHTMLElement createElement(string eTag);
     }
 

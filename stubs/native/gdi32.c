@@ -10,7 +10,7 @@
 
 typedef struct {
     int left, top, right, bottom;
-    int hole, hleft, htop, hright, hbottom;
+    int hleft, htop, hright, hbottom;
 } Rgn;
 
 EXPORT intptr_t CreateRectRgn(int left, int top, int right, int bottom)
@@ -29,7 +29,7 @@ EXPORT int CombineRgn(intptr_t dst, intptr_t src1, intptr_t src2, int mode)
     if (!d || !a || !b || mode != RGN_DIFF)
         return 0;
     *d = *a;
-    d->hole = 1, d->hleft = b->left, d->htop = b->top, d->hright = b->right, d->hbottom = b->bottom;
+    d->hleft = b->left, d->htop = b->top, d->hright = b->right, d->hbottom = b->bottom;
     return COMPLEXREGION;
 }
 

@@ -172,18 +172,22 @@ static Ini *ini_parse(const char *data, size_t len)
     return ini;
 }
 
+static void free_section(Section *sec)
+{
+    for (int j = 0; j < sec->n; j++) {
+        free(sec->e[j].key);
+        free(sec->e[j].val);
+    }
+    free(sec->e);
+    free(sec->name);
+}
+
 void ini_free(Ini *ini)
 {
     if (!ini)
         return;
-    for (int i = 0; i < ini->n; i++) {
-        for (int j = 0; j < ini->s[i].n; j++) {
-            free(ini->s[i].e[j].key);
-            free(ini->s[i].e[j].val);
-        }
-        free(ini->s[i].e);
-        free(ini->s[i].name);
-    }
+    for (int i = 0; i < ini->n; i++)
+        free_section(&ini->s[i]);
     free(ini->s);
     free(ini);
 }
@@ -404,12 +408,7 @@ int ini_set(Ini *ini, const u16 *sec, const u16 *key, const u16 *val)
         ret = 0;
         while (si >= 0) {
             Section *d = &ini->s[si];
-            for (int j = 0; j < d->n; j++) {
-                free(d->e[j].key);
-                free(d->e[j].val);
-            }
-            free(d->e);
-            free(d->name);
+            free_section(d);
             memmove(d, d + 1, (ini->n - si - 1) * sizeof(Section));
             ini->n--;
             ret = 1;

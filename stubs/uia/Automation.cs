@@ -1,7 +1,7 @@
 // Stands in for the event side of UI Automation (System.Windows.Automation.Automation), which Mono does
-// not have. Handlers are kept as the real class keeps them, but only focus changes are ever reported:
-// the system's part is played by RaiseFocusChanged (an addition of this stand-in, for callers in this
-// process such as tests) and by a focus feed: when the environment variable OPE_UIA_FOCUS names a text
+// not have. Only focus changes are ever reported, so only focus handlers are kept; the others are
+// accepted and never called. The system's part is played by RaiseFocusChanged (an addition of this
+// stand-in, for callers in this process such as tests) and by a focus feed: when the environment variable OPE_UIA_FOCUS names a text
 // file, a thread of the stand-in reports each line added to it as a focus change to a described element.
 // A line holds, separated by tabs, the control type name
 // (Button, MenuItem, Hyperlink, ...), the name, "left,top,width,height" in screen pixels and, optionally,
@@ -22,8 +22,6 @@ namespace System.Windows.Automation
     {
         //! フォーカス変更ハンドラ
         private static readonly List<AutomationFocusChangedEventHandler> s_lstFocus = new List<AutomationFocusChangedEventHandler>();
-        //! イベント・プロパティ変更ハンドラ（登録のみ：通知しない）
-        private static readonly List<Delegate> s_lstOther = new List<Delegate>();
         //! フォーカス通知ファイルの読込スレッド
         private static Thread s_thFeed = null;
         //! 通知を渡す先（登録したスレッド）
@@ -47,26 +45,14 @@ namespace System.Windows.Automation
 
         public static void AddAutomationEventHandler( AutomationEvent eventId, AutomationElement element, TreeScope scope, AutomationEventHandler eventHandler )
         {
-            lock( s_lstFocus )
-            {
-                s_lstOther.Add( eventHandler );
-            }
         }
 
         public static void AddAutomationPropertyChangedEventHandler( AutomationElement element, TreeScope scope, AutomationPropertyChangedEventHandler eventHandler, params AutomationProperty[] properties )
         {
-            lock( s_lstFocus )
-            {
-                s_lstOther.Add( eventHandler );
-            }
         }
 
         public static void RemoveAutomationPropertyChangedEventHandler( AutomationElement element, AutomationPropertyChangedEventHandler eventHandler )
         {
-            lock( s_lstFocus )
-            {
-                s_lstOther.Remove( eventHandler );
-            }
         }
 
         public static void RemoveAllEventHandlers()
@@ -74,7 +60,6 @@ namespace System.Windows.Automation
             lock( s_lstFocus )
             {
                 s_lstFocus.Clear();
-                s_lstOther.Clear();
             }
         }
 
@@ -91,7 +76,7 @@ namespace System.Windows.Automation
             }
             foreach( AutomationFocusChangedEventHandler handler in handlers )
             {
-                handler( element, new AutomationFocusChangedEventArgs( 0, 0 ) );
+                handler( element, new AutomationFocusChangedEventArgs() );
             }
         }
 

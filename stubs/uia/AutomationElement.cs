@@ -18,8 +18,6 @@ namespace System.Windows.Automation
     {
         public static readonly AutomationProperty BoundingRectangleProperty = new AutomationProperty( "AutomationElementIdentifiers.BoundingRectangleProperty" );
         public static readonly AutomationProperty HasKeyboardFocusProperty = new AutomationProperty( "AutomationElementIdentifiers.HasKeyboardFocusProperty" );
-        public static readonly AutomationEvent AutomationFocusChangedEvent = new AutomationEvent( "AutomationElementIdentifiers.AutomationFocusChangedEvent" );
-        public static readonly AutomationEvent AutomationPropertyChangedEvent = new AutomationEvent( "AutomationElementIdentifiers.AutomationPropertyChangedEvent" );
 
         /// <summary>
         /// AccessibleRole からコントロール種類への対応
@@ -149,14 +147,6 @@ namespace System.Windows.Automation
             if( property == ValuePattern.ValueProperty )
             {
                 return ( m_control != null ) ? m_control.Text : m_strName;
-            }
-            if( property == BoundingRectangleProperty )
-            {
-                return Current.BoundingRectangle;
-            }
-            if( property == HasKeyboardFocusProperty )
-            {
-                return ( m_control != null ) && m_control.Focused;
             }
             throw new ArgumentException( "Unsupported property." );
         }

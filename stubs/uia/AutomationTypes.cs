@@ -120,12 +120,6 @@ namespace System.Windows.Automation
     /// </summary>
     public class AutomationEventArgs : EventArgs
     {
-        public AutomationEventArgs( AutomationEvent eventId )
-        {
-            EventId = eventId;
-        }
-
-        public AutomationEvent EventId { get; private set; }
     }
 
     /// <summary>
@@ -133,34 +127,13 @@ namespace System.Windows.Automation
     /// </summary>
     public sealed class AutomationFocusChangedEventArgs : AutomationEventArgs
     {
-        public AutomationFocusChangedEventArgs( int idObject, int idChild ) : base( AutomationElement.AutomationFocusChangedEvent )
-        {
-            ObjectId = idObject;
-            ChildId = idChild;
-        }
-
-        public int ObjectId { get; private set; }
-
-        public int ChildId { get; private set; }
     }
 
     /// <summary>
-    /// プロパティ変更イベント情報
+    /// プロパティ変更イベント情報（通知しないので作られない）
     /// </summary>
     public sealed class AutomationPropertyChangedEventArgs : AutomationEventArgs
     {
-        public AutomationPropertyChangedEventArgs( AutomationProperty property, object oldValue, object newValue ) : base( AutomationElement.AutomationPropertyChangedEvent )
-        {
-            Property = property;
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-
-        public AutomationProperty Property { get; private set; }
-
-        public object OldValue { get; private set; }
-
-        public object NewValue { get; private set; }
     }
 
     public delegate void AutomationEventHandler( object sender, AutomationEventArgs e );

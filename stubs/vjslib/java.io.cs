@@ -1,6 +1,5 @@
 // Stands in for the J# runtime (vjslib) classes java.io.FileInputStream and java.io.FileOutputStream:
 // only the members OpeLib's ComApi calls (ExtractZipFile / CompressZipFile), written on System.IO.FileStream.
-using System;
 using System.IO;
 
 namespace java.io

@@ -18,12 +18,8 @@ namespace java.util.zip
         /// </summary>
         public const int DEFLATED = 8;
 
-        // 圧縮方法: 圧縮しない (zip の圧縮方法番号 0)。呼び出し側は使わないので公開しない
-        private const int STORED = 0;
-
         private readonly string m_strName;
-        private int m_iMethod = DEFLATED;
-        private long m_lTime = -1;
+        private long m_lTime;
 
         /// <param name="name">エントリ名 (区切りは '/'、ディレクトリは '/' で終わる)</param>
         public ZipEntry(string name)
@@ -53,16 +49,14 @@ namespace java.util.zip
         }
 
         /// <summary>
-        /// 圧縮方法を設定する (DEFLATED または STORED)
+        /// 圧縮方法を設定する (DEFLATED のみ)
         /// </summary>
         public void setMethod(int method)
         {
-            if (method != DEFLATED && method != STORED)
+            if (method != DEFLATED)
             {
                 throw new ArgumentException("invalid compression method", "method");
             }
-
-            m_iMethod = method;
         }
 
         /// <summary>
@@ -77,18 +71,10 @@ namespace java.util.zip
         /// <summary>
         /// 更新日時を返す
         /// </summary>
-        /// <returns>1970/01/01 00:00 (UTC) からのミリ秒。未設定なら -1</returns>
+        /// <returns>1970/01/01 00:00 (UTC) からのミリ秒</returns>
         public long getTime()
         {
             return m_lTime;
-        }
-
-        /// <summary>
-        /// ZipArchive に渡す圧縮レベル
-        /// </summary>
-        internal CompressionLevel Level
-        {
-            get { return (m_iMethod == DEFLATED) ? CompressionLevel.Optimal : CompressionLevel.NoCompression; }
         }
     }
 
@@ -191,9 +177,8 @@ namespace java.util.zip
         {
             closeEntry();
 
-            ZipArchiveEntry entry = m_archive.CreateEntry(e.getName(), e.Level);
-            long lTime = e.getTime();
-            entry.LastWriteTime = ToZipTime((lTime == -1) ? DateTimeOffset.Now : DateTimeOffset.FromUnixTimeMilliseconds(lTime));
+            ZipArchiveEntry entry = m_archive.CreateEntry(e.getName(), CompressionLevel.Optimal);
+            entry.LastWriteTime = ToZipTime(DateTimeOffset.FromUnixTimeMilliseconds(e.getTime()));
             m_entryStream = entry.Open();
         }
 

@@ -81,9 +81,6 @@ namespace IWshRuntimeLibrary
         internal WshShortcut(string strFullName)
         {
             m_strFullName = strFullName;
-            TargetPath = String.Empty;
-            Arguments = String.Empty;
-            WorkingDirectory = String.Empty;
         }
 
         public string TargetPath { get; set; }
