@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -17,7 +16,6 @@ namespace OpeLib
         public FormConfirmCopy()
             : base(string.Empty, false)
         {
-            this.Enabled = true;
             this.Text = "ﾌｧｲﾙ名の確認";
             this.StartPosition = FormStartPosition.CenterParent;
             this.FormClosing += new FormClosingEventHandler(this.FormConfirmCopy_FormClosing);

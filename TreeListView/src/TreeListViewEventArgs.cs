@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 
 namespace System.Windows.Forms

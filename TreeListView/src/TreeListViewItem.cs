@@ -1,6 +1,3 @@
-using System;
-using System.Text;
-
 namespace System.Windows.Forms
 {
 	/// <summary>
@@ -12,16 +9,6 @@ namespace System.Windows.Forms
 		private TreeListViewItem m_Parent;
 		private TreeListViewItemCollection m_ParentCollection;
 		private bool m_bExpanded = false;
-
-		public TreeListViewItem()
-		{
-			m_Items = new TreeListViewItemCollection(this);
-		}
-
-		public TreeListViewItem(string text) : base(text)
-		{
-			m_Items = new TreeListViewItemCollection(this);
-		}
 
 		public TreeListViewItem(string text, int imageIndex) : base(text, imageIndex)
 		{
@@ -89,22 +76,6 @@ namespace System.Windows.Forms
 		{
 			m_Parent = parent;
 			m_ParentCollection = collection;
-		}
-
-		// 祖先がすべて展開されているか
-		internal bool IsVisibleInTree
-		{
-			get
-			{
-				for (TreeListViewItem p = m_Parent; p != null; p = p.m_Parent)
-				{
-					if (!p.m_bExpanded)
-					{
-						return false;
-					}
-				}
-				return true;
-			}
 		}
 
 		public void Expand()

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -102,48 +101,23 @@ namespace System.Windows.Forms
 			return index;
 		}
 
-		public TreeListViewItem Add(string text, int imageIndex)
-		{
-			TreeListViewItem item = new TreeListViewItem(text, imageIndex);
-			Add(item);
-			return item;
-		}
-
 		public void Remove(TreeListViewItem item)
 		{
 			if (m_listItem.Remove(item))
 			{
-				TreeListView tlv = OwnerView;
 				item.SetParent(null, null);
-				if (tlv != null)
-				{
-					tlv.RefreshVisibleItems();
-				}
+				Refresh();
 			}
 		}
 
 		public void Clear()
 		{
-			TreeListView tlv = OwnerView;
 			foreach (TreeListViewItem item in m_listItem)
 			{
 				item.SetParent(null, null);
 			}
 			m_listItem.Clear();
-			if (tlv != null)
-			{
-				tlv.RefreshVisibleItems();
-			}
-		}
-
-		public bool Contains(TreeListViewItem item)
-		{
-			return m_listItem.Contains(item);
-		}
-
-		public int IndexOf(TreeListViewItem item)
-		{
-			return m_listItem.IndexOf(item);
+			Refresh();
 		}
 
 		public TreeListViewItem[] ToArray()
