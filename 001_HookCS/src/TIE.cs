@@ -206,8 +206,7 @@ namespace HookCS
 
         public void OnIEReadResume(int event_id, long hwnd1, object web1)
         {
-            ContSpeak = EContSpeak.eSpeakAll;
-            SpeakLine(EDomNav.eFirstDom);
+            OnIEReadStart(event_id, hwnd1, web1);
         }
 
         public void OnIEReadPrevLine(int event_id, long hwnd1, object web1)

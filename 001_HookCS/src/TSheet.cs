@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Automation;
-using System.Windows.Forms;
 using OpeLib;
 
 namespace HookCS

@@ -350,9 +350,6 @@ namespace OSK
                     act1.StartTimer(DefScanTime);
                     return;
                 case EAct.eSetMouseDirection:
-                    act1.lData1 = (long)_MouseEventType.Line;
-                    MouseStart(act1);
-                    return;
                 case EAct.eMoveMouse:
                     act1.lData1 = (long)_MouseEventType.Line;
                     MouseStart(act1);

@@ -27,7 +27,6 @@ namespace OSK
         public static string gKbdDir;                           // セットのキーボードフォルダ（\で終わる）
         public static string gModDir;                           // OpeKB.exe のフォルダ
         public static EInvoker Invoker = EInvoker.ByOpeKB;      // 起動のされ方
-        public static IntPtr hFKbd;                             // 本体ハンドル
         public static IntPtr hMain;                             // O-NAVI のウィンドウ
         public static TSheet Sheet;                             // 画面に重ねる描画用シート
         public static bool Dirty;
@@ -57,7 +56,6 @@ namespace OSK
         public static void ReadSetupInfo()
         {
             string[] args = Environment.GetCommandLineArgs();
-            s_strSetFile = ComApi.GetRegistryString(Registry.CurrentUser, ComDefine.REGKEY_OPENAVI, ComDefine.REGSUBKEY_NORMALSETFILE);
             if (args.Length >= 2 && string.Compare(Path.GetExtension(args[1]), ComDefine.EXT_OPESETUP, true) == 0)
             {
                 s_strSetFile = args[1];
@@ -65,6 +63,10 @@ namespace OSK
                 {
                     Invoker = (EInvoker)int.Parse(args[2]);
                 }
+            }
+            else
+            {
+                s_strSetFile = ComApi.GetRegistryString(Registry.CurrentUser, ComDefine.REGKEY_OPENAVI, ComDefine.REGSUBKEY_NORMALSETFILE);
             }
             ComApi.AllocSetupInfo(ref s_siEdit);
             ComApi.InitSetupInfo(ref s_siEdit, s_strSetFile);
@@ -88,8 +90,7 @@ namespace OSK
         //本体ハンドル格納
         public static unsafe void SetFKbd(void* hwnd)
         {
-            hFKbd = new IntPtr(hwnd);
-            gFKbd = (FKbd)Control.FromHandle(hFKbd);
+            gFKbd = (FKbd)Control.FromHandle(new IntPtr(hwnd));
         }
 
         //キーボードの表示／非表示（レイヤードウィンドウの不透明度）

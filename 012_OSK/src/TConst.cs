@@ -9,6 +9,6 @@ namespace OSK
         public const int SWP_NOMOVE = 0x0002;
         public const int SWP_NOACTIVATE = 0x0010;
         public const int HWND_TOP = 0;
-        public const int VK_RETURN = 0x0D;
+        public const int VK_RETURN = TCns.vkRETURN;
     }
 }

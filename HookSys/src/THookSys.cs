@@ -137,7 +137,7 @@ namespace HookSys
         //音声管理へ読み上げ要求（WM_COPYDATA）
         public static void SendCopyDataMessage(long hwnd1, int msg1, int que1, string str1)
         {
-            IntPtr hvoice = ComWin32.FindWindow("#32770", "音声/効果音管理");
+            IntPtr hvoice = ComWin32.FindWindow(ComDefine.CLASS_OPEVOICE, ComDefine.TITLE_OPEVOICE);
             VoiceReadInfo vri = new VoiceReadInfo();
             vri.hWnd = new IntPtr(hwnd1);
             vri.iSeqential = ++s_iSeqential;
