@@ -12,6 +12,9 @@ namespace OpeSetup
 {
     public class FormApp : FormEx
     {
+        // 利用最大数を越える時のメッセージ (利用ボタンとアプリ追加で共通)
+        private const string MSG_ENTRY_APP_OVER = "利用最大数を越えてしまいます。別のアプリケーションを解除して下さい。";
+
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox groupBoxApp;
         private System.Windows.Forms.Button buttonDelete;
@@ -515,7 +518,7 @@ namespace OpeSetup
                         Program.s_siEdit.stAppInfo.iEntryNum++;
                         listViewExApp.Items[iListIndex].ImageIndex = 1;
                     } else {
-                        MessageBox.Show("利用最大数を越えてしまいます。別のアプリケーションを解除して下さい。",
+                        MessageBox.Show(MSG_ENTRY_APP_OVER,
                                 Program.TITLE, MessageBoxButtons.OK);
                     }
 
@@ -727,8 +730,8 @@ namespace OpeSetup
                 }
                 if (iSaveEntryIndex == -1) {
                     // The same 64 limit as the use button.
-                    if (Program.s_siEdit.stAppInfo.iEntryNum >= 64) {
-                        MessageBox.Show("利用最大数を越えてしまいます。別のアプリケーションを解除して下さい。",
+                    if (Program.s_siEdit.stAppInfo.iEntryNum >= Ope.ComDefine.MAX_CNT_ENTRY_APP) {
+                        MessageBox.Show(MSG_ENTRY_APP_OVER,
                                 Program.TITLE, MessageBoxButtons.OK);
                         return;
                     }

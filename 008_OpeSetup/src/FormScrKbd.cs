@@ -1263,7 +1263,7 @@ namespace OpeSetup
 												// The size check runs once, before the loop, so
 												// several keyboards picked in one go can each raise
 												// the count past this bound.
-												if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < 64)
+												if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < ComDefine.MAX_CNT_ENTRY_KBD)
 												{
 														Int32 iIndex = 0;
 														foreach (String strKbdName in clsIncKb.m_arrayKbdName)
@@ -1351,7 +1351,7 @@ namespace OpeSetup
 														// An imported keyboard is added only when no entry
 														// already has the same file name; an existing one is
 														// left as it is.
-														if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < 64)
+														if (Program.s_siEdit.stScrKbdInfo.iEntryKbdNum < ComDefine.MAX_CNT_ENTRY_KBD)
 														{
 																Boolean bExist = false;
 																for (Int32 ii = 0; ii < Program.s_siEdit.stScrKbdInfo.iEntryKbdNum; ii++)
