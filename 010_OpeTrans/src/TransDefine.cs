@@ -89,15 +89,15 @@ namespace OpeTrans
 	/// </summary>
 	internal enum ColorPalette
 	{
-		RED = 255,													// 赤
-		LAYARED = 663552,											// 実行中・無効キー
-		DARKBLUE = 8388608,											// 紺
-		GREEN = 8454016,											// 緑
-		SCANMODEKEY = 8454143,										// 走査モード中キー
-		DARKGRAY = 12632256,										// 灰
-		LIGHTGREEN = 12976128,										// 薄緑
-		PURPLE = 16711680,											// 紫
-		YELLOW = 16777088,											// 黄
-		WHITE = 16777215,											// 白
+		RED = OpeLib.ComDefine.DEF_COLOR_KEY_EXEC_BACK,				// 赤
+		LAYARED = OpeLib.ComDefine.DEF_COLOR_KEY_EXEC_TEXT,			// 実行中・無効キー
+		DARKBLUE = OpeLib.ComDefine.DEF_COLOR_KEY_BACK,				// 紺
+		GREEN = OpeLib.ComDefine.DEF_COLOR_KEY_LOCK1_BACK,			// 緑
+		SCANMODEKEY = OpeLib.ComDefine.DEF_COLOR_KEY_SCAN_BACK,		// 走査モード中キー
+		DARKGRAY = OpeLib.ComDefine.DEF_COLOR_KBD_FRAME,			// 灰
+		LIGHTGREEN = OpeLib.ComDefine.DEF_COLOR_KEY_GRP_BACK,		// 薄緑
+		PURPLE = OpeLib.ComDefine.DEF_COLOR_KEY_CONTINUE_MARK,		// 紫
+		YELLOW = OpeLib.ComDefine.DEF_COLOR_KEY_LOCK2_BACK,			// 黄
+		WHITE = OpeLib.ComDefine.DEF_COLOR_KEY_TEXT,				// 白
 	}
 }
