@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using OpeLib;
 
@@ -42,6 +44,32 @@ namespace OpeExport
 				SetParentGrpId(ref ski, iCGrpId);
 
 			}
+		}
+
+		#endregion
+
+		#region ReadOldDicLines / ToWideHiragana(旧辞書の読み込み・読みの変換)
+		//************************************************************************
+		//機　能　：旧辞書ファイル(Openavi.wrd)の全行を読み込む
+		//入　力　：strDicFile	：旧辞書ファイルのパス
+		//返　り　値：旧辞書ファイルの各行
+		//補　足　：旧辞書は UTF-8 ではなく日本語 ANSI コードページ(932)で書かれている
+		//************************************************************************
+		private static string[] ReadOldDicLines(string strDicFile)
+		{
+			return File.ReadAllLines(strDicFile, Encoding.GetEncoding(932));
+		}
+
+		//************************************************************************
+		//機　能　：旧辞書の読みを全角ひらがなに変換する
+		//入　力　：strRead		：旧辞書の読み(半角カナ・カタカナを含み得る)
+		//返　り　値：全角ひらがなの読み
+		//補　足　：Mono の StrConv は Wide | Hiragana を一度に指定すると半角カナが
+		//　　　　　：全角カタカナのままになるため、全角にしてからひらがなにする
+		//************************************************************************
+		private static string ToWideHiragana(string strRead)
+		{
+			return Strings.StrConv(Strings.StrConv(strRead, VbStrConv.Wide, 0), VbStrConv.Hiragana, 0);
 		}
 
 		#endregion

@@ -613,7 +613,7 @@ namespace OpeExport
                         {
                             // The old dictionary is read with the Japanese ANSI code page (932), not
                             // UTF-8, which the default overload of ReadAllLines would assume.
-                            string[] strRow = File.ReadAllLines(strOldDicFile, Encoding.GetEncoding(932));
+                            string[] strRow = ReadOldDicLines(strOldDicFile);
                             foreach (string strWord in strRow)
                             {
                                 // 空白はスキップ
@@ -633,7 +633,7 @@ namespace OpeExport
                                     // The reading is converted to full-width hiragana so old
                                     // half-width or katakana readings match the new dictionary's
                                     // format.
-                                    dicWordInfo.strRead = Strings.StrConv(Strings.StrConv(strWordInfo[2], VbStrConv.Wide, 0), VbStrConv.Hiragana, 0);
+                                    dicWordInfo.strRead = ToWideHiragana(strWordInfo[2]);
                                     // Old-format entries are raised by the highest base-dictionary
                                     // score, so every migrated user word ranks above every base
                                     // word. For example, with a base maximum of 500, an old score

@@ -539,7 +539,7 @@ namespace OpeTrans
                         // copied from the default set.
                         if (File.Exists(strRegisterDic))
                         {
-                            string[] strRegisterDic_Lines = File.ReadAllLines(strRegisterDic, System.Text.Encoding.GetEncoding(932));
+                            string[] strRegisterDic_Lines = ReadOldDicLines(strRegisterDic);
                             foreach (var strLine in strRegisterDic_Lines)
                             {
                                 if (strLine != string.Empty)
@@ -553,7 +553,7 @@ namespace OpeTrans
                                         wordInfo.strWord = strCols[3];
                                         // The reading is stored as full-width hiragana to match
                                         // the default dictionary's readings.
-                                        wordInfo.strRead = Strings.StrConv(Strings.StrConv(strCols[2], VbStrConv.Wide, 0), VbStrConv.Hiragana, 0);
+                                        wordInfo.strRead = ToWideHiragana(strCols[2]);
                                         // Registered scores are offset by the highest default
                                         // score, so a registered score of 0 or more lands at or
                                         // above every default word. With a default maximum of
