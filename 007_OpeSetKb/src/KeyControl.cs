@@ -31,7 +31,6 @@ namespace OpeSetKb
         private int m_iCol;
         private KbdColorInfo m_KbdColorInfo;
         private KeyInfo m_KeyInfo;
-        private _KeyCombineType m_eCombineType = _KeyCombineType.NONE;
         private Image m_Image = null;
         private Color m_BkColor = Color.Empty;
 
@@ -61,7 +60,7 @@ namespace OpeSetKb
 
         public _KeyCombineType CombineType
         {
-            get { return m_eCombineType; }
+            get { return (_KeyCombineType)m_KeyInfo.iCombineType; }
         }
 
         // 行番号（追加行の行ヘッダーは負）
@@ -110,7 +109,7 @@ namespace OpeSetKb
         {
             get
             {
-                if (m_eCombineType == _KeyCombineType.PARENT)
+                if (CombineType == _KeyCombineType.PARENT)
                 {
                     return Width * m_KeyInfo.iCombineNumX;
                 }
@@ -123,7 +122,7 @@ namespace OpeSetKb
         {
             get
             {
-                if (m_eCombineType == _KeyCombineType.PARENT)
+                if (CombineType == _KeyCombineType.PARENT)
                 {
                     return Height * m_KeyInfo.iCombineNumY;
                 }
@@ -148,14 +147,13 @@ namespace OpeSetKb
                 m_Image = null;
             }
             m_KeyInfo = ki;
-            m_eCombineType = (_KeyCombineType)ki.iCombineType;
             if (m_Image == null && !string.IsNullOrEmpty(ki.strImgFilePath))
             {
                 // 画像はﾌﾙﾊﾟｽか、ｾｯﾄの Image ﾌｫﾙﾀﾞ内の名前
                 string strPath = ki.strImgFilePath;
                 if (Path.GetDirectoryName(strPath) == "")
                 {
-                    strPath = Program.s_SetRootPath + "\\Image\\" + strPath;
+                    strPath = Program.s_SetRootPath + ComDefine.FOLDER_IMAGE + "\\" + strPath;
                 }
                 try
                 {
@@ -199,7 +197,7 @@ namespace OpeSetKb
                 return;
             }
             // 結合子は親が描く
-            if (m_eKeyType == _KeyType.USER && m_eCombineType == _KeyCombineType.CHILD)
+            if (m_eKeyType == _KeyType.USER && CombineType == _KeyCombineType.CHILD)
             {
                 return;
             }
