@@ -20,14 +20,14 @@ namespace OpeSetKb {
         /// <param name="oList">キャンセルによってデータが削除される一覧</param>
 		/// <param name="strTitle">画面のタイトル情報</param>
 		/// <param name="strMsg">キャンセル警告メッセージ情報</param>
-		/// <param name="strAppTitle">呼び出し元の名称(ｽｲｯﾁ設定から使うとき)</param>
-		public FormCancelConfirm(ArrayList oList,string strTitle,string strMsg,string strAppTitle = "ｷｰﾎﾞｰﾄﾞ編集") {
+		/// <param name="strAppTitle">呼び出し元の名称(ｽｲｯﾁ設定から使うとき。省略時は Program.TITLE)</param>
+		public FormCancelConfirm(ArrayList oList,string strTitle,string strMsg,string strAppTitle = null) {
 			InitializeComponent();
 			this.DialogResult = DialogResult.Cancel;
 			m_List = oList;
 			m_Title = strTitle;
 			m_Msg = strMsg;
-			m_AppTitle = strAppTitle;
+			m_AppTitle = strAppTitle ?? Program.TITLE;
 		}
 
 		/// <summary>
