@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using OpeLib;
 
 namespace OpeSetup
@@ -13,9 +12,7 @@ namespace OpeSetup
 			this.Text = "語句削除 - " + Program.TITLE;
 			foreach ( DicWordInfo stDicWordInfo in stsDicWordInfo )
 			{
-				ListViewItem lvi = new ListViewItem( stDicWordInfo.strWord );
-				lvi.SubItems.Add( stDicWordInfo.strRead );
-				this.lstDelWord.Items.Add( lvi );
+				AddDelWord( stDicWordInfo.strWord, stDicWordInfo.strRead );
 			}
 		}
 	}

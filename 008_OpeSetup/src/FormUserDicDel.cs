@@ -15,10 +15,18 @@ namespace OpeSetup
 		{
 			foreach ( SapiWordInfo stSapiWordInfo in stsSapiWordInfo )
 			{
-				ListViewItem lvi = new ListViewItem( stSapiWordInfo.strWord );
-				lvi.SubItems.Add( stSapiWordInfo.strRead );
-				this.lstDelWord.Items.Add( lvi );
+				AddDelWord( stSapiWordInfo.strWord, stSapiWordInfo.strRead );
 			}
+		}
+
+		/// <summary>
+		/// 削除する単語(表記と読み)を一覧に１行追加します
+		/// </summary>
+		protected void AddDelWord( string strWord, string strRead )
+		{
+			ListViewItem lvi = new ListViewItem( strWord );
+			lvi.SubItems.Add( strRead );
+			this.lstDelWord.Items.Add( lvi );
 		}
 	}
 }
