@@ -302,8 +302,11 @@ namespace OpeExport.Tests
                 fm.Show();
                 Assert.Equal("変換が終了しました。", Convert(fm, "ExVer2_1", strSet, strOpz, f =>
                 {
-                    FormDriver.Click(f, "自動的に変更する");
-                    FormDriver.Click(f, "OK");
+                    if (f is FormDuplicationCheck)
+                    {
+                        FormDriver.Click(f, "自動的に変更する");
+                        FormDriver.Click(f, "OK");
+                    }
                 }));
                 Assert.Contains("Test1/KeyBoard/KBD1(1).kbd", ZipEntries(strOpz));
 

@@ -40,7 +40,7 @@ namespace OpeSetKb.Tests
 
         private static void SaveAs(FormSetKbMain fm, string strName)
         {
-            Drive(() => Menu(fm, "ToolStripMenuItemSaveAs"), f =>
+            FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSaveAs"), f =>
             {
                 if (f is FormNewName)
                 {
@@ -104,7 +104,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 Func<string, System.Collections.Generic.List<string>> open = strPath =>
-                    Drive(() => Menu(fm, "ToolStripMenuItemOpenFile"), f =>
+                    FormDriver.Run(() => Menu(fm, "ToolStripMenuItemOpenFile"), f =>
                     {
                         if (FormDriver.MessageText(f) != null)
                         {
@@ -130,7 +130,7 @@ namespace OpeSetKb.Tests
             string strKbz = Win(Path.Combine(m_strDir, "Base.kbz"));
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                Drive(() => Menu(fm, "ToolStripMenuItemExport"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemExport"), f =>
                 {
                     if (IsFileDialog(f))
                     {
@@ -140,7 +140,7 @@ namespace OpeSetKb.Tests
                 Assert.True(File.Exists(strKbz.Replace('\\', '/')));
 
                 // 同じ名前が既にあるので、取り込みでは別名を指定する
-                Drive(() => Menu(fm, "ToolStripMenuItemImport"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemImport"), f =>
                 {
                     if (IsFileDialog(f))
                     {

@@ -37,7 +37,7 @@ namespace OpeSetKb.Tests
             Queue<string> names = new Queue<string>(new[] { "G1", "G2", "G2x" });
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                Drive(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
                 {
                     if (f is FormSetGroup)
                     {
@@ -87,7 +87,7 @@ namespace OpeSetKb.Tests
             Queue<string> names = new Queue<string>(new[] { "G1", "G2" });
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
-                Drive(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
                 {
                     if (f is FormSetGroup)
                     {

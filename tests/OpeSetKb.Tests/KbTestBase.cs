@@ -122,38 +122,12 @@ namespace OpeSetKb.Tests
             ComApi.SaveSetKbdInfo(ref ski, strPath, false);
         }
 
-        // FormDriver.Run と同じ。応答の中で起きた例外は、そのフォームを閉じてテストを先へ進め、最後に投げ直す
-        protected static System.Collections.Generic.List<string> Drive(Action act, Action<Form> answer)
-        {
-            Exception exAnswer = null;
-            System.Collections.Generic.List<string> texts = FormDriver.Run(act, f =>
-            {
-                try
-                {
-                    answer(f);
-                }
-                catch (Exception ex)
-                {
-                    if (exAnswer == null)
-                    {
-                        exAnswer = ex;
-                    }
-                    f.Close();
-                }
-            });
-            if (exAnswer != null)
-            {
-                throw new Exception("ダイアログへの応答中の例外", exAnswer);
-            }
-            return texts;
-        }
-
         // 既存のキーボードファイルを開いた編集画面（開いたダイアログには answer で応答）
         protected FormSetKbMain OpenMain(string strKbdArg, Action<Form> answer = null)
         {
             StartProgram(strKbdArg);
             FormSetKbMain fm = new FormSetKbMain();
-            Drive(() => fm.Show(), answer ?? (f => { }));
+            FormDriver.Run(() => fm.Show(), answer ?? (f => { }));
             Application.DoEvents();
             return fm;
         }

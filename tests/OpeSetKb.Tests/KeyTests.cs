@@ -38,7 +38,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 Select(fm, 2, 1, 1, 1);
-                Drive(() => Menu(fm, "ToolStripMenuItemOperate"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemOperate"), f =>
                 {
                     if (f is FormOperate)
                     {
@@ -122,7 +122,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 Select(fm, 1, 1, 1, 1);
-                Drive(() => Menu(fm, "ToolStripMenuItemKeyTop"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemKeyTop"), f =>
                 {
                     if (f is FormKeyTop)
                     {

@@ -54,7 +54,7 @@ namespace OpeSetKb.Tests
 
                 // 行の間隔: 全選択で間隔ダイアログに 7 を入れる
                 Select(fm, 1, 1, 3, 3);
-                Drive(() => Menu(fm, "ToolStripMenuItemRowSpace"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemRowSpace"), f =>
                 {
                     if (f is FormSetSpace)
                     {
@@ -74,7 +74,7 @@ namespace OpeSetKb.Tests
                 Menu(fm, "ToolStripMenuItemClear");
                 Assert.Equal("", Program.s_ssiBase.stsKeyInfo[0, 1].strViewText);
                 string[] keys = null;
-                Drive(() => Menu(fm, "ToolStripMenuItemUndo"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemUndo"), f =>
                 {
                     if (f is FormCancelConfirm)
                     {

@@ -26,7 +26,7 @@ namespace OpeSetKb.Tests
             Program.s_hSetupWnd = (IntPtr)SETUP_HWND;
             Program.s_WndMenuItemType = _WndMenuItemType.KBD2;
             FormSetKbMain fm = new FormSetKbMain();
-            Drive(() => fm.Show(), f => { });
+            FormDriver.Run(() => fm.Show(), f => { });
             Application.DoEvents();
             return fm;
         }
@@ -119,7 +119,7 @@ namespace OpeSetKb.Tests
             {
                 // 編集中に保存確認 → はい: 保存して、状態は一度だけ「完了」と答える
                 Program.s_ssiBase.stsKeyInfo[0, 0].strViewText = "edited";
-                Drive(() => Receive(fm, ComMsg.MSG_SET_SAVE_SELF, IntPtr.Zero), f => Answer(f, "Yes"));
+                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_SAVE_SELF, IntPtr.Zero), f => Answer(f, "Yes"));
                 Assert.Equal((IntPtr)(int)_SaveState.COMPLETE, Receive(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
                 Assert.Equal((IntPtr)(int)_SaveState.NONE, Receive(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
                 KeyInfo ki = new KeyInfo();
@@ -128,7 +128,7 @@ namespace OpeSetKb.Tests
 
                 // 終了要求 → 保存確認でキャンセル: 閉じずに「キャンセル」を一度だけ答える
                 Program.s_ssiBase.stsKeyInfo[0, 1].strViewText = "edited2";
-                Drive(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "Cancel"));
+                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "Cancel"));
                 Assert.Equal((IntPtr)(int)_CloseState.CANCEL, Receive(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
                 Assert.Equal((IntPtr)(int)_CloseState.NONE, Receive(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
                 Assert.True(fm.Visible);
@@ -139,7 +139,7 @@ namespace OpeSetKb.Tests
                 Assert.Equal(0x123456, Program.s_DefKbdColorInfo.iNormalBack);
 
                 // 終了要求 → 保存しない: 画面を閉じる
-                Drive(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "No"));
+                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "No"));
                 Assert.True(fm.IsDisposed || !fm.Visible);
             }
         }

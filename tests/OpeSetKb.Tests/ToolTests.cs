@@ -17,7 +17,7 @@ namespace OpeSetKb.Tests
             using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
             {
                 // ジャンプ位置: 一覧の2番目を編集（ｳｨﾝﾄﾞｳ右上基準 = 種別6、X=30、Y=40）
-                Drive(() => Menu(fm, "ToolStripMenuItemSetJumpPos"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetJumpPos"), f =>
                 {
                     if (f is FormJumpList)
                     {
@@ -42,7 +42,7 @@ namespace OpeSetKb.Tests
                 Assert.Equal(40, Program.s_ssiBase.stsJumpPosInfo[1].iY);
 
                 // 対応ウィンドウ: 新しい名前を追加
-                Drive(() => Menu(fm, "ToolStripMenuItemSetRelationWnd"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetRelationWnd"), f =>
                 {
                     if (f is FormSetRelationWnd)
                     {
@@ -59,7 +59,7 @@ namespace OpeSetKb.Tests
                 Assert.Equal("メモ帳", Program.s_ssiBase.stsRelWndInfo[0].strName);
 
                 // キーボードの大きさとキー数
-                Drive(() => Menu(fm, "ToolStripMenuItemSetKbSize"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetKbSize"), f =>
                 {
                     if (f is FormSetSize)
                     {
@@ -79,7 +79,7 @@ namespace OpeSetKb.Tests
                 Assert.Equal(1, Program.s_ssiBase.iKeyNumY);
 
                 // 配色とフォント: このキーボードだけのフォント（大きさ 24、太字）
-                Drive(() => Menu(fm, "ToolStripMenuItemSetKbColor"), f =>
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetKbColor"), f =>
                 {
                     if (f is FormSetKbColor)
                     {

@@ -49,11 +49,21 @@ namespace OpeTests
         }
 
         // act の間、新しく開いたフォームごとに answer をそのフォームのスレッドで一度呼ぶ。
-        // メッセージボックスの本文を開いた順に返す。
+        // メッセージボックスの本文を開いた順に返す。応答の中で起きた例外は、そのフォームを閉じて
+        // テストを先へ進め、act の後に投げ直す（最初の一つ）。
         public static List<string> Run(Action act, Action<Form> answer)
         {
             List<string> texts = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
+            Exception exAnswer = null;
+            // act の前から出ているフォーム（主画面など）には応答しない
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.Visible && f.IsHandleCreated)
+                {
+                    seen.Add(f);
+                }
+            }
             using (System.Threading.Timer timer = new System.Threading.Timer(delegate(object state)
             {
                 Form[] forms;
@@ -81,12 +91,27 @@ namespace OpeTests
                                 texts.Add(strText);
                             }
                         }
-                        answer(f);
+                        try
+                        {
+                            answer(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            if (exAnswer == null)
+                            {
+                                exAnswer = ex;
+                            }
+                            f.Close();
+                        }
                     });
                 }
             }, null, 300, 200))
             {
                 act();
+            }
+            if (exAnswer != null)
+            {
+                throw new Exception("ダイアログへの応答中の例外", exAnswer);
             }
             return texts;
         }
