@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Automation;
 using System.Windows.Forms;
 using HookCS;
 using mshtml;
 using OpeLib;
+using OpeTests;
 using Xunit;
 
 namespace HookCS.Tests
@@ -16,16 +15,12 @@ namespace HookCS.Tests
     // HookCS: web キーボード（FWebKbd）、スクリプト（TUserCS）、IE 読み上げ（THook/TIE）、画面の項目のスキャン、TOSK2
     public class HookCSTests : IDisposable
     {
-        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly string m_strDir;
-        private readonly string m_strLog;
 
         public HookCSTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "HookCSTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_strDir);
-            m_strLog = Path.Combine(m_strDir, "native.log");
-            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", m_strLog);
+            m_strDir = FormDriver.NewTempDir("HookCSTests");
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", Path.Combine(m_strDir, "native.log"));
             TGlb.Sheet = new TSheet();
             TGlb.CurAct = null;
             TGlb.TimerMode = ETimerMode.eNoTimer;
@@ -38,45 +33,15 @@ namespace HookCS.Tests
             Directory.Delete(m_strDir, true);
         }
 
-        private string Log()
-        {
-            return File.Exists(m_strLog) ? File.ReadAllText(m_strLog) : "";
-        }
-
         private static int Count(string s, string part)
         {
             return s.Split(new[] { part }, StringSplitOptions.None).Length - 1;
         }
 
-        private static object Get(object obj, string name)
-        {
-            return obj.GetType().GetField(name, ANY).GetValue(obj);
-        }
-
-        private static void Set(object obj, string name, object value)
-        {
-            obj.GetType().GetField(name, ANY).SetValue(obj, value);
-        }
-
-        private static object Call(object obj, string name, params object[] args)
-        {
-            return obj.GetType().GetMethod(name, ANY).Invoke(obj, args);
-        }
-
-        private static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            } while (DateTime.Now < end);
-        }
-
         private static void Tick(FWebKbd f)
         {
             TGlb.LastTick = DateTime.MinValue;
-            Call(f, "tim_Scan_Tick", f, EventArgs.Empty);
+            FormDriver.Call(f, "tim_Scan_Tick", f, EventArgs.Empty);
         }
 
         private static El Button(string text, string action)
@@ -100,16 +65,16 @@ namespace HookCS.Tests
             Assert.Same(f, TGlb.WebKbd);
             Type tScan = typeof(FWebKbd).Assembly.GetType("HookCS.TScanKbd");
             object root = Activator.CreateInstance(tScan, body);
-            Call(f, "DmpScanKbd", 0, root);
-            root = Call(root, "Slim");
+            FormDriver.Call(f, "DmpScanKbd", 0, root);
+            root = FormDriver.Call(root, "Slim");
             // 子が1つの DIV は中の BUTTON に置き換わり、"!" は除かれる
-            var kids = (System.Collections.IList)Get(root, "ChildScan");
+            var kids = FormDriver.Get<System.Collections.IList>(root, "ChildScan");
             Assert.Equal(2, kids.Count);
-            Assert.Same(row1, Get(kids[0], "EleScan"));
-            Assert.Same(c, Get(kids[1], "EleScan"));
-            Set(f, "RootScan", root);
-            Set(f, "FrameScan", new El("DIV"));
-            Set(f, "dirHTML", m_strDir);
+            Assert.Same(row1, FormDriver.Get<object>(kids[0], "EleScan"));
+            Assert.Same(c, FormDriver.Get<object>(kids[1], "EleScan"));
+            FormDriver.Set(f, "RootScan", root);
+            FormDriver.Set(f, "FrameScan", new El("DIV"));
+            FormDriver.Set(f, "dirHTML", m_strDir);
 
             f.InitJS("page");
             Assert.True(File.Exists(Path.Combine(m_strDir, "page.dll")));
@@ -119,18 +84,18 @@ namespace HookCS.Tests
 
             f.OnSwitchUp();                                 // スキャン開始: 最初の部分
             Assert.Equal(ETimerMode.eKbdTimer, TGlb.TimerMode);
-            Assert.Same(row1, Get(Get(f, "CurScan"), "EleScan"));
+            Assert.Same(row1, FormDriver.Get<object>(FormDriver.Get<object>(f, "CurScan"), "EleScan"));
             Tick(f);
-            Assert.Same(c, Get(Get(f, "CurScan"), "EleScan"));
+            Assert.Same(c, FormDriver.Get<object>(FormDriver.Get<object>(f, "CurScan"), "EleScan"));
             Tick(f);
             f.OnSwitchUp();                                 // 中へ
-            IHTMLStyle frame = ((IHTMLElement)Get(f, "FrameScan")).style;
+            IHTMLStyle frame = FormDriver.Get<IHTMLElement>(f, "FrameScan").style;
             Assert.Equal(new object[] { 6, 16, 50, 20, "visible" }, new[] { frame.left, frame.top, frame.width, frame.height, frame.visibility });
             Tick(f);
             f.OnSwitchUp();                                 // B を押す
             Assert.Equal(ETimerMode.eUserTimer, TGlb.TimerMode);
-            Pump(800);
-            string log = Log();
+            FormDriver.Pump(800);
+            string log = FormDriver.NativeLog();
             Assert.Equal(1, Count(log, "keybd_event vk=0x42 scan=0x0 flags=0x0"));
             Assert.Equal(2, Count(log, "keybd_event vk=0x43 scan=0x0 flags=0x0"));
             Assert.Null(TGlb.CurAct);
@@ -143,7 +108,7 @@ namespace HookCS.Tests
         {
             FWebKbd f = new FWebKbd();
             TUserCS user = new TUserCS();
-            Set(f, "UserObj", user);
+            FormDriver.Set(f, "UserObj", user);
             TGlb.Kbd = new TKBD();
             TGlb.pathXML = Path.Combine(m_strDir, "page.xml");
             TGlb.MainForm = f;
@@ -151,22 +116,22 @@ namespace HookCS.Tests
             f.Show();
             // Stay: 子を実行して待つ、待つ間のスイッチで子をやり直す
             user.DoAction(new object[] { user.Stay(400, new object[] { user.SendKey(TUserCS.vkE) }), user.AddPoint(), user.SendMouse(5, 6, TUserCS.MOUSE_MOVE) });
-            Pump(150);
+            FormDriver.Pump(150);
             Assert.Equal(EAct.eStay, TGlb.CurAct.mAct);
             f.OnSwitchUp();
-            Pump(900);
-            Assert.Equal(2, Count(Log(), "vk=0x45 scan=0x0 flags=0x0"));
+            FormDriver.Pump(900);
+            Assert.Equal(2, Count(FormDriver.NativeLog(), "vk=0x45 scan=0x0 flags=0x0"));
             Assert.Single(((TKBD)THook.ReadXML(typeof(TKBD), TGlb.pathXML)).JumpPoint);
-            Assert.Contains("SetCursorPos x=5 y=6", Log());
+            Assert.Contains("SetCursorPos x=5 y=6", FormDriver.NativeLog());
             Assert.Null(TGlb.CurAct);
 
             // WaitSwitch の時間切れは囲むブロックを抜ける、Jump は選んだ点へ、Exit で閉じる
             TGlb.Kbd.JumpPoint.Add(new Point(70, 80));
             TGlb.CurPnt = 1;
             user.DoAction(new object[] { new object[] { user.WaitSwitch(10), user.SendKey(TUserCS.vkF) }, user.Jump(), user.Exit() });
-            Pump(300);
-            Assert.DoesNotContain("vk=0x46", Log());
-            Assert.Contains("SetCursorPos x=70 y=80", Log());
+            FormDriver.Pump(300);
+            Assert.DoesNotContain("vk=0x46", FormDriver.NativeLog());
+            Assert.Contains("SetCursorPos x=70 y=80", FormDriver.NativeLog());
             Assert.True(f.IsDisposed);
         }
 
@@ -187,7 +152,7 @@ namespace HookCS.Tests
             // 今の周の 0～1/3 にいる領域（1つ目）だけ残って、中央へ
             TGlb.ActStartTime = DateTime.Now.AddMilliseconds(-100);
             user.OnUserSwitchUp();
-            Assert.Contains("SetCursorPos x=50 y=25", Log());
+            Assert.Contains("SetCursorPos x=50 y=25", FormDriver.NativeLog());
             Assert.Empty(TGlb.vScreenAcc);
             Assert.Equal(0.25, TGlb.OffsetPercent(0.25, 3, 3), 6);
             Assert.Equal(0.7, TGlb.OffsetPercent(0.1, 2, 5), 6);
@@ -210,9 +175,9 @@ namespace HookCS.Tests
             THook hook = THook.GetHook();
             Assert.Same(hook, THook.GetHook());
             hook.OnIEFocus(0, 0x10, doc, link, false, true);
-            Assert.Contains("SendMessage hwnd=0x0 msg=0x4a wParam=0x10", Log());
-            Assert.Contains("dwData=0x1a06", Log());
-            TIE ie = (TIE)Get(hook, "g_IE");
+            Assert.Contains("SendMessage hwnd=0x0 msg=0x4a wParam=0x10", FormDriver.NativeLog());
+            Assert.Contains("dwData=0x1a06", FormDriver.NativeLog());
+            TIE ie = FormDriver.Get<TIE>(hook, "g_IE");
             Assert.Same(link, ie.CurPos.DomPos);
             Assert.Same(doc, ie.Doc2);
             Assert.Contains("BODY", File.ReadAllText(Path.Combine(m_strDir, "shareLow", "a.txt")));
@@ -228,7 +193,7 @@ namespace HookCS.Tests
             Assert.Equal("二行目", ie.CurPos.DomPos.nodeValue);
             hook.OnIEBlockUp(13, 0x10, doc);
             Assert.Equal("一行目", ie.CurPos.DomPos.nodeValue);
-            Assert.Equal("一行目リンク続き", Call(ie, "BlockText", ie.CurPos.DomPos));
+            Assert.Equal("一行目リンク続き", FormDriver.Call(ie, "BlockText", ie.CurPos.DomPos));
 
             hook.OnIEReadStart(2, 0x10, doc);               // 続けて読む: 読み終わるたびに次の文
             hook.OnIESpeechFinish(3, 0x10, doc);
@@ -277,18 +242,18 @@ namespace HookCS.Tests
             form.Show();
             FWebKbd f = new FWebKbd();
             TSheet sheet = TGlb.Sheet;
-            object root = typeof(TSheet).GetMethod("MakeScanScr", ANY).Invoke(null, new object[] { null, AutomationElement.FromHandle(form.Handle) });
-            Set(sheet, "RootScr", root);
+            object root = FormDriver.Call(sheet, "MakeScanScr", null, AutomationElement.FromHandle(form.Handle));
+            FormDriver.Set(sheet, "RootScr", root);
             sheet.StartScanScr();
             Assert.Equal(ETimerMode.eSheetTimer, TGlb.TimerMode);
-            Assert.Equal("b1", ((AutomationElement)Get(Get(sheet, "CurScr"), "AutoScan")).Current.Name);
+            Assert.Equal("b1", FormDriver.Get<AutomationElement>(FormDriver.Get<object>(sheet, "CurScr"), "AutoScan").Current.Name);
             sheet.OnTick();
-            object cur = Get(sheet, "CurScr");
-            Assert.Equal("b2", ((AutomationElement)Get(cur, "AutoScan")).Current.Name);
+            object cur = FormDriver.Get<object>(sheet, "CurScr");
+            Assert.Equal("b2", FormDriver.Get<AutomationElement>(cur, "AutoScan").Current.Name);
             sheet.OnSwitchUp();
             Assert.Equal(ETimerMode.eNoTimer, TGlb.TimerMode);
-            Assert.Contains("mouse_event flags=0x2 ", Log());
-            Call(cur, "ClickScr2");
+            Assert.Contains("mouse_event flags=0x2 ", FormDriver.NativeLog());
+            FormDriver.Call(cur, "ClickScr2");
             Assert.Equal(1, clicked);
             f.Dispose();
             form.Dispose();
@@ -314,7 +279,7 @@ namespace HookCS.Tests
             osk.OnTimer();
             osk.OnSwitchUp();
             Assert.False(timer.Enabled);
-            Assert.Contains("msg=0x102 wParam=0x3044", Log());            // い
+            Assert.Contains("msg=0x102 wParam=0x3044", FormDriver.NativeLog());            // い
             form.Dispose();
         }
     }

@@ -28,8 +28,7 @@ namespace OpeExport.Tests
 
         public OpeExportTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeExportTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_strDir);
+            m_strDir = FormDriver.NewTempDir("OpeExportTests");
             FormDriver.PrepareShadowInstall();
             // 取り込み先 (アプリケーションデータ) とデスクトップのログをテスト用フォルダへ
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_strDir, "config"));

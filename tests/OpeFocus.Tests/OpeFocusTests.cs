@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Automation;
 using System.Windows.Forms;
 using OpeLib;
@@ -24,8 +22,7 @@ namespace OpeFocus.Tests
 
         public OpeFocusTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeFocusTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_strDir);
+            m_strDir = FormDriver.NewTempDir("OpeFocusTests");
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", Path.Combine(m_strDir, "native.log"));
             Environment.SetEnvironmentVariable("OPE_NATIVE_WINDOWS", "音声/効果音管理");
         }
@@ -58,23 +55,6 @@ namespace OpeFocus.Tests
             m_of.Show();
         }
 
-        private string Log()
-        {
-            string strLog = Path.Combine(m_strDir, "native.log");
-            return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
-        }
-
-        private static bool WaitFor(Func<bool> cond)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!cond() && sw.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return cond();
-        }
-
         // 強調枠（OpeFocus が最初のフォーカスで作る）
         private Focus Ring()
         {
@@ -105,17 +85,17 @@ namespace OpeFocus.Tests
         public void StartFindsVoiceAndHooksStopUnhooks()
         {
             Start("WndHighlight=1\r\n");
-            Assert.Contains(String.Format("InstallEventHook main=0x{0:x} voice={1}", m_of.Handle.ToInt64(), VOICE_HWND), Log());
+            Assert.Contains(String.Format("InstallEventHook main=0x{0:x} voice={1}", m_of.Handle.ToInt64(), VOICE_HWND), FormDriver.NativeLog());
 
             m_of.Close();
 
-            Assert.Contains("UninstallEventHook", Log());
+            Assert.Contains("UninstallEventHook", FormDriver.NativeLog());
             // 終了後はフォーカス変更を受けない
             Button b = new Button { Text = "OK", Location = new Point(10, 10) };
             using (Form f = MakeWindow(b))
             {
                 Automation.RaiseFocusChanged(AutomationElement.FromHandle(b.Handle));
-                Assert.False(WaitFor(() => Log().Contains("SetWindowPos")));
+                Assert.False(FormDriver.WaitFor(() => FormDriver.NativeLog().Contains("SetWindowPos"), 5000, 20));
             }
         }
 
@@ -128,16 +108,16 @@ namespace OpeFocus.Tests
             Assert.Equal(5, Program.s_stVoiceInfo.iSpeed);
             Assert.Equal(6, Program.s_stVoiceInfo.iVolume);
             Assert.Equal(4, Program.s_stVoiceInfo.iTune);
-            Assert.Contains("SetVoiceInfo speed=5 tune=4 volume=6", Log());
+            Assert.Contains("SetVoiceInfo speed=5 tune=4 volume=6", FormDriver.NativeLog());
 
             Send(m_of, ComMsg.MSG_OPEFOCUS_SNDSTOP);
             Send(m_of, ComMsg.MSG_OPEFOCUS_SETSNDMODE, 2);
             Send(m_of, ComMsg.MSG_OPEFOCUS_SETSNDMODE, 0);
-            Assert.Contains("StopFocusSound\nSetSoundMode mode=1\nSetSoundMode mode=0\n", Log());
+            Assert.Contains("StopFocusSound\nSetSoundMode mode=1\nSetSoundMode mode=0\n", FormDriver.NativeLog());
 
             Send(m_of, ComMsg.MSG_OPEFOCUS_CLOSE);
             Assert.True(m_of.IsDisposed);
-            Assert.Contains("UninstallEventHook", Log());
+            Assert.Contains("UninstallEventHook", FormDriver.NativeLog());
         }
 
         [Fact]
@@ -149,12 +129,12 @@ namespace OpeFocus.Tests
             {
                 Automation.RaiseFocusChanged(AutomationElement.FromHandle(b.Handle));
 
-                Assert.True(WaitFor(() => Ring() != null && Ring().Visible));
-                Assert.Contains(String.Format("SetWindowPos hwnd=0x{0:x} {1}", Ring().Handle.ToInt64(), Pos(240, 180, 120, 40)), Log());
-                Assert.Contains(String.Format("SetWindowRgn hwnd=0x{0:x}", Ring().Handle.ToInt64()), Log());
+                Assert.True(FormDriver.WaitFor(() => Ring() != null && Ring().Visible, 5000, 20));
+                Assert.Contains(String.Format("SetWindowPos hwnd=0x{0:x} {1}", Ring().Handle.ToInt64(), Pos(240, 180, 120, 40)), FormDriver.NativeLog());
+                Assert.Contains(String.Format("SetWindowRgn hwnd=0x{0:x}", Ring().Handle.ToInt64()), FormDriver.NativeLog());
                 Assert.Equal(Color.FromArgb(0, 0xff, 0).ToArgb(), Ring().BackColor.ToArgb());
                 // 読み上げ要求（WM_COPYDATA 0x1A06）を音声管理へ
-                Assert.Matches("SendMessage hwnd=" + VOICE_HWND + " msg=0x4a .* dwData=0x1a06 ", Log());
+                Assert.Matches("SendMessage hwnd=" + VOICE_HWND + " msg=0x4a .* dwData=0x1a06 ", FormDriver.NativeLog());
             }
         }
 
@@ -202,11 +182,11 @@ namespace OpeFocus.Tests
                 for (int i = 0; i < strsPos.Length; i++)
                 {
                     Automation.RaiseFocusChanged(AutomationElement.FromHandle(bs[i].Handle));
-                    Assert.True(WaitFor(() => Log().Contains(strsPos[i])), strsPos[i]);
+                    Assert.True(FormDriver.WaitFor(() => FormDriver.NativeLog().Contains(strsPos[i]), 5000, 20), strsPos[i]);
                 }
                 // すべてはみ出したものは枠を隠す
                 Automation.RaiseFocusChanged(AutomationElement.FromHandle(bs[3].Handle));
-                Assert.True(WaitFor(() => !Ring().Visible));
+                Assert.True(FormDriver.WaitFor(() => !Ring().Visible, 5000, 20));
             }
         }
     }

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using HookSys;
 using OpeLib;
 using OSK;
+using OpeTests;
 using Xunit;
 
 namespace OpeKB.Tests
@@ -18,12 +17,11 @@ namespace OpeKB.Tests
     public class OpeKBTests : IDisposable
     {
         private readonly string m_strDir;
-        private readonly string m_strLog;
         private FKbd m_Form;
 
         public OpeKBTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeKBTests" + Guid.NewGuid().ToString("N"));
+            m_strDir = FormDriver.NewTempDir("OpeKBTests");
             string strKbd = Path.Combine(m_strDir, "Set1", "KeyBoard");
             Directory.CreateDirectory(strKbd);
             File.WriteAllText(Path.Combine(m_strDir, "Set1", "Set1.ope"),
@@ -39,18 +37,14 @@ namespace OpeKB.Tests
                 "[Matrix]\nKeyNumY=1\nKeyNumX=2\n[Group]\nGrp0.ChildKeyNum=2\nGrp0.ChildKeyId=0,1\n[Key]\n" + Key(0, 0, "1", 1, 0, "K(\"1\")") + Key(0, 1, "2", 1, 0, "K(\"2\")"));
             File.WriteAllText(Path.Combine(strKbd, "OpenaviMenu.kbd"),
                 "[Matrix]\nKeyNumY=1\nKeyNumX=2\n[Group]\nGrp0.ChildKeyNum=1\nGrp0.ChildKeyId=0\n[Key]\n" + Key(0, 0, "close", 5, (int)_OpnvEventType.MENU_CLOSE, ""));
-            m_strLog = Path.Combine(m_strDir, "native.log");
-            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", m_strLog);
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", Path.Combine(m_strDir, "native.log"));
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
             Registry.CurrentUser.CreateSubKey(ComDefine.REGKEY_OPENAVI).DeleteValue(ComDefine.REGSUBKEY_NORMALSETFILE, false);
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-            {
-                f.Dispose();
-            }
+            FormDriver.DisposeOpenForms();
             Directory.Delete(m_strDir, true);
         }
 
@@ -74,17 +68,7 @@ namespace OpeKB.Tests
             Glb.gGlb = new Glb();
             m_Form = new FKbd();
             m_Form.Show();
-            Pump(50);
-        }
-
-        private static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            } while (DateTime.Now < end);
+            FormDriver.Pump(50);
         }
 
         private static TKey FindKey(string text)
@@ -110,16 +94,6 @@ namespace OpeKB.Tests
         {
             Message m = Message.Create(Glb.gFKbd.Handle, (int)TCns.WM_APP, (IntPtr)EShortMsg.eSwitchUp, IntPtr.Zero);
             Glb.gGlb.WndProc(ref m);
-        }
-
-        private string Log()
-        {
-            return File.Exists(m_strLog) ? File.ReadAllText(m_strLog) : "";
-        }
-
-        private static T F<T>(object obj, string name)
-        {
-            return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
         }
 
         private static Color Pixel(TKey key)
@@ -148,11 +122,11 @@ namespace OpeKB.Tests
             Assert.Single(Glb.KbdStack);
 
             Glb.ExecKey(FindKey("menu"));
-            Pump(50);
+            FormDriver.Pump(50);
             Assert.Same(m_Form, Glb.gFKbdBG);
             Assert.Equal("OpenaviMenu", Glb.gKbd.NameKbd);
             Glb.ExecKey(FindKey("close"));
-            Pump(50);
+            FormDriver.Pump(50);
             Assert.Same(m_Form, Glb.gFKbd);
             Assert.Null(Glb.gFKbdBG);
             Assert.Equal("abc", Glb.gKbd.NameKbd);
@@ -164,12 +138,12 @@ namespace OpeKB.Tests
         {
             Start();
             Glb.ChangeKbd("abc.kbd");
-            Pump(50);
+            FormDriver.Pump(50);
             int x, y, w, h;
             FindKey("b").GetKeyRect(out x, out y, out w, out h);
             Cursor.Position = m_Form.PointToScreen(new Point(x + w / 2, y + h / 2));
-            typeof(FKbd).GetMethod("FKbd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_Form, new object[] { m_Form, EventArgs.Empty });
-            Assert.Contains("keybd_event vk=0x42 scan=0x0 flags=0x0", Log());
+            FormDriver.Call(m_Form, "FKbd_Click", m_Form, EventArgs.Empty);
+            Assert.Contains("keybd_event vk=0x42 scan=0x0 flags=0x0", FormDriver.NativeLog());
 
             // Shift: 1回目は1回ロック（色が変わる）、次のキーで解除
             Glb.ExecKey(FindKey("Shift"));
@@ -177,14 +151,14 @@ namespace OpeKB.Tests
             Assert.Equal(Color.FromArgb(ColorTranslator.FromWin32(Glb.gKbd.mKbd.stKbdColorInfo.iLock1Back).ToArgb()), Pixel(FindKey("Shift")));
             Glb.ExecKey(FindKey("a"));
             Assert.Equal(0, FindKey("Shift").LockSts());
-            Assert.Contains("keybd_event vk=0x10 scan=0x0 flags=0x0\nkeybd_event vk=0x41", Log());
+            Assert.Contains("keybd_event vk=0x10 scan=0x0 flags=0x0\nkeybd_event vk=0x41", FormDriver.NativeLog());
 
             // K("CTRL")+K("c"),P(200): 実行中の色のまま待って終わる
             Glb.ExecKey(FindKey("CtrlC"));
-            Assert.Contains("keybd_event vk=0x11 scan=0x0 flags=0x0\nkeybd_event vk=0x43", Log());
+            Assert.Contains("keybd_event vk=0x11 scan=0x0 flags=0x0\nkeybd_event vk=0x43", FormDriver.NativeLog());
             Assert.Same(FindKey("CtrlC"), Glb.CurAct.mKeyAct);
             Assert.Equal(Color.FromArgb(ColorTranslator.FromWin32(Glb.gKbd.mKbd.stKbdColorInfo.iExecBack).ToArgb()), Pixel(FindKey("CtrlC")));
-            Pump(1000);
+            FormDriver.Pump(1000);
             Assert.Null(Glb.CurAct);
         }
 
@@ -210,7 +184,7 @@ namespace OpeKB.Tests
             Assert.Same(FindKey("b"), Glb.CurCtr);
             Switch();                                       // 実行
             Assert.Equal(EScanSts.eScanStop, Glb.ScanSts);
-            Assert.Contains("keybd_event vk=0x42", Log());
+            Assert.Contains("keybd_event vk=0x42", FormDriver.NativeLog());
 
             // 繰り返し回数(2)回ったら止まる
             Switch();
@@ -229,20 +203,20 @@ namespace OpeKB.Tests
             Glb.ChangeKbd("abc.kbd");
             TUserCS user = new TUserCS();
             user.DoAction(new object[] { user.SendKey(TCns.vkA), user.DoUntil(10, 2, new object[] { user.SendKey(TCns.vkB) }), user.Sleep(50), user.SetKeyboard("num.kbd") });
-            Assert.Contains("vk=0x41", Log());
-            Pump(400);
-            Assert.Equal(2, Log().Split(new[] { "vk=0x42 scan=0x0 flags=0x0" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("vk=0x41", FormDriver.NativeLog());
+            FormDriver.Pump(400);
+            Assert.Equal(2, FormDriver.NativeLog().Split(new[] { "vk=0x42 scan=0x0 flags=0x0" }, StringSplitOptions.None).Length - 1);
             Assert.Equal("num", Glb.gKbd.NameKbd);
             Assert.Null(Glb.CurAct);
 
             // 待ち型: スイッチで次へ、時間切れなら囲むブロックを抜ける
             user.DoAction(new object[] { user.WaitSwitch(5000), user.SendKey(TCns.vkC) });
             Switch();
-            Assert.Contains("vk=0x43", Log());
+            Assert.Contains("vk=0x43", FormDriver.NativeLog());
             user.DoAction(new object[] { new object[] { user.WaitSwitch(10), user.SendKey(TCns.vkD) }, user.SendKey(TCns.vkE) });
-            Pump(200);
-            Assert.DoesNotContain("vk=0x44", Log());
-            Assert.Contains("vk=0x45", Log());
+            FormDriver.Pump(200);
+            Assert.DoesNotContain("vk=0x44", FormDriver.NativeLog());
+            Assert.Contains("vk=0x45", FormDriver.NativeLog());
         }
 
         [Fact]
@@ -258,7 +232,7 @@ namespace OpeKB.Tests
             Assert.Equal("b", Glb.gKbd.mAdvKohoKey[0].mKeyInfo.strViewText);
             Assert.Equal("a", Glb.gKbd.mAdvKohoKey[1].mKeyInfo.strViewText);
             Glb.ExecKey(Glb.gKbd.mAdvKohoKey[1]);            // 候補2 = a
-            Assert.EndsWith("keybd_event vk=0x41 scan=0x0 flags=0x2\n", Log());
+            Assert.EndsWith("keybd_event vk=0x41 scan=0x0 flags=0x2\n", FormDriver.NativeLog());
         }
 
         [Fact]
@@ -271,17 +245,17 @@ namespace OpeKB.Tests
             TAct act = Glb.CurAct;
             Assert.Equal(1, act.PhaseAct);                  // クリック型は今の向きですぐ移動
             Glb.MouseLineDir = 0;
-            Pump(300);
-            Assert.Contains("SetCursorPos", Log());
+            FormDriver.Pump(300);
+            Assert.Contains("SetCursorPos", FormDriver.NativeLog());
             Switch();
-            Assert.Contains("mouse_event flags=0x2 ", Log());
-            Assert.Contains("mouse_event flags=0x4 ", Log());
+            Assert.Contains("mouse_event flags=0x2 ", FormDriver.NativeLog());
+            Assert.Contains("mouse_event flags=0x4 ", FormDriver.NativeLog());
             Assert.Null(Glb.CurAct);
 
             // Line: 方向線が回り、スイッチで向きを決めて移動、回数を過ぎたら時間切れ
             act = new TAct(_OperationEventType.MIX, 0, "M(" + (int)_MouseEventType.Line + ",0,0)", null);
             Glb.ActStart(act);
-            TAct line = F<List<TAct>>(act, "ChildAct")[0];
+            TAct line = FormDriver.Get<List<TAct>>(act, "ChildAct")[0];
             Assert.Equal(0, line.PhaseAct);
             line.ActStartTime = DateTime.Now.AddMilliseconds(-250);
             Glb.ActTick();
@@ -296,25 +270,25 @@ namespace OpeKB.Tests
         public void ActParserBuildsMixTree()
         {
             TAct act = new TAct(_OperationEventType.MIX, 0, "K(\"CTRL\")+K(\"SHIFT\")+K(\"a\"),R(1,3,500),P(20),S(\"xy\"),C(),W(\"s.wav\"),F(\"k.kbd\"),S(\"@Go\"),M(5,10,20)", null);
-            Assert.Equal(EAct.eBlock, F<EAct>(act, "mAct"));
-            List<TAct> kids = F<List<TAct>>(act, "ChildAct");
+            Assert.Equal(EAct.eBlock, FormDriver.Get<EAct>(act, "mAct"));
+            List<TAct> kids = FormDriver.Get<List<TAct>>(act, "ChildAct");
             Assert.Equal(6, kids.Count);
             TAct key = kids[0];
             Assert.Equal(_MixEventType.KEY, key.mMixEventType);
             Assert.Equal(0x30000, key.ModKey);
             Assert.Equal("a", key.mEventStr);
             TAct rep = kids[1];
-            Assert.Equal(EAct.eDoUntil, F<EAct>(rep, "mAct"));
+            Assert.Equal(EAct.eDoUntil, FormDriver.Get<EAct>(rep, "mAct"));
             Assert.True(rep.mWaitScanTime);
-            Assert.Equal(3, F<int>(rep, "mCount"));
-            Assert.Equal(500, F<int>(rep, "mWaitTime"));
-            Assert.Equal(2, F<List<TAct>>(rep, "ChildAct").Count);            // R( の後は C() まで中へ
-            Assert.Equal(20, F<List<TAct>>(rep, "ChildAct")[0].lData1);
-            Assert.Equal("xy", F<List<TAct>>(rep, "ChildAct")[1].mEventStr);
+            Assert.Equal(3, FormDriver.Get<int>(rep, "mCount"));
+            Assert.Equal(500, FormDriver.Get<int>(rep, "mWaitTime"));
+            Assert.Equal(2, FormDriver.Get<List<TAct>>(rep, "ChildAct").Count);            // R( の後は C() まで中へ
+            Assert.Equal(20, FormDriver.Get<List<TAct>>(rep, "ChildAct")[0].lData1);
+            Assert.Equal("xy", FormDriver.Get<List<TAct>>(rep, "ChildAct")[1].mEventStr);
             Assert.Equal(_MixEventType.WAV, kids[2].mMixEventType);
             Assert.Equal("s.wav", kids[2].mEventStr);
             Assert.Equal(_MixEventType.KBD, kids[3].mMixEventType);
-            Assert.Equal(EAct.eScrAct, F<EAct>(kids[4], "mAct"));
+            Assert.Equal(EAct.eScrAct, FormDriver.Get<EAct>(kids[4], "mAct"));
             Assert.Equal(new long[] { 5, 10, 20 }, new[] { kids[5].lData1, kids[5].lData2, kids[5].lData3 });
             Assert.Equal(0x41, Glb.KeyCode("a"));
             Assert.Equal(0x41 | TCns.F_SHIFT, Glb.KeyCode("A"));
@@ -339,14 +313,6 @@ namespace OpeKB.Tests
             dic.EvalScore(v, new byte[] { 0, 1, 2 });
             // 1,2 の後は 3 (3-gram) が最高、2 の後の 4 (2-gram) が次、5 は 1-gram
             Assert.Equal(new[] { 0, 5, 4, 3 }, v.ConvertAll(a => a.IdxAcc).ToArray());
-        }
-    }
-
-    internal static class FormsExt
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using OpeLib;
+using OpeTests;
 using Xunit;
 
 namespace OpeLib.Tests
@@ -14,8 +15,7 @@ namespace OpeLib.Tests
 
         public OpeLibTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeLibTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_strDir);
+            m_strDir = FormDriver.NewTempDir("OpeLibTests");
         }
 
         public void Dispose()

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetKb;
@@ -13,31 +12,6 @@ namespace OpeSetKb.Tests
     // 3. .kbz のエクスポートとインポート
     public class FileTests : KbTestBase
     {
-        // ファイルダイアログ（Mono の FileDialog）にパスを入れて決定する
-        private static void AnswerFileDialog(Form f, string strPath)
-        {
-            ComboBox cb = AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            cb.Text = strPath;
-            AllControls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
-
-        private static bool IsFileDialog(Form f)
-        {
-            return AllControls(f).Any(c => c.GetType().Name == "MWFFileView");
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control cc in AllControls(c))
-                {
-                    yield return cc;
-                }
-            }
-        }
-
         private static void SaveAs(FormSetKbMain fm, string strName)
         {
             FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSaveAs"), f =>
@@ -110,9 +84,9 @@ namespace OpeSetKb.Tests
                         {
                             FormDriver.Click(f, "OK");
                         }
-                        else if (IsFileDialog(f))
+                        else if (FormDriver.IsFileDialog(f))
                         {
-                            AnswerFileDialog(f, strPath);
+                            FormDriver.AnswerFileDialog(f, strPath);
                         }
                     });
                 Assert.Equal(new[] { "現在のｾｯﾄ以外のｷｰﾎﾞｰﾄﾞﾌｧｲﾙは編集できません。" }, open(strOther));
@@ -132,9 +106,9 @@ namespace OpeSetKb.Tests
             {
                 FormDriver.Run(() => Menu(fm, "ToolStripMenuItemExport"), f =>
                 {
-                    if (IsFileDialog(f))
+                    if (FormDriver.IsFileDialog(f))
                     {
-                        AnswerFileDialog(f, strKbz);
+                        FormDriver.AnswerFileDialog(f, strKbz);
                     }
                 });
                 Assert.True(File.Exists(strKbz.Replace('\\', '/')));
@@ -142,9 +116,9 @@ namespace OpeSetKb.Tests
                 // 同じ名前が既にあるので、取り込みでは別名を指定する
                 FormDriver.Run(() => Menu(fm, "ToolStripMenuItemImport"), f =>
                 {
-                    if (IsFileDialog(f))
+                    if (FormDriver.IsFileDialog(f))
                     {
-                        AnswerFileDialog(f, strKbz);
+                        FormDriver.AnswerFileDialog(f, strKbz);
                     }
                     else if (f is FormSaveType)
                     {

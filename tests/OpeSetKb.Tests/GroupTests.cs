@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetKb;
@@ -12,14 +11,6 @@ namespace OpeSetKb.Tests
     // 7. グループ編集（作成、キーの登録/解除、名前変更、順序、階層、元に戻す、キー編集へ戻る）とグループツリーの規則
     public class GroupTests : KbTestBase
     {
-        private static void SelectKeys(Form fg, int iCol, int iRow, int iWidth, int iHeight)
-        {
-            KeyMatrixGrp km = FormDriver.Get<KeyMatrixGrp>(fg, "m_KeyMatrix");
-            Rectangle rc = new Rectangle(iCol, iRow, iWidth, iHeight);
-            Point pnt = new Point(iCol, iRow);
-            km.SelectRange(ref rc, ref pnt, false);
-        }
-
         private static void SelectGroup(Form fg, TreeListViewItem tlvi)
         {
             FormDriver.Call(fg, "SetTreeItemFocus", tlvi);
@@ -45,7 +36,7 @@ namespace OpeSetKb.Tests
                         // 全体の下に G1 を作り（作成後の選択は元の全体に戻る）、1行目の2キーを登録
                         Menu(f, "ToolStripMenuItemMakeGroup");
                         SelectGroup(f, Root(f).Items[0]);
-                        SelectKeys(f, 1, 1, 2, 1);
+                        Select(FormDriver.Get<KeyMatrixGrp>(f, "m_KeyMatrix"), 1, 1, 2, 1);
                         Menu(f, "ToolStripMenuItemAddGroup");
                         // 全体の下に G2 を作り、G1 の前へ、さらに次の兄弟(G1)の下へ
                         SelectGroup(f, Root(f));
@@ -93,7 +84,7 @@ namespace OpeSetKb.Tests
                     {
                         GrpTreeProc proc = FormDriver.Get<GrpTreeProc>(f, "m_GrpTreeProc");
                         // 全体を選んでいる間はキーを登録できない
-                        SelectKeys(f, 1, 1, 1, 1);
+                        Select(FormDriver.Get<KeyMatrixGrp>(f, "m_KeyMatrix"), 1, 1, 1, 1);
                         Assert.False(proc.IsAddGroupEnable());
                         Menu(f, "ToolStripMenuItemMakeGroup");
                         TreeListViewItem g1 = Root(f).Items[0];

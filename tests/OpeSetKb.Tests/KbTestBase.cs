@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetKb;
@@ -18,14 +17,14 @@ namespace OpeSetKb.Tests
 
         protected KbTestBase()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeSetKbTests" + Guid.NewGuid().ToString("N"));
+            m_strDir = FormDriver.NewTempDir("OpeSetKbTests");
             m_strSetName = "Set" + Guid.NewGuid().ToString("N").Substring(0, 8);
             m_strSetRoot = Win(Path.Combine(m_strDir, m_strSetName));
             Directory.CreateDirectory(Path.Combine(m_strDir, m_strSetName, "KeyBoard"));
             Directory.CreateDirectory(Path.Combine(m_strDir, m_strSetName, "Image"));
             Directory.CreateDirectory(Path.Combine(m_strDir, m_strSetName, "Sound"));
             FormDriver.PrepareShadowInstall();
-            CopyNativeStub(typeof(FormSetKbMain).Assembly);
+            FormDriver.CopyNativeStub(typeof(FormSetKbMain).Assembly);
             // 既定ではアプリケーションが終了してしまう（画面が黙って閉じる）ので、記録してテストを失敗させる
             Application.ThreadException += OnThreadException;
         }
@@ -43,17 +42,6 @@ namespace OpeSetKb.Tests
             if (m_exThread != null)
             {
                 throw new Exception("メッセージ処理中の例外", m_exThread);
-            }
-        }
-
-        // 影コピーされた OpeSetKb.exe の横にもネイティブの代替ライブラリを置く
-        private static void CopyNativeStub(Assembly asm)
-        {
-            string strSrc = Path.Combine(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath), "libnativestub.so");
-            string strDst = Path.Combine(Path.GetDirectoryName(asm.Location), "libnativestub.so");
-            if (!File.Exists(strDst))
-            {
-                File.Copy(strSrc, strDst);
             }
         }
 
@@ -149,9 +137,14 @@ namespace OpeSetKb.Tests
         // 行列（1始まり）の範囲を選択する
         protected static void Select(FormSetKbMain fm, int iCol, int iRow, int iWidth, int iHeight)
         {
+            Select(Matrix(fm), iCol, iRow, iWidth, iHeight);
+        }
+
+        internal static void Select(KeyMatrix km, int iCol, int iRow, int iWidth, int iHeight)
+        {
             System.Drawing.Rectangle rc = new System.Drawing.Rectangle(iCol, iRow, iWidth, iHeight);
             System.Drawing.Point pnt = new System.Drawing.Point(iCol, iRow);
-            Matrix(fm).SelectRange(ref rc, ref pnt, false);
+            km.SelectRange(ref rc, ref pnt, false);
         }
     }
 }

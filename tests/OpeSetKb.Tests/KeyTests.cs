@@ -177,20 +177,17 @@ namespace OpeSetKb.Tests
                 fk.Show();
                 // 「入力」はキーボードフックを掛けて入力中にする。代替の user32 はフックを掛けないので、
                 // 掛かった後の状態にして、フックが受け取るキーを渡す
-                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-                typeof(FormKeyInput).GetField("m_bKeyInput", flags).SetValue(null, true);
-                System.Reflection.MethodInfo down = typeof(FormKeyInput).GetMethod("KeyDownEvent", flags);
-                System.Reflection.MethodInfo up = typeof(FormKeyInput).GetMethod("KeyUpEvent", flags);
-                Action<System.Reflection.MethodInfo, Keys> key = (mi, k) => mi.Invoke(null, new object[] { fk, new KeyEventArgs(k) });
-                key(down, Keys.LShiftKey);
-                key(down, Keys.A);
-                key(up, Keys.A);
-                key(up, Keys.LShiftKey);
-                key(down, Keys.Capital);
-                key(up, Keys.Capital);
-                key(down, Keys.F5);
-                key(up, Keys.F5);
-                typeof(FormKeyInput).GetField("m_bKeyInput", flags).SetValue(null, false);
+                FormDriver.Set(fk, "m_bKeyInput", true);
+                Action<string, Keys> key = (strEvent, k) => FormDriver.Call(fk, strEvent, fk, new KeyEventArgs(k));
+                key("KeyDownEvent", Keys.LShiftKey);
+                key("KeyDownEvent", Keys.A);
+                key("KeyUpEvent", Keys.A);
+                key("KeyUpEvent", Keys.LShiftKey);
+                key("KeyDownEvent", Keys.Capital);
+                key("KeyUpEvent", Keys.Capital);
+                key("KeyDownEvent", Keys.F5);
+                key("KeyUpEvent", Keys.F5);
+                FormDriver.Set(fk, "m_bKeyInput", false);
                 Assert.Equal(new object[] { "K(\"SHIFT\")+K(\"a\")", "K(\"英数\")", "K(\"F5\")" }, events.ToArray());
             }
         }

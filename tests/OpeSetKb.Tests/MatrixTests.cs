@@ -127,20 +127,13 @@ namespace OpeSetKb.Tests
             return Program.s_ssiBase;
         }
 
-        private static void SelectIn(KeyMatrix km, int iCol, int iRow, int iWidth, int iHeight)
-        {
-            System.Drawing.Rectangle rc = new System.Drawing.Rectangle(iCol, iRow, iWidth, iHeight);
-            System.Drawing.Point pnt = new System.Drawing.Point(iCol, iRow);
-            km.SelectRange(ref rc, ref pnt, false);
-        }
-
         [Fact]
         public void RowInsertAndColumnDeleteMoveCombinedKeysAndKeyIds()
         {
             SetKbdInfo ski = MakeCombinedLayout();
             KeyMatrix km = new KeyMatrix(ref ski);
             // 1行目の前に1行挿入: 結合の子は親と一緒に下がり、以降のキーIDは列数分ずれ、新しいキーはグループ0へ
-            SelectIn(km, 1, 1, 4, 1);
+            Select(km, 1, 1, 4, 1);
             km.CommandRowInsert(ref ski);
             Assert.Equal(4, ski.iKeyNumY);
             Assert.Equal(2, ski.stsKeyInfo[3, 0].iCombineType);
@@ -150,7 +143,7 @@ namespace OpeSetKb.Tests
             Assert.Equal(new[] { 0, 1, 2 }, new[] { ski.stsGrpInfo[0].isChildKeyId[8], ski.stsGrpInfo[0].isChildKeyId[9], ski.stsGrpInfo[0].isChildKeyId[10] });
 
             // 2列目を削除: その列のキーIDは消え、右側のキーIDは詰まる（キー4 = 1行1列 は消える）
-            SelectIn(km, 2, 1, 1, 5);
+            Select(km, 2, 1, 1, 5);
             km.CommandRowDelete(ref ski);
             Assert.Equal(2, ski.iKeyNumX);
             Assert.Equal(0, ski.stsGrpInfo[1].iChildKeyNum);
@@ -162,18 +155,18 @@ namespace OpeSetKb.Tests
         {
             SetKbdInfo ski = MakeCombinedLayout();
             KeyMatrix km = new KeyMatrix(ref ski);
-            SelectIn(km, 2, 1, 2, 2);
+            Select(km, 2, 1, 2, 2);
             Assert.True(km.IsCombineEnable());
             // 既に結合されたキーを含む範囲は結合できない
-            SelectIn(km, 1, 1, 2, 2);
+            Select(km, 1, 1, 2, 2);
             Assert.False(km.IsCombineEnable());
             // 間隔のある列をまたぐ範囲も結合できない
             ski.isColSpase[1] = 5;
             km = new KeyMatrix(ref ski);
-            SelectIn(km, 2, 1, 2, 2);
+            Select(km, 2, 1, 2, 2);
             Assert.False(km.IsCombineEnable());
             // 結合を解除できるのは結合キー全体を選んだ時だけ
-            SelectIn(km, 1, 2, 1, 2);
+            Select(km, 1, 2, 1, 2);
             Assert.True(km.IsClearCombineEnable());
         }
     }

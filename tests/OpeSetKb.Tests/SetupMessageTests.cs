@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetKb;
@@ -41,15 +39,6 @@ namespace OpeSetKb.Tests
             return string.Format("{0} hwnd=0x{1:x} msg=0x{2:x} wParam=0x{3:x} lParam=0x{4:x}", strWhat, SETUP_HWND, iMsg, lWParam, (long)lParam);
         }
 
-        // 設定画面からのメッセージをウィンドウプロシージャに渡し、戻り値を返す
-        private static IntPtr Receive(Form fm, int iMsg, IntPtr lParam)
-        {
-            Message m = Message.Create(fm.Handle, iMsg, IntPtr.Zero, lParam);
-            object[] args = new object[] { m };
-            fm.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fm, args);
-            return ((Message)args[0]).Result;
-        }
-
         // メッセージボックスだけに答える
         private static void Answer(Form f, string strButton)
         {
@@ -76,23 +65,7 @@ namespace OpeSetKb.Tests
                 wmi.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD1].strTitle = "Other";
                 wmi.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD2].hWnd = fm.Handle;
                 wmi.stsWndMenuItemInfo[(int)_WndMenuItemType.KBD2].strTitle = "Base";
-                IntPtr pData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WndMenuInfo)));
-                IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CS_COPYDATASTRUCT)));
-                try
-                {
-                    Marshal.StructureToPtr(wmi, pData, false);
-                    CS_COPYDATASTRUCT cds = new CS_COPYDATASTRUCT();
-                    cds.dwData = (IntPtr)ComMsg.MSG_SET_CHG_WNDMENUINFO;
-                    cds.cbData = (uint)Marshal.SizeOf(typeof(WndMenuInfo));
-                    cds.lpData = pData;
-                    Marshal.StructureToPtr(cds, pCds, false);
-                    Receive(fm, ComMsg.WM_COPYDATA, pCds);
-                }
-                finally
-                {
-                    Marshal.FreeHGlobal(pCds);
-                    Marshal.FreeHGlobal(pData);
-                }
+                FormDriver.SendCopyData(fm, ComMsg.MSG_SET_CHG_WNDMENUINFO, wmi);
 
                 // メニューを開くと、開いている編集画面が並び、自分の項目は選べない
                 FormDriver.Call(fm, "ToolStripMenuItemWindow_DropDownOpening", null, EventArgs.Empty);
@@ -119,27 +92,27 @@ namespace OpeSetKb.Tests
             {
                 // 編集中に保存確認 → はい: 保存して、状態は一度だけ「完了」と答える
                 Program.s_ssiBase.stsKeyInfo[0, 0].strViewText = "edited";
-                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_SAVE_SELF, IntPtr.Zero), f => Answer(f, "Yes"));
-                Assert.Equal((IntPtr)(int)_SaveState.COMPLETE, Receive(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
-                Assert.Equal((IntPtr)(int)_SaveState.NONE, Receive(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
+                FormDriver.Run(() => FormDriver.WndProc(fm, ComMsg.MSG_SET_SAVE_SELF, IntPtr.Zero), f => Answer(f, "Yes"));
+                Assert.Equal((IntPtr)(int)_SaveState.COMPLETE, FormDriver.WndProc(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_SaveState.NONE, FormDriver.WndProc(fm, ComMsg.MSG_SET_GET_SAVESTATE, IntPtr.Zero));
                 KeyInfo ki = new KeyInfo();
                 ComApi.InitKeyInfo(ref ki, KbdPath("Base.kbd"), 0, 0);
                 Assert.Equal("edited", ki.strViewText);
 
                 // 終了要求 → 保存確認でキャンセル: 閉じずに「キャンセル」を一度だけ答える
                 Program.s_ssiBase.stsKeyInfo[0, 1].strViewText = "edited2";
-                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "Cancel"));
-                Assert.Equal((IntPtr)(int)_CloseState.CANCEL, Receive(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
-                Assert.Equal((IntPtr)(int)_CloseState.NONE, Receive(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
+                FormDriver.Run(() => FormDriver.WndProc(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "Cancel"));
+                Assert.Equal((IntPtr)(int)_CloseState.CANCEL, FormDriver.WndProc(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_CloseState.NONE, FormDriver.WndProc(fm, ComMsg.MSG_SET_GET_CLOSESTATE, IntPtr.Zero));
                 Assert.True(fm.Visible);
 
                 // 設定画面で配色が変わった通知: セットファイルの既定色を読み直す
                 File.WriteAllText(SetFile(m_strSetName + ".ope"), "[KbdColor]\nNormalBack=0x00123456\n");
-                Receive(fm, ComMsg.MSG_SET_UPDATE_SETINFO, IntPtr.Zero);
+                FormDriver.WndProc(fm, ComMsg.MSG_SET_UPDATE_SETINFO, IntPtr.Zero);
                 Assert.Equal(0x123456, Program.s_DefKbdColorInfo.iNormalBack);
 
                 // 終了要求 → 保存しない: 画面を閉じる
-                FormDriver.Run(() => Receive(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "No"));
+                FormDriver.Run(() => FormDriver.WndProc(fm, ComMsg.MSG_SET_CLOSE_SELF, IntPtr.Zero), f => Answer(f, "No"));
                 Assert.True(fm.IsDisposed || !fm.Visible);
             }
         }

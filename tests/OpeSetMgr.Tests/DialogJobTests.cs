@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using OpeLib;
 using OpeSetup;
@@ -79,7 +78,7 @@ namespace OpeSetMgr.Tests
                 mono_runtime_set_main_args(strsMain.Length, strsMain);
             }
             string strDone = string.Format("SendMessage hwnd=0x{0:x} msg=0x{1:x} ", (long)m_fm.Handle, ComMsg.MSG_SET_COMPLETE_EXEC);
-            WaitFor(() => File.Exists(m_strLog) && File.ReadLines(m_strLog).Any(l => l.StartsWith(strDone) && l.EndsWith(" lParam=0x" + iSlot)));
+            Assert.True(FormDriver.WaitFor(() => File.Exists(m_strLog) && File.ReadLines(m_strLog).Any(l => l.StartsWith(strDone) && l.EndsWith(" lParam=0x" + iSlot)), 30000, 100));
             foreach (Process p in Process.GetProcesses())
             {
                 string strCmd;
@@ -98,16 +97,6 @@ namespace OpeSetMgr.Tests
                 }
             }
             throw new InvalidOperationException("no child");
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            Assert.True(done());
         }
 
         private string[] ExpectedArgs(string strExe, params string[] strsArgs)
@@ -148,7 +137,7 @@ namespace OpeSetMgr.Tests
                 }
             }
             // 終了の知らせで読み戻し、ﾌｧｲﾙを消す (ｼﾞｬﾝﾌﾟﾘｽﾄが最後)
-            WaitFor(() => !File.Exists(strJumpList));
+            Assert.True(FormDriver.WaitFor(() => !File.Exists(strJumpList), 30000, 100));
             Assert.Equal("K(\"A\")", Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix);
             Assert.False(File.Exists(strIni));
             Assert.True(button.Enabled);
@@ -260,7 +249,7 @@ namespace OpeSetMgr.Tests
                     child.Kill();
                 }
             }
-            WaitFor(() => Program.s_iSetKb == iRunning);
+            Assert.True(FormDriver.WaitFor(() => Program.s_iSetKb == iRunning, 30000, 100));
             Assert.Equal("", Program.s_stWndMenuInfo.stsWndMenuItemInfo[1].strTitle);
         }
 

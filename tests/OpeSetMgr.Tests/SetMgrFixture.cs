@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using OpeLib;
@@ -20,8 +19,7 @@ namespace OpeSetMgr.Tests
 
         protected SetMgrFixture()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeSetMgrTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_strDir);
+            m_strDir = FormDriver.NewTempDir("OpeSetMgrTests");
             FormDriver.PrepareShadowInstall();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_strDir, "config"));
             m_strAppData = ComApi.GetOpeAppDataPath();
@@ -114,10 +112,9 @@ namespace OpeSetMgr.Tests
                 {
                     // 進捗表示はﾎﾞﾀﾝがなく、自分で閉じる
                 }
-                else if (f.GetType().FullName.EndsWith("DialogForm") && strPath != null)
+                else if (FormDriver.IsFileDialog(f) && strPath != null)
                 {
-                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strPath;
-                    f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    FormDriver.AnswerFileDialog(f, strPath);
                 }
                 else if (strsButtons.Length > 0)
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using OpeLib;
@@ -27,7 +26,7 @@ namespace OpeSetSw.Tests
                 Assert.Equal("左クリック", FuncButton(fm, 0, 1, 0).Text);
                 Assert.Equal("ｴﾝﾀｰ", FuncButton(fm, 1, 0, 0).Text);
                 Assert.Contains("コマンド名称：キーボード最上層オートスキャンスタート", FormDriver.Get<TextBox>(fm, "textBoxCmdInfo").Text);
-                Assert.Contains("SendMessage hwnd=0x2000 msg=0x1d01 wParam=0x" + fm.Handle.ToString("x") + " lParam=0x6", ReadLog());
+                Assert.Contains("SendMessage hwnd=0x2000 msg=0x1d01 wParam=0x" + fm.Handle.ToString("x") + " lParam=0x6", FormDriver.NativeLog());
             }
         }
 
@@ -219,10 +218,10 @@ namespace OpeSetSw.Tests
             using (FormSetSwMain fm = Open(0, 2))
             {
                 SetCell(1, 1, 0, 14, 3);
-                Send(fm, 0x1D07, IntPtr.Zero);
+                FormDriver.WndProc(fm, 0x1D07, IntPtr.Zero);
                 Assert.Contains("Func1-1-0.EventType=14", File.ReadAllText(m_strIni.Replace('\\', '/')));
-                Assert.Equal((int)_SaveState.COMPLETE, Send(fm, 0x1D08, IntPtr.Zero));
-                Assert.Equal((int)_SaveState.NONE, Send(fm, 0x1D08, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_SaveState.COMPLETE, FormDriver.WndProc(fm, 0x1D08, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_SaveState.NONE, FormDriver.WndProc(fm, 0x1D08, IntPtr.Zero));
 
                 SetCell(1, 1, 1, 14, 4);
                 Menu(fm, "ToolStripMenuItemClose");
@@ -272,16 +271,7 @@ namespace OpeSetSw.Tests
                 wmi.stsWndMenuItemInfo[1].strTitle = "a.kbd - ｷｰﾎﾞｰﾄﾞ編集";
                 wmi.stsWndMenuItemInfo[6].hWnd = (IntPtr)0x3006;
                 wmi.stsWndMenuItemInfo[6].strTitle = "ｷｰﾎﾞｰﾄﾞｽｷｬﾝ";
-                CS_COPYDATASTRUCT cds = new CS_COPYDATASTRUCT();
-                cds.dwData = (IntPtr)0x1D02;
-                cds.cbData = (uint)Marshal.SizeOf(wmi);
-                cds.lpData = Marshal.AllocHGlobal(Marshal.SizeOf(wmi));
-                Marshal.StructureToPtr(wmi, cds.lpData, false);
-                IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
-                Marshal.StructureToPtr(cds, pCds, false);
-                Send(fm, (int)FormSetSwMain.WM_COPYDATA, pCds);
-                Marshal.FreeHGlobal(pCds);
-                Marshal.FreeHGlobal(cds.lpData);
+                FormDriver.SendCopyData(fm, 0x1D02, wmi);
 
                 FormDriver.Call(fm, "ToolStripMenuItemWindow_DropDownOpening", null, EventArgs.Empty);
                 ToolStripMenuItem kb1 = FormDriver.Get<ToolStripMenuItem>(fm, "ToolStripMenuItemOpeSetKb1");
@@ -292,12 +282,12 @@ namespace OpeSetSw.Tests
 
                 Menu(fm, "ToolStripMenuItemOpeRerunEdit");
                 Menu(fm, "ToolStripMenuItemAllClose");
-                string strLog = ReadLog();
+                string strLog = FormDriver.NativeLog();
                 Assert.Contains("PostMessage hwnd=0x2000 msg=0x1d03 wParam=0x1 lParam=0x" + fm.Handle.ToString("x"), strLog);
                 Assert.Contains("SendMessage hwnd=0x2000 msg=0x1d04", strLog);
 
                 SetCell(0, 0, 0, 14, 3);
-                Send(fm, 0x1D05, IntPtr.Zero);
+                FormDriver.WndProc(fm, 0x1D05, IntPtr.Zero);
                 Assert.True(fm.IsDisposed);
             }
             Assert.Contains("Func0-0-0.EventType=14", File.ReadAllText(m_strIni.Replace('\\', '/')));

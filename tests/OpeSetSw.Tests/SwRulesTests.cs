@@ -84,13 +84,13 @@ namespace OpeSetSw.Tests
             using (FormSetSwMain fm = Open(0, 2))
             {
                 SetCell(1, 1, 2, 14, 4);
-                List<string> texts = FormDriver.Run(() => Send(fm, 0x1D05, IntPtr.Zero), f => FormDriver.Click(f, "No"));
+                List<string> texts = FormDriver.Run(() => FormDriver.WndProc(fm, 0x1D05, IntPtr.Zero), f => FormDriver.Click(f, "No"));
                 Assert.Equal(new[] { "SW2 移動時のｺﾏﾝﾄﾞが正しく設定されていません。\r\nﾃﾞｰﾀを破棄しますか？" }, texts);
                 Assert.False(fm.IsDisposed);
-                Assert.Equal((int)_CloseState.CANCEL, Send(fm, 0x1D06, IntPtr.Zero));
-                Assert.Equal((int)_CloseState.NONE, Send(fm, 0x1D06, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_CloseState.CANCEL, FormDriver.WndProc(fm, 0x1D06, IntPtr.Zero));
+                Assert.Equal((IntPtr)(int)_CloseState.NONE, FormDriver.WndProc(fm, 0x1D06, IntPtr.Zero));
 
-                FormDriver.Run(() => Send(fm, 0x1D05, IntPtr.Zero), f => FormDriver.Click(f, "Yes"));
+                FormDriver.Run(() => FormDriver.WndProc(fm, 0x1D05, IntPtr.Zero), f => FormDriver.Click(f, "Yes"));
                 Assert.True(fm.IsDisposed);
             }
             Assert.DoesNotContain("Func1-1-2", File.ReadAllText(m_strIni.Replace('\\', '/')));

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using OpeLib;
@@ -14,49 +13,29 @@ namespace OpeSetSw.Tests
     {
         protected readonly string m_strDir;       // セットフォルダ
         protected readonly string m_strIni;       // 008 が渡す形の設定ファイル名（'\' 区切り）
-        protected readonly string m_strLog;       // 送ったメッセージの記録
 
         protected SwTestBase()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeSetSwTests" + Guid.NewGuid().ToString("N"), "Set");
+            m_strDir = Path.Combine(FormDriver.NewTempDir("OpeSetSwTests"), "Set");
             Directory.CreateDirectory(Path.Combine(m_strDir, "Sound"));
             m_strIni = (m_strDir + "/" + ComStrs.strsScanType[0] + ".ini").Replace('/', '\\');
-            m_strLog = Path.Combine(m_strDir, "native.log");
-            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", m_strLog);
+            // 送ったメッセージの記録
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", Path.Combine(m_strDir, "native.log"));
             FormDriver.PrepareShadowInstall();
-            CopyNativeStub(typeof(FormSetSwMain).Assembly);
-            CopyNativeStub(typeof(OpeSetKb.FormMix).Assembly);
+            FormDriver.CopyNativeStub(typeof(FormSetSwMain).Assembly);
+            FormDriver.CopyNativeStub(typeof(OpeSetKb.FormMix).Assembly);
         }
 
         public void Dispose()
         {
-            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-            {
-                f.Dispose();
-            }
+            FormDriver.DisposeOpenForms();
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
             Directory.Delete(Path.GetDirectoryName(m_strDir), true);
-        }
-
-        // 影コピーされた実行ファイルの横にもネイティブの代替ライブラリを置く
-        private static void CopyNativeStub(Assembly asm)
-        {
-            string strSrc = Path.Combine(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath), "libnativestub.so");
-            string strDst = Path.Combine(Path.GetDirectoryName(asm.Location), "libnativestub.so");
-            if (!File.Exists(strDst))
-            {
-                File.Copy(strSrc, strDst);
-            }
         }
 
         protected void WriteIni(string strText)
         {
             File.WriteAllText(m_strIni.Replace('\\', '/'), strText.Replace("\n", "\r\n"), Encoding.UTF8);
-        }
-
-        protected string ReadLog()
-        {
-            return File.Exists(m_strLog) ? File.ReadAllText(m_strLog) : string.Empty;
         }
 
         // Program.Main の引数解析以降（設定画面のハンドル 0x2000、ｷｰﾎﾞｰﾄﾞｽｷｬﾝのｽﾛｯﾄ 6）と画面の表示
@@ -120,14 +99,6 @@ namespace OpeSetSw.Tests
         protected static void Menu(Form fm, string strItem)
         {
             FormDriver.Get<ToolStripMenuItem>(fm, strItem).PerformClick();
-        }
-
-        // 008 から届くメッセージ（WndProc）。戻り値は m.Result
-        protected static int Send(Form fm, int iMsg, IntPtr lParam)
-        {
-            object[] args = { Message.Create(fm.Handle, iMsg, IntPtr.Zero, lParam) };
-            fm.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fm, args);
-            return (int)((Message)args[0]).Result;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace OpeTrans.Tests
 
         public OpeTransTests()
         {
-            m_strDir = Path.Combine(Path.GetTempPath(), "OpeTransTests" + Guid.NewGuid().ToString("N"));
+            m_strDir = FormDriver.NewTempDir("OpeTransTests");
             m_strOut = Path.Combine(m_strDir, "Out");
             Directory.CreateDirectory(m_strOut);
             FormDriver.PrepareShadowInstall();

@@ -41,7 +41,7 @@ namespace SetupLib.Tests
 
         public OpeInstallerTests(MachineRegistry reg)
         {
-            m_strRoot = Path.Combine(Path.GetTempPath(), "SetupLibTests" + Guid.NewGuid().ToString("N"));
+            m_strRoot = FormDriver.NewTempDir("SetupLibTests");
             m_strConfig = Path.Combine(m_strRoot, "config");
             m_strInstallDir = Path.Combine(m_strRoot, "pf");
             SetEnv("XDG_CONFIG_HOME", m_strConfig);

@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using OpeLib;
 
 namespace OpeTests
 {
-    // テスト用の補助: 旧形式 INI の書き出し、非公開メンバーの呼び出し、開いたダイアログへの応答
+    // テスト用の補助: 旧形式 INI の書き出し、非公開メンバーの呼び出し、開いたダイアログへの応答、メッセージ処理の待ち
     internal static class FormDriver
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -18,17 +22,38 @@ namespace OpeTests
         public static void PrepareShadowInstall()
         {
             Assembly asm = typeof(OpeLib.ComApi).Assembly;
-            string strSrc = Path.Combine(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath), "libnativestub.so");
-            string strDst = Path.Combine(Path.GetDirectoryName(asm.Location), "libnativestub.so");
-            if (strSrc == strDst)
+            if (Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath) == Path.GetDirectoryName(asm.Location))
             {
                 // 影コピーがないとインストール先がリポジトリの外になる (<テスト>.xunit.runner.json)
                 throw new InvalidOperationException("shadowCopy is off: " + asm.Location);
             }
+            CopyNativeStub(asm);
+        }
+
+        // 影コピーされたアセンブリの横にネイティブの代替ライブラリを置く
+        public static void CopyNativeStub(Assembly asm)
+        {
+            string strSrc = Path.Combine(Path.GetDirectoryName(new Uri(asm.CodeBase).LocalPath), "libnativestub.so");
+            string strDst = Path.Combine(Path.GetDirectoryName(asm.Location), "libnativestub.so");
             if (!File.Exists(strDst))
             {
                 File.Copy(strSrc, strDst);
             }
+        }
+
+        // 一時フォルダの下に <strPrefix><GUID> のフォルダを作る
+        public static string NewTempDir(string strPrefix)
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), strPrefix + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strDir);
+            return strDir;
+        }
+
+        // ネイティブの代替ライブラリのログ（OPE_NATIVE_LOG のファイル）。まだなければ空
+        public static string NativeLog()
+        {
+            string strLog = Environment.GetEnvironmentVariable("OPE_NATIVE_LOG");
+            return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
         }
 
         // 旧バージョンのファイルは日本語のコードページで書かれている
@@ -43,9 +68,71 @@ namespace OpeTests
             return (T)obj.GetType().GetField(strName, ANY).GetValue(obj);
         }
 
+        public static void Set(object obj, string strName, object value)
+        {
+            obj.GetType().GetField(strName, ANY).SetValue(obj, value);
+        }
+
         public static object Call(object obj, string strName, params object[] args)
         {
             return obj.GetType().GetMethod(strName, ANY).Invoke(obj, args);
+        }
+
+        // ウィンドウプロシージャにメッセージを渡し、戻り値 (m.Result) を返す
+        public static IntPtr WndProc(Form f, int iMsg, IntPtr lParam)
+        {
+            object[] args = { Message.Create(f.Handle, iMsg, IntPtr.Zero, lParam) };
+            Call(f, "WndProc", args);
+            return ((Message)args[0]).Result;
+        }
+
+        // 構造体 data を WM_COPYDATA（dwData = iData）でウィンドウプロシージャに渡す
+        public static void SendCopyData(Form f, int iData, object data)
+        {
+            IntPtr pData = Marshal.AllocHGlobal(Marshal.SizeOf(data));
+            IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CS_COPYDATASTRUCT)));
+            try
+            {
+                Marshal.StructureToPtr(data, pData, false);
+                CS_COPYDATASTRUCT cds = new CS_COPYDATASTRUCT();
+                cds.dwData = (IntPtr)iData;
+                cds.cbData = (uint)Marshal.SizeOf(data);
+                cds.lpData = pData;
+                Marshal.StructureToPtr(cds, pCds, false);
+                WndProc(f, ComMsg.WM_COPYDATA, pCds);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pCds);
+                Marshal.FreeHGlobal(pData);
+            }
+        }
+
+        // cond が成り立つか msTimeout ミリ秒経つまで、msStep ミリ秒ごとにメッセージを処理する。最後の cond を返す
+        public static bool WaitFor(Func<bool> cond, int msTimeout, int msStep)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!cond() && sw.ElapsedMilliseconds < msTimeout)
+            {
+                Application.DoEvents();
+                Thread.Sleep(msStep);
+            }
+            return cond();
+        }
+
+        // ms ミリ秒の間メッセージを処理する
+        public static void Pump(int ms)
+        {
+            WaitFor(() => false, ms, 10);
+        }
+
+        // 開いているフォームをすべて破棄する
+        public static void DisposeOpenForms()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Dispose();
+            }
         }
 
         // act の間、新しく開いたフォームごとに answer をそのフォームのスレッドで一度呼ぶ。
@@ -114,6 +201,31 @@ namespace OpeTests
                 throw new Exception("ダイアログへの応答中の例外", exAnswer);
             }
             return texts;
+        }
+
+        // Mono のファイルダイアログか
+        public static bool IsFileDialog(Form f)
+        {
+            return AllControls(f).Any(c => c.GetType().Name == "MWFFileView");
+        }
+
+        // ファイルダイアログ（Mono の FileDialog）にパスを入れて決定する
+        public static void AnswerFileDialog(Form f, string strPath)
+        {
+            AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strPath;
+            AllControls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control cc in AllControls(c))
+                {
+                    yield return cc;
+                }
+            }
         }
 
         // メッセージボックスなら本文、それ以外は null
