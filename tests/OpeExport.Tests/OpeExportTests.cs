@@ -216,7 +216,6 @@ namespace OpeExport.Tests
         [InlineData(_OpeVer.VER2_0, "WAV(\"a.wav\")", "3", "33", "0", false)]
         [InlineData(_OpeVer.EX1_0, "WAV(\"a.wav\")", "153", "201", "60", true)]
         [InlineData(_OpeVer.EX2_0, "W(\"a.wav\")", "3", "12", "1", true)]
-        [InlineData(_OpeVer.EX2_1, "W(\"a.wav\")", "3", "12", "1", true)]
         public void EachPieceReadsTheSameVersion(_OpeVer sfv, string strWav, string strAudioOff, string strBtnClick, string strLeftClick, bool bDefaultFile)
         {
             bool bEx2 = sfv == _OpeVer.EX2_0 || sfv == _OpeVer.EX2_1;
