@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using OpeExport;

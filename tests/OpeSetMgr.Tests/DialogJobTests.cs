@@ -47,6 +47,14 @@ namespace OpeSetMgr.Tests
             }
         }
 
+        public override void Dispose()
+        {
+            base.Dispose();
+            // 消したﾃｽﾄ用ﾌｫﾙﾀﾞの中を指していた変数を戻す
+            Environment.SetEnvironmentVariable("OPE_SAPI_DIC", null);
+            Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
+        }
+
         // 単語(語句)と読みを入れて OK (拒まれたらｷｬﾝｾﾙ)
         private static void TypeAndOk(Form f, string strWord, string strRead)
         {

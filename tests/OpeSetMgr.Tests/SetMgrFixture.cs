@@ -42,7 +42,7 @@ namespace OpeSetMgr.Tests
             ComApi.SetRegistryDWord(Registry.CurrentUser, REG, "AutoIme", 0);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             if (m_fm != null)
             {
