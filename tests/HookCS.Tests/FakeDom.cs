@@ -21,7 +21,7 @@ namespace HookCS.Tests
 
     public class Coll : List<object>, IHTMLElementCollection
     {
-        public int length { get { return Count; } set { } }
+        public int length { get { return Count; } }
     }
 
     public class El : IHTMLDOMNode, IHTMLElement, IHTMLElement2, IHTMLStyle, IHTMLRect, IHTMLTable, IHTMLImgElement
