@@ -212,7 +212,7 @@ namespace OpeLib
 				string strAppData;
 				// The parent of the system folder; the file is copied only when present there,
 				// overwriting any copy in the user's data.
-				settingPath = System.IO.Path.GetDirectoryName( System.Environment.GetFolderPath( System.Environment.SpecialFolder.System )) + "\\O_p_e_R_e_g_5.dat";
+				settingPath = System.Environment.GetFolderPath( System.Environment.SpecialFolder.System ) + "\\..\\O_p_e_R_e_g_5.dat";
 				strAppData = ComApi.GetOpeAppDataPath() + "\\O_p_e_R_e_g_5.dat";
 				if( File.Exists( settingPath ) )
 				{

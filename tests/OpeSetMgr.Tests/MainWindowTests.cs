@@ -42,6 +42,9 @@ namespace OpeSetMgr.Tests
         [Fact]
         public void LoadSetShowsTreeValuesAndThePageOfTheChosenItem()
         {
+            // 初回のﾕｰｻﾞｰ初期設定 (SetMgrFixture): ﾕｰｻﾞｰﾌｫﾙﾀﾞと標準ｾｯﾄの写し
+            Assert.Equal(m_strAppData, ComApi.GetRegistryString(Registry.CurrentUser, REG, "UserDir"));
+            Assert.True(File.Exists(m_strAppData + "\\Sample\\Sample.ope"));
             Open(MakeSet("SetA", BASE));
 
             Assert.Equal("ｾｯﾄ名：SetA", Program.s_clssTLVI[0].Text);

@@ -5,6 +5,7 @@ using Microsoft.Win32;
 using OpeLib;
 using OpeSetup;
 using OpeTests;
+using Xunit;
 
 namespace OpeSetMgr.Tests
 {
@@ -17,6 +18,16 @@ namespace OpeSetMgr.Tests
         protected readonly string m_strStdDir;
         private protected FormSetupMain m_fm;
 
+        // Mono の HKLM (最初のﾚｼﾞｽﾄﾘ参照の前に決める): ｲﾝｽﾄｰﾙが置く既定値
+        private static readonly string s_strMachineReg = Path.Combine(Path.GetTempPath(), "OpeSetMgrTests.registry");
+
+        static SetMgrFixture()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", s_strMachineReg);
+            ComApi.SetRegistryDWord(Registry.LocalMachine, REG, "AutoSave", 0);
+            ComApi.SetRegistryDWord(Registry.LocalMachine, REG, "AutoIme", 0);
+        }
+
         protected SetMgrFixture()
         {
             m_strDir = FormDriver.NewTempDir("OpeSetMgrTests");
@@ -27,19 +38,9 @@ namespace OpeSetMgr.Tests
             m_strStdDir = ComApi.GetOpeProgramFilesPath() + "\\Set";
             MakeSetDir(m_strStdDir + "\\Default");
             File.WriteAllText(MakeSetDir(m_strStdDir + "\\Sample") + "\\Sample.ope", "[Scan]\r\nSwNum=4\r\n");
-            // CurrentUserSetup が作る画面位置と、ﾃｽﾄが読む値
-            string strKey = REG + @"\OpeSetup";
-            ComApi.SetRegistryDWord(Registry.CurrentUser, strKey, "PosX", 0);
-            ComApi.SetRegistryDWord(Registry.CurrentUser, strKey, "PosY", 0);
-            ComApi.SetRegistryDWord(Registry.CurrentUser, strKey, "SizeX", 800);
-            ComApi.SetRegistryDWord(Registry.CurrentUser, strKey, "SizeY", 600);
-            ComApi.SetRegistryDWord(Registry.CurrentUser, strKey, "Splitter", 345);
-            foreach (string strName in new[] { "NormalSetFile", "History1", "History2", "History3", "Expand" })
-            {
-                ComApi.SetRegistryString(Registry.CurrentUser, REG, strName, "");
-            }
-            ComApi.SetRegistryDWord(Registry.CurrentUser, REG, "AutoSave", 0);
-            ComApi.SetRegistryDWord(Registry.CurrentUser, REG, "AutoIme", 0);
+            // Main と同じく最初にﾕｰｻﾞｰ初期設定 (ﾕｰｻﾞｰﾌｫﾙﾀﾞ、履歴、画面位置、HKLM からの既定値)
+            Assert.True(ComApi.CurrentUserSetup());
+            ComApi.SetRegistryString(Registry.CurrentUser, REG, "Expand", "");
         }
 
         public virtual void Dispose()
