@@ -966,6 +966,15 @@ namespace OpeSetKb
                     ComApi.CopyKeyInfo(ref ski.stsKeyInfo[x, y], ref ski.stsKeyInfo[y, x]);
                     ComApi.CopyKeyInfo(ref stKeyInfo, ref ski.stsKeyInfo[x, y]);
                 }
+                // 結合キーの結合数と親キー位置も入れ替える
+                for (x = 0; x < iLoopMax; x++)
+                {
+                    ComApi.CopyKeyInfo(ref ski.stsKeyInfo[y, x], ref stKeyInfo);
+                    ski.stsKeyInfo[y, x].iCombineNumX = stKeyInfo.iCombineNumY;
+                    ski.stsKeyInfo[y, x].iCombineNumY = stKeyInfo.iCombineNumX;
+                    ski.stsKeyInfo[y, x].iParentPosX = stKeyInfo.iParentPosY;
+                    ski.stsKeyInfo[y, x].iParentPosY = stKeyInfo.iParentPosX;
+                }
             }
 
             //キー間隔

@@ -42,15 +42,25 @@ namespace OpeSetKb.Tests
                 Assert.Equal(2, Program.s_ssiBase.iKeyNumX);
                 Assert.Equal("K02", Program.s_ssiBase.stsKeyInfo[0, 1].strViewText);
 
-                // 1行目の2キーを結合、解除
-                Select(fm, 1, 1, 2, 1);
+                // 2列目の2キーを結合
+                Select(fm, 2, 1, 1, 2);
                 Menu(fm, "ToolStripMenuItemSetCombine");
-                Assert.Equal(1, Program.s_ssiBase.stsKeyInfo[0, 0].iCombineType);
-                Assert.Equal(2, Program.s_ssiBase.stsKeyInfo[0, 0].iCombineNumX);
-                Assert.Equal(2, Program.s_ssiBase.stsKeyInfo[0, 1].iCombineType);
-                Select(fm, 1, 1, 2, 1);
+                Assert.Equal(1, Program.s_ssiBase.stsKeyInfo[0, 1].iCombineType);
+                Assert.Equal(2, Program.s_ssiBase.stsKeyInfo[0, 1].iCombineNumY);
+                Assert.Equal(2, Program.s_ssiBase.stsKeyInfo[1, 1].iCombineType);
+
+                // 行と列の入れ替え: 2列目の結合キー（1列×2行）は2行目の2列×1行になり、子は親の位置を指す
+                Menu(fm, "ToolStripMenuItemChgRowCol");
+                Assert.Equal("K02", Program.s_ssiBase.stsKeyInfo[1, 0].strViewText);
+                Assert.Equal(new[] { 1, 2, 1 }, new[] { Program.s_ssiBase.stsKeyInfo[1, 0].iCombineType,
+                    Program.s_ssiBase.stsKeyInfo[1, 0].iCombineNumX, Program.s_ssiBase.stsKeyInfo[1, 0].iCombineNumY });
+                Assert.Equal(new[] { 2, 0, 1 }, new[] { Program.s_ssiBase.stsKeyInfo[1, 1].iCombineType,
+                    Program.s_ssiBase.stsKeyInfo[1, 1].iParentPosX, Program.s_ssiBase.stsKeyInfo[1, 1].iParentPosY });
+
+                // 結合の解除は入れ替え後の結合キー全体（2行目）を選んで
+                Select(fm, 1, 2, 2, 1);
                 Menu(fm, "ToolStripMenuItemClearCombine");
-                Assert.Equal(0, Program.s_ssiBase.stsKeyInfo[0, 1].iCombineType);
+                Assert.Equal(0, Program.s_ssiBase.stsKeyInfo[1, 1].iCombineType);
 
                 // 行の間隔: 全選択で間隔ダイアログに 7 を入れる
                 Select(fm, 1, 1, 3, 3);
@@ -64,10 +74,6 @@ namespace OpeSetKb.Tests
                 });
                 Assert.Equal(7, Program.s_ssiBase.isRowSpase[0]);
                 Assert.Equal(7, Program.s_ssiBase.isColSpase[0]);
-
-                // 行と列の入れ替え
-                Menu(fm, "ToolStripMenuItemChgRowCol");
-                Assert.Equal("K02", Program.s_ssiBase.stsKeyInfo[1, 0].strViewText);
 
                 // 複数キーのクリアを元に戻す時は、戻るキーの一覧で確認する
                 Select(fm, 1, 1, 2, 1);
