@@ -224,7 +224,7 @@ namespace SetupLib
                 string[] strDirs = Directory.GetDirectories(strSetDir);
                 for (int i = 0; i < strDirs.Length; i++)
                 {
-                    if (String.Compare(strDir, strDirs[i] + @"\Application", true) != 0)
+                    if (String.Compare(Path.GetFullPath(strDir), Path.GetFullPath(strDirs[i] + @"\Application"), true) != 0)
                     {
                         Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(
                             strDir,

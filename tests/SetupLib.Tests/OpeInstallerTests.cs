@@ -113,14 +113,19 @@ namespace SetupLib.Tests
         }
 
         [Fact]
-        public void InstallCopiesProgramAndRegistersKeyboardThenStopsAtShortcuts()
+        public void InstallCopiesProgramRegistersKeyboardAndMakesShortcuts()
         {
+            // 既定セットの横に標準セットがもう一つ
+            string strStd1 = Path.Combine(m_strInstallDir, "TT", "Set", "Std1", "Application");
+            Directory.CreateDirectory(strStd1);
             Exception ex;
             List<string> texts = Install(new Hashtable(), out ex);
 
-            // フォルダの ACL は Mono にない（2 回のエラー表示の後も続行）
+            // フォルダの ACL は Mono にない（2 回のエラー表示の後も続行）、スタートアップ登録の起動プログラムはこのプロジェクトにない
+            Assert.Null(ex);
             Assert.Equal(3, texts.Count);
             Assert.All(texts.Take(2), s => Assert.StartsWith("Add Full Access Error", s));
+            Assert.StartsWith("スタートアップに登録できません。", texts[2]);
             Assert.Single(Directory.GetDirectories(m_strConfig));
             // スクリーンキーボードの登録と、一時フォルダ経由の bin コピー
             Assert.Equal(m_strInstallDir + @"\TT\Bin\OpeKB.exe", ReadAT("StartExe"));
@@ -129,12 +134,10 @@ namespace SetupLib.Tests
             Assert.Equal("exe", File.ReadAllText(Path.Combine(m_strInstallDir, "TT", "Bin", "OpeSetMgr.exe")));
             Assert.Equal("a", File.ReadAllText(Path.Combine(m_strInstallDir, "TT", "Bin", "Sub", "a.txt")));
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "OpeTTCopy", "OpeSetMgr.exe")));
-            // 既定セットにショートカットを作った後、Mono はフォルダ一覧を '/' 区切りで返すので
-            // 既定セットを別セットと見て自身へコピーしようとし、ここで止まる
-            Assert.NotEmpty(Directory.GetFiles(Path.Combine(m_strInstallDir, "TT", "Set", "Default", "Application"), "*.lnk"));
-            Assert.IsType<InstallException>(ex);
-            Assert.StartsWith("ショートカット作成エラー", ex.Message);
-            Assert.StartsWith("ショートカット作成エラー", texts[2]);
+            // 既定セットのショートカットは他のセットへ写る、スタートメニューにも
+            Assert.Equal(new[] { "ｵﾍﾟﾚｰﾄﾅﾋﾞ設定.lnk" }, Directory.GetFiles(strStd1).Select(Path.GetFileName));
+            Assert.True(File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                "Microsoft", "Windows", "Start Menu", "Programs", "オペレートナビTT", "オペレートナビ設定.lnk")));
         }
 
         [Fact]
