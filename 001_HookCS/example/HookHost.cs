@@ -46,6 +46,10 @@ namespace HookHost
             };
             web.PreviewKeyDown += delegate (object sender, PreviewKeyDownEventArgs e)
             {
+                if (e.KeyCode < Keys.F5 || e.KeyCode > Keys.F12)
+                {
+                    return;
+                }
                 THook hook = THook.GetHook();
                 long hwnd = (long)web.Handle;
                 object web2 = web.ActiveXInstance;
