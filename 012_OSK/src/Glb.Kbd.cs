@@ -110,9 +110,15 @@ namespace OSK
             ShowKbd(new TKbd(kbd_dir, kbd_file));
         }
 
-        //キーボード切替（F("…")、SetKeyboard）
+        //キーボード切替（F("…")、SetKeyboard）。ファイルがなければ今のキーボードのまま
         public static void ChangeKbd(string kbd_file)
         {
+            string kbd_path = gKbdDir + kbd_file;
+            if (!File.Exists(kbd_path))
+            {
+                ComApi.OutputEventLog(new FileNotFoundException("Could not find file '" + kbd_path + "'.", kbd_path));
+                return;
+            }
             LoadKbdIni(gKbdDir, kbd_file);
         }
 
@@ -174,6 +180,8 @@ namespace OSK
             CurCtr = null;
             ScanSts = EScanSts.eScanStop;
             gFKbd.Text = string.Format("[{0}] オペレートナビ", kbd1.NameKbd);
+            // キーを描く幅（列の間隔を含む）
+            kbd1.mKbdW = kbd1.ColX[kbd1.ColX.Length - 1] + kbd1.mBtnW;
             gFKbd.ClientSize = new Size(kbd1.mKbdW, kbd1.mKbdH);
             SetKbdVisible(true);
             PaintKbd();
@@ -227,10 +235,10 @@ namespace OSK
             return fnt;
         }
 
-        // edging: キートップの画像を縁取る
+        // edging: キートップの画像を縁取る（ファイルの中身から作る: Mono の GDI+ は \ のパスを読めない）
         public static Bitmap GetBmp(string path, bool edging)
         {
-            Bitmap bmp = new Bitmap(path);
+            Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(path)));
             if (edging)
             {
                 using (Graphics gr = Graphics.FromImage(bmp))
@@ -265,6 +273,8 @@ namespace OSK
             try
             {
                 Player.SoundLocation = Path.GetDirectoryName(s_strSetFile) + ComDefine.FOLDER_SOUND + "\\" + wav_file;
+                // ここで読む（Mono の Play は別スレッドで読み、ないファイルの例外がここで捕まらない）
+                Player.Load();
                 Player.Play();
             }
             catch (Exception e)

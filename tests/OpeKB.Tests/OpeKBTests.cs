@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using HookSys;
@@ -24,7 +25,7 @@ namespace OpeKB.Tests
             string strKbd = Path.Combine(m_strDir, "Set1", "KeyBoard");
             Directory.CreateDirectory(strKbd);
             File.WriteAllText(Path.Combine(m_strDir, "Set1", "Set1.ope"),
-                "[Scan]\nScanSpanLo=600\nScanRepeatNum=2\n[ScrKbd]\nEntryKbdNum=2\n[EntryKbd]\nName0=abc.kbd\nName1=num.kbd\nView1=0\n[KbdColor]\nNormalBack=0x00008000\n");
+                "[Scan]\nScanSpanLo=600\nScanRepeatNum=2\n[ScrKbd]\nEntryKbdNum=4\n[EntryKbd]\nName0=abc.kbd\nName1=num.kbd\nView1=0\nName2=gone.kbd\nName3=pic.kbd\n[KbdColor]\nNormalBack=0x00008000\n");
             File.WriteAllText(Path.Combine(strKbd, "abc.kbd"),
                 "[Matrix]\nKbdSizeX=400\nKbdSizeY=120\nKeyNumY=2\nKeyNumX=4\nGrpNum=3\n" +
                 "[Group]\nGrp0.ChildGrpNum=2\nGrp0.ChildGrpId=1,2\nGrp1.ChildKeyNum=2\nGrp1.ChildKeyId=0,1\nGrp2.ChildKeyNum=6\nGrp2.ChildKeyId=2,3,4,5,6,7\n" +
@@ -36,12 +37,25 @@ namespace OpeKB.Tests
                 "[Matrix]\nKeyNumY=1\nKeyNumX=2\n[Group]\nGrp0.ChildKeyNum=2\nGrp0.ChildKeyId=0,1\n[Key]\n" + Key(0, 0, "1", 1, 0, "K(\"1\")") + Key(0, 1, "2", 1, 0, "K(\"2\")"));
             File.WriteAllText(Path.Combine(strKbd, "OpenaviMenu.kbd"),
                 "[Matrix]\nKeyNumY=1\nKeyNumX=2\n[Group]\nGrp0.ChildKeyNum=1\nGrp0.ChildKeyId=0\n[Key]\n" + Key(0, 0, "close", 5, (int)_OpnvEventType.MENU_CLOSE, ""));
+            // 画像のキーと、ないファイルの音のキー（列の間隔あり）。gone.kbd はない
+            File.WriteAllText(Path.Combine(strKbd, "pic.kbd"),
+                "[Matrix]\nKbdSizeX=210\nKeyNumY=1\nKeyNumX=2\nColSpase0=10\n[Group]\nGrp0.ChildKeyNum=2\nGrp0.ChildKeyId=0,1\n[Key]\n" +
+                Key(0, 0, "img", 1, 0, "K(\"p\")") + "Key0-0.KeyTopType=1\nKey0-0.ImgFilePath=red.png\n" + Key(0, 1, "wav", 1, 0, "W(\"none.wav\"),K(\"w\")"));
+            Directory.CreateDirectory(Path.Combine(m_strDir, "Set1", "Image"));
+            using (Bitmap bmp = new Bitmap(8, 8))
+            using (Graphics gr = Graphics.FromImage(bmp))
+            {
+                gr.Clear(Color.Red);
+                bmp.Save(Path.Combine(m_strDir, "Set1", "Image", "red.png"));
+            }
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", Path.Combine(m_strDir, "native.log"));
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(m_strDir, "ev"));
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("OPE_NATIVE_LOG", null);
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
             Registry.CurrentUser.CreateSubKey(ComDefine.REGKEY_OPENAVI).DeleteValue(ComDefine.REGSUBKEY_NORMALSETFILE, false);
             FormDriver.DisposeOpenForms();
             Directory.Delete(m_strDir, true);
@@ -109,7 +123,7 @@ namespace OpeKB.Tests
             Assert.Same(m_Form, Glb.gFKbd);
             Assert.Equal("[ＫＢ切替] オペレートナビ", m_Form.Text);
             // View1=0 の num は一覧に出ない
-            Assert.Equal(2, Glb.gKbd.RootGrp.ChildCtr.Count);
+            Assert.Equal(4, Glb.gKbd.RootGrp.ChildCtr.Count);
             Assert.Equal("abc", ((TKey)Glb.gKbd.RootGrp.ChildCtr[0]).mKeyInfo.strViewText);
 
             Glb.ExecKey(FindKey("abc"));
@@ -130,6 +144,33 @@ namespace OpeKB.Tests
             Assert.Null(Glb.gFKbdBG);
             Assert.Equal("abc", Glb.gKbd.NameKbd);
             Assert.Single(Glb.KbdStack);
+        }
+
+        [Fact]
+        public void ImageKeyShowsImageAndLastColumnIsWhole()
+        {
+            Start();
+            Glb.ExecKey(FindKey("pic"));
+            int x, y, w, h;
+            FindKey("img").GetKeyRect(out x, out y, out w, out h);
+            Assert.Equal(Color.FromArgb(255, 0, 0), Color.FromArgb(Glb.gFKbd.KbdBmp.GetPixel(x + w / 2, y + h / 2).ToArgb()));
+            FindKey("wav").GetKeyRect(out x, out y, out w, out h);
+            Assert.Equal(x + w, m_Form.ClientSize.Width);
+        }
+
+        [Fact]
+        public void MissingKbdAndSoundFilesAreLoggedAndKeyboardGoesOn()
+        {
+            Start();
+            Glb.ExecKey(FindKey("gone"));
+            Assert.Equal(TCns.KbdListName, Glb.gKbd.NameKbd);
+            Glb.ExecKey(FindKey("pic"));
+            Glb.ExecKey(FindKey("wav"));
+            FormDriver.Pump(200);
+            Assert.Contains("keybd_event vk=0x57", FormDriver.NativeLog());
+            string strEv = string.Concat(Directory.GetFiles(Path.Combine(m_strDir, "ev"), "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+            Assert.Contains("gone.kbd", strEv);
+            Assert.Contains("none.wav", strEv);
         }
 
         [Fact]
