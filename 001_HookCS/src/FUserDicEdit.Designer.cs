@@ -74,6 +74,8 @@ namespace HookCS {
                 if (errstr != null)
                 {
                     MessageBox.Show(errstr);
+                    THookSys.DicRegWord(wordstr, this.lviWordEdit.SubItems[1].Text);
+                    return;
                 }
                 else
                 {
