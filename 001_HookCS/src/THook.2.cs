@@ -85,20 +85,21 @@ namespace HookCS {
         /// <summary>
         /// Rebuilds the TIE when there is none yet, when the browser reports a different window
         /// handle, or when an Internet Explorer_Server window other than the stored one sends the
-        /// event. Otherwise the current TIE is reused.
+        /// event. Otherwise the current TIE is reused. An event without a browser object keeps it;
+        /// a TIE made without one is rebuilt by the first event that brings one.
         /// </summary>
         private void IEInit(int event_id, long hwnd1, object web1) {
             string cls1 = GetClassName(hwnd1);
             // This log reads g_IE, so it can only run once a TIE exists.
             if (g_IE != null) {
                 long web2;
-                web2 = ((IWebBrowser2)web1).HWND;
-                Log($"IEInit hwn1:{hwnd1:X}:{GetClassName(hwnd1)} web1:{web2:X}:{GetClassName(web2)} hWnd:{g_IE.hWnd:X}:{GetClassName(g_IE.hWnd)} Web2:{g_IE.Web2.HWND:X}:{GetClassName((long)g_IE.Web2.HWND)}");
+                web2 = web1 != null ? ((IWebBrowser2)web1).HWND : 0;
+                Log($"IEInit hwn1:{hwnd1:X}:{GetClassName(hwnd1)} web1:{web2:X}:{GetClassName(web2)} hWnd:{g_IE.hWnd:X}:{GetClassName(g_IE.hWnd)} Web2:{g_IE.Web2?.HWND:X}:{GetClassName(g_IE.Web2 != null ? g_IE.Web2.HWND : 0)}");
             }
             if (
                 g_IE == null
                 ||
-                g_IE.Web2.HWND != ((IWebBrowser2)web1).HWND
+                (web1 != null && (g_IE.Web2 == null || g_IE.Web2.HWND != ((IWebBrowser2)web1).HWND))
                 ||
                 (
                 cls1 == "Internet Explorer_Server"
