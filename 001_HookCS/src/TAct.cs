@@ -16,6 +16,7 @@ namespace HookCS
         public double PeriodAct;    // 周期(ms)
         public int OnFail = TUserCS.NEXT;
         public int DivAct;          // 画面スキャンで一度に回す数
+        public List<HookSys.TAcc> ScreenAcc;    // 画面スキャンの領域（作った時に読んだもの）
         public int mWaitTime;
         public int mCount;
         public int mIdx;

@@ -264,8 +264,8 @@ namespace HookCS
         }
         public TAct ScreenScan(double round1, double period1, int on_fail)
         {
-            // The region list is read when the action is built, not when it starts. Every later
-            // press of the switch narrows this shared list.
+            // The region list is read when the action is built and kept with it. Each start scans a
+            // copy of it, and every later press of the switch narrows that copy.
             TGlb.vScreenAcc = THookSys.GetScreenAcc();
             foreach (TAcc ta in TGlb.vScreenAcc)
             {
@@ -273,6 +273,7 @@ namespace HookCS
             }
 
             TAct tmp = new TAct(EAct.eScreenScan);
+            tmp.ScreenAcc = TGlb.vScreenAcc;
             tmp.RoundAct = round1;
             // The period is given in seconds and stored in milliseconds. For example, 1.5 becomes
             // 1500.
@@ -403,6 +404,10 @@ namespace HookCS
                     break;
 
                 case EAct.eScreenScan:
+                    if (act1.ScreenAcc != null)
+                    {
+                        TGlb.vScreenAcc = new List<TAcc>(act1.ScreenAcc);
+                    }
                     TGlb.StartTimer(ETimerMode.eUserTimer, 100);
                     break;
 
