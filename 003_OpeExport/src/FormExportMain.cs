@@ -323,6 +323,7 @@ namespace OpeExport
 			catch (Exception ex)
 			{
 				System.Diagnostics.Debug.WriteLine("O13 [Ex:" + ex.Message + "]");
+				this.Enabled = true;
 			}
 		}
 
