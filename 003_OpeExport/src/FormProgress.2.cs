@@ -126,9 +126,16 @@ namespace OpeExport
                                                         }
                                                         break;
 
-                                                    // In PRO, any mixed-event piece that is neither "F"
-                                                    // nor "W" is taken as a raw keyboard file name and
-                                                    // walked.
+                                                    // Mouse, key, string, pause and repeat pieces carry no layout.
+                                                    case "M":
+                                                    case "K":
+                                                    case "S":
+                                                    case "P":
+                                                    case "R":
+                                                        break;
+
+                                                    // In PRO, any other mixed-event piece is taken as a
+                                                    // raw keyboard file name and walked.
                                                     default:
                                                         strKbdFile = istrEvent;
                                                         if ( !string.IsNullOrEmpty( strKbdFile ) && IsArrayContainsFile( ref m_arrayKbdFile, strKbdFile ) == false )
