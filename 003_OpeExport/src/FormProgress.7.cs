@@ -316,7 +316,7 @@ namespace OpeExport
                                     bool bFindParent = false;
                                     for (iGetEventDiv = 0; iGetEventDiv < iSearchLoop; iGetEventDiv++)
                                     {
-                                        strTempBuf = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + iGetEventDiv.ToString(), "", 256, strOldKbdFile);
+                                        strTempBuf = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + iGetEventDiv.ToString(), "0,0,自動生成", 256, strOldKbdFile);
                                         arrayGetParentPos = strTempBuf.Split(new Char[] { ',' });
                                         if (int.Parse(arrayGetParentPos[1]) == iGetEvent)
                                         {

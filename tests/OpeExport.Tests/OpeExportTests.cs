@@ -288,6 +288,27 @@ namespace OpeExport.Tests
             }
         }
 
+        // Ver2.0 のｸﾞﾙｰﾌﾟ: 欠けた GroupN で打ち切り、自動生成ｸﾞﾙｰﾌﾟのキーは親へ
+        [Fact]
+        public void KeepsKeysOfGroupsBeyondAMissingGroupEntry()
+        {
+            string strOldKbd = Path.Combine(m_strDir, "Old.kbd");
+            FormDriver.WriteOld(strOldKbd, "[MATRIX]\nX=1\nY=1\n[通常]\n0-0.Keytop=あ\n0-0.Group=2\n" +
+                "GroupCnt=3\nGroup0=0,1,G1\nGroup2=1,2,自動生成\n");
+            string strNewKbd = Path.Combine(m_strDir, "New.kbd");
+            using (FormProgress fp = new FormProgress(_OpeVer.VER2_0, "", ""))
+            {
+                FormDriver.Call(fp, "TransSetKbdInfo", _OpeVer.VER2_0, "", strOldKbd, "Old.kbd", strNewKbd,
+                    new ArrayList(), new ArrayList(), new ArrayList(), new ArrayList());
+            }
+            SetKbdInfo ski = new SetKbdInfo();
+            ComApi.AllocSetKbdInfo(ref ski);
+            ComApi.InitSetKbdInfo(ref ski, strNewKbd);
+            Assert.Equal("あ", ski.stsKeyInfo[0, 0].strViewText);
+            Assert.Equal(2, ski.iGrpNum);
+            Assert.Equal(1, ski.stsGrpInfo[1].iChildKeyNum);
+        }
+
         // 同じ名前のキーボードは重複ﾁｪｯｸで名前を変えてから書き出す。取り消すと変換しない
         [Fact]
         public void RenamesDuplicateKeyboardNames()
