@@ -119,9 +119,13 @@ namespace OpeExport
 							// category 1 is matched there by its text.
 							case 1:
 								iEventType = 5;
-								// int.Parse throws on a non-numeric value. The catch then sets the
-								// type to 0.
-								iEventId   = int.Parse(strEvent);
+								// A non-numeric value leaves iEventId as it was, so the text can
+								// still be matched.
+								int iParsedId;
+								if (int.TryParse(strEvent, out iParsedId))
+								{
+									iEventId = iParsedId;
+								}
 								TransOpnvEvent(sfv, ref iEventId, 1, strEvent);
 								strEvent = string.Empty;
 								break;

@@ -288,6 +288,19 @@ namespace OpeExport.Tests
             }
         }
 
+        // Ver2.0 の区分 1 (ｽｷｬﾝ) は文字で書かれている
+        [Fact]
+        public void ConvertsScanEventsWrittenAsText()
+        {
+            using (FormProgress fp = new FormProgress(_OpeVer.VER2_0, "", ""))
+            {
+                object[] args = { _OpeVer.VER2_0, 1, "最上位ｸﾞﾙｰﾌﾟからｽｷｬﾝ", 0, new ArrayList(), new ArrayList() };
+                FormDriver.Call(fp, "TransEvent", args);
+                Assert.Equal((int)_OperationEventType.OPNV, args[1]);
+                Assert.Equal((int)_OpnvEventType.SCAN_TOP_GRP, args[3]);
+            }
+        }
+
         // Ver2.0 のｸﾞﾙｰﾌﾟ: 欠けた GroupN で打ち切り、自動生成ｸﾞﾙｰﾌﾟのキーは親へ
         [Fact]
         public void KeepsKeysOfGroupsBeyondAMissingGroupEntry()
