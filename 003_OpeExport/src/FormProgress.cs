@@ -97,8 +97,8 @@ namespace OpeExport
             this.m_arrayImgFile = new ArrayList();
             this.m_arraySoundFile = new ArrayList();
 
-            // OK is the default; only ThreadTrans switches it to Cancel, and only when the stop
-            // flag was raised.
+            // OK is the default; only ThreadTrans switches it to Cancel, when the stop flag was
+            // raised or a step failed.
             this.DialogResult = DialogResult.OK;
         }
 
@@ -289,8 +289,8 @@ namespace OpeExport
                     dr = System.Windows.Forms.DialogResult.Cancel;
                 }
 
-                // The dialog result is decided only by the cancel flag. A failure caught inside
-                // the steps still ends with OK.
+                // The dialog result is decided only by the cancel flag. A failure that escapes
+                // the steps closes the form with Cancel in the catch below.
                 this.Invoke(this.dSetFormClose, dr);
 
                 Program.OutputLog("スレッド処理終了");
@@ -299,6 +299,14 @@ namespace OpeExport
             catch (Exception er)
             {
                 OpeLib.ComApi.OutputEventLog(er);
+
+                try
+                {
+                    this.Invoke(this.dSetFormClose, DialogResult.Cancel);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -527,6 +535,8 @@ namespace OpeExport
                 {
                     Directory.Delete(strOutDir, true);
                 }
+
+                throw;
             }
 
             Program.OutputLog("セットデータ移行処理終了");
@@ -991,6 +1001,7 @@ namespace OpeExport
             catch (Exception er)
             {
                 OpeLib.ComApi.OutputEventLog(er);
+                throw;
             }
 
         }
