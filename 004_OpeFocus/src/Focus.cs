@@ -220,7 +220,7 @@ namespace OpeFocus
                     EnumWindows( ListViewCallBack, hWnd );
                 }
                 Program.DebugTrace( "SetWindowPos() start" );
-                // Flags 0x0090 are SWP_NOACTIVATE | SWP_HIDEWINDOW, so moving the frame never
+                // Flag 0x0010 is SWP_NOACTIVATE, so moving the frame never
                 // takes activation from the target.
                 bool bRet = UnmanagedClass.SetWindowPos( this.Handle,
                         s_hWnd,
@@ -228,7 +228,7 @@ namespace OpeFocus
                         (int)(rcTarget.Top - (double)iFrameSize),
                         (int)(m_dbFocusWidth + (double)iFrameSize * 2),
                         (int)(m_dbFocusHeight + (double)iFrameSize * 2),
-                        0x0090u );
+                        0x0010u );
                 Program.DebugTrace( "SetWindowPos() end : bRet={0}", bRet );
 
                 // 内部をクリッピングする

@@ -61,10 +61,10 @@ namespace OpeFocus.Tests
             return FormDriver.Get<Focus>(m_of, "m_focusWindow");
         }
 
-        // 強調枠の位置（枠 3 ドット分外側）
+        // 強調枠の位置（枠 3 ドット分外側）。SWP_NOACTIVATE だけで動かす（SWP_HIDEWINDOW で隠すと、その後の Visible = true では出ない）
         private static string Pos(int x, int y, int cx, int cy)
         {
-            return String.Format("after=-1 x={0} y={1} cx={2} cy={3} flags=0x90", x - 3, y - 3, cx + 6, cy + 6);
+            return String.Format("after=-1 x={0} y={1} cx={2} cy={3} flags=0x10", x - 3, y - 3, cx + 6, cy + 6);
         }
 
         private static void Send(Form f, int iMsg, long wParam = 0, long lParam = 0)
