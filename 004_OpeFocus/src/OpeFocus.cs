@@ -394,6 +394,7 @@ namespace OpeFocus
                     // A zero rectangle with a zero owner handle parks the frame, as StopFocus and
                     // WndProc do. The frame object and m_aeTarget are kept.
                     m_focusWindow.MoveFocus(new Rect(0, 0, 0, 0), 0, IntPtr.Zero);
+                    m_oldRect = new Rect(0, 0, 0, 0);
                 }
             }
             catch(Exception ex)
@@ -1193,8 +1194,8 @@ namespace OpeFocus
                     return;
                 }
 
-                // Unlike StopFocus, this closes and discards the frame and forgets the target and
-                // last rectangle. The next MoveFocusWindowSub therefore creates a new frame and
+                // Unlike StopFocus, this closes and discards the frame and forgets the target; it
+                // also forgets the last rectangle. The next MoveFocusWindowSub therefore creates a new frame and
                 // always moves it. When no frame exists, nothing is reset.
                 m_focusWindow.SetVisible(false);
                 m_focusWindow.Close();
@@ -1229,6 +1230,7 @@ namespace OpeFocus
                             // とりあえず枠は外に置いておく
                             Rect rect = new Rect(0, 0, 0, 0);
                             m_focusWindow.MoveFocus(rect, 0, IntPtr.Zero);
+                            m_oldRect = rect;
                         }
                     }
                 }
