@@ -3311,6 +3311,13 @@ namespace OpeLib
                         string strWorkFile = Path.GetFileName(ze.getName());
                         string strExtractDir = Path.Combine(strTargetDir, Path.GetDirectoryName(ze.getName()));
 
+                        // 展開先フォルダの外になる場合はファイルを展開しない
+                        string strRootDir = Path.GetFullPath(strTargetDir + @"\");
+                        if (!Path.GetFullPath(Path.Combine(strExtractDir, strWorkFile) + @"\").StartsWith(strRootDir, StringComparison.OrdinalIgnoreCase))
+                        {
+                            continue;
+                        }
+
                         if (!Directory.Exists(strExtractDir))
                         {
                             Directory.CreateDirectory(strExtractDir);

@@ -162,6 +162,24 @@ namespace OpeLib.Tests
         }
 
         [Fact]
+        public void ArchiveEntryOutsideTargetIsNotExtracted()
+        {
+            string strZip = Path.Combine(m_strDir, "evil.kbz");
+            java.util.zip.ZipOutputStream zos = new java.util.zip.ZipOutputStream(new java.io.FileOutputStream(strZip));
+            foreach (string strName in new[] { "../evil.txt", "KeyBoard/kb.kbd" })
+            {
+                zos.putNextEntry(new java.util.zip.ZipEntry(strName));
+                zos.write(new sbyte[] { 0x41 }, 0, 1);
+            }
+            zos.close();
+            string strTarget = Path.Combine(m_strDir, "tmp");
+            Directory.CreateDirectory(strTarget);
+            Assert.True(ComApi.ExtractZipFile(strZip, strTarget));
+            Assert.False(File.Exists(Path.Combine(m_strDir, "evil.txt")));
+            Assert.True(File.Exists(Path.Combine(strTarget, "KeyBoard", "kb.kbd")));
+        }
+
+        [Fact]
         public void MixEventIsSplitAndShown()
         {
             string[] parts = ComApi.DivMixEvent("K(\"CTRL\")+K(\"C\"),P(500),W(\"a.wav\")");
