@@ -146,6 +146,10 @@ partial class Module1
                 {
                     *((int*)((nint)prev + 4)) = (int)next;
                 }
+                else
+                {
+                    *((int*)((nint)list + 4)) = (int)next;
+                }
                 if (next != null)
                 {
                     *((int*)next) = (int)prev;
