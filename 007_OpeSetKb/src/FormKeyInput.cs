@@ -189,6 +189,7 @@ namespace OpeSetKb
 		public FormKeyInput(ref System.Collections.ArrayList arrayEvent)
 		{
 			InitializeComponent();
+			this.FormClosed += new FormClosedEventHandler(this.FormKeyInput_FormClosed);
 
 			//キーイベント格納変数を設定する
 			m_arrayEvent = arrayEvent;
@@ -812,6 +813,21 @@ namespace OpeSetKb
 		{
 			//使面更新
 			UpdateCtrlAll();
+		}
+
+		/// <summary>
+		/// 　フォームクローズイベント（入力中ならフックを解除）
+		/// </summary>
+		private void FormKeyInput_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (m_bKeyInput == true && s_hHook != 0)
+			{
+				if (OpeLib.ComWin32.UnhookWindowsHookEx(s_hHook))
+				{
+					s_hHook = 0;
+					m_bKeyInput = false;
+				}
+			}
 		}
 
 		//******************
