@@ -107,6 +107,10 @@ namespace OpeSetKb
 			{
 				// キー操作種別リストボックス
 				// （初期表示では、[ - 操作追加 - ]まで含める）
+				foreach (string strEventMng in m_arrayEvent)
+				{
+					listBoxExKeyEvent.Items.Add(ComApi.GetEventViewString(strEventMng));
+				}
 				listBoxExKeyEvent.Items.Add(Program.s_strAdd);
 				// The list ends with the add marker. Selecting it means "insert at the end", so it
 				// has no matching entry in m_arrayEvent.
