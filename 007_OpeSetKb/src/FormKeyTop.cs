@@ -897,7 +897,7 @@ namespace OpeSetKb
             {
                 ComApi.OutputEventLog(err);
 
-                return true;
+                return false;
             }
 
         }	//  !SaveKeyInfo()
