@@ -681,13 +681,14 @@ namespace OpeSetKb
                     // The last row is the "add" item and is never deleted. Indexes already
                     // collected through another marker are skipped.
                     if (iRepeatIndex != listBoxExMixEvent.Items.Count - 1 && !arrayInt.Contains(iRepeatIndex)) {
-                        // Deleting an end marker ("C") also takes every entry above it that starts
-                        // with "R".
+                        // Deleting an end marker ("C") also takes the nearest entry above it that
+                        // starts with "R".
                         if (((string)m_arrayEventEdit[iRepeatIndex]).Substring(0, 1) == "C") { // 終端
                             arrayInt.Add(iRepeatIndex);
                             for (int j = iRepeatIndex - 1; j >= 0; --j) {
                                 if (((string)m_arrayEventEdit[j]).Substring(0, 1) == "R") { // 始端
-                                    arrayInt.Add(j);
+                                    if (!arrayInt.Contains(j)) { arrayInt.Add(j); }
+                                    break;
                                 }
                             }
                         }
@@ -695,7 +696,8 @@ namespace OpeSetKb
                             arrayInt.Add(iRepeatIndex);
                             for (int j = iRepeatIndex + 1; j < m_arrayEventEdit.Count; ++j) {
                                 if (((string)m_arrayEventEdit[j]).Substring(0, 1) == "C") { // 終端
-                                    arrayInt.Add(j);
+                                    if (!arrayInt.Contains(j)) { arrayInt.Add(j); }
+                                    break;
                                 }
                             }
                         }

@@ -165,6 +165,25 @@ namespace OpeSetKb.Tests
                 Assert.Equal("pic2.bmp", Program.s_ssiBase.stsKeyInfo[0, 0].strImgFilePath);
             }
         }
+        // 繰り返しの終端を削除すると、対になる始端だけが一緒に消え、他の繰り返しは残る
+        [Fact]
+        public void DeletingRepeatEndRemovesOnlyItsOwnStart()
+        {
+            MakeKbdFile("Base.kbd", 1, 1);
+            StartProgram(KbdPath("Base.kbd"));
+            System.Collections.ArrayList events = new System.Collections.ArrayList(
+                new[] { "R(0,3,500)", "P(1500)", "C()", "R(0,2,0)", "S(\"a\")", "C()" });
+            using (FormMix fmix = new FormMix(ref events))
+            {
+                fmix.Show();
+                ListBox lb = FormDriver.Get<ListBox>(fmix, "listBoxExMixEvent");
+                lb.ClearSelected();
+                lb.SetSelected(5, true);
+                Press(fmix, "buttonDelete");
+                Press(fmix, "buttonOK");
+                Assert.Equal(new object[] { "R(0,3,500)", "P(1500)", "C()", "S(\"a\")" }, events.ToArray());
+            }
+        }
         // 直接打鍵入力: フックが受け取ったキーを仮想キーの名前表で K(…) に直す
         [Fact]
         public void DirectKeyInputRecordsKeysWithModifiers()
