@@ -255,6 +255,9 @@ namespace OpeSetKb {
                 // The add row is only added when the combos filled, so a failed init leaves the
                 // list empty before the form closes.
                 if (bInit) {
+                    foreach (string strEvent in m_arrayEvent) {
+                        listBoxExMouseEvent.Items.Add(ComApi.GetEventViewString(strEvent));
+                    }
                     // 追加行を追加
                     listBoxExMouseEvent.Items.Add(Program.s_strAdd);
                     listBoxExMouseEvent.SelectedIndex = 0;
