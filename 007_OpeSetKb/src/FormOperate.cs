@@ -217,6 +217,8 @@ namespace OpeSetKb {
                 // Pending edits are applied before the form closes with OK.
                 if (this.buttonApplication.Enabled)
                     this.ExecApprication();
+                if (this.buttonApplication.Enabled)
+                    return;
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
@@ -320,8 +322,8 @@ namespace OpeSetKb {
         }
 
         /// <summary>
-        /// Returns false only when the user chooses Cancel. Yes applies and No discards, and both
-        /// let the caller go on.
+        /// Returns false when the user chooses Cancel or when Yes does not complete the apply. Yes
+        /// applies and No discards, and both otherwise let the caller go on.
         /// </summary>
         private bool CheckApprication() {
             if (!this.buttonApplication.Enabled)
@@ -333,7 +335,7 @@ namespace OpeSetKb {
                 return true;
                 default:
                 this.ExecApprication();
-                return true;
+                return !this.buttonApplication.Enabled;
             }
         }
 
@@ -350,7 +352,7 @@ namespace OpeSetKb {
                         // the first two of strsMixEventMngType[4]. The text between the first pair
                         // of double quotes is taken as the file path.
                         string str = ComStrs.strsMixEventMngType[4].Substring(0, 2);
-                        if (((string)this.m_arrayEvent[index]).Substring(0, 2).Equals(str)) {
+                        if (((string)this.m_arrayEvent[index]).StartsWith(str, StringComparison.Ordinal)) {
                             char[] chArray = new char[1] { '"' };
                             string[] strArray = ((string)this.m_arrayEvent[index]).Split(chArray);
                             string directoryName = Path.GetDirectoryName(strArray[1]);
