@@ -965,7 +965,7 @@ namespace OpeSetKb
             // キーに含まれるグループ情報も変更する
             for (int i = 0; i < m_GrpInfo[iGrp].iChildKeyNum; i++)
             {
-                m_GrpOfKey[m_GrpInfo[iGrp].isChildKeyId[i]] = iParentGrp;
+                m_GrpOfKey[m_GrpInfo[iGrp].isChildKeyId[i]] = iGrp;
             }
 
             // グループの親エントリを登録する

@@ -71,6 +71,55 @@ namespace OpeSetKb.Tests
             }
         }
 
+        // 階層を変えたグループのキーは、そのグループから解除できる（他のグループに残らない）
+        [Fact]
+        public void KeysOfAGroupMovedDownLeaveItOnCancel()
+        {
+            MakeKbdFile("Base.kbd", 2, 2);
+            Queue<string> names = new Queue<string>(new[] { "G1", "G2" });
+            using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
+            {
+                FormDriver.Run(() => Menu(fm, "ToolStripMenuItemSetGroup"), f =>
+                {
+                    if (f is FormSetGroup)
+                    {
+                        GrpTreeProc proc = FormDriver.Get<GrpTreeProc>(f, "m_GrpTreeProc");
+                        KeyMatrixGrp km = FormDriver.Get<KeyMatrixGrp>(f, "m_KeyMatrix");
+                        // G1 に1行目の2キー、その後に G2 を作り、G1 を G2 の下へ
+                        Menu(f, "ToolStripMenuItemMakeGroup");
+                        SelectGroup(f, Root(f).Items[0]);
+                        Select(km, 1, 1, 2, 1);
+                        Menu(f, "ToolStripMenuItemAddGroup");
+                        SelectGroup(f, Root(f));
+                        Menu(f, "ToolStripMenuItemMakeGroup");
+                        SelectGroup(f, Root(f).Items[0]);
+                        Menu(f, "ToolStripMenuItemGroupLevelDown");
+                        Assert.Equal("G1", Root(f).Items[0].Items[0].Text);
+                        // 1キーを解除すると G1 から抜けて全体へ戻る
+                        Select(km, 1, 1, 1, 1);
+                        Menu(f, "ToolStripMenuItemCancelGroup");
+                        SetKbdInfo ski = new SetKbdInfo();
+                        ComApi.AllocSetKbdInfo(ref ski);
+                        proc.GetGroupInfo(ref ski);
+                        Assert.Equal("G1", ski.stsGrpInfo[2].strName);
+                        Assert.Equal(1, ski.stsGrpInfo[2].iChildKeyNum);
+                        Assert.Equal(1, ski.stsGrpInfo[2].isChildKeyId[0]);
+                        Assert.Equal(3, ski.stsGrpInfo[0].iChildKeyNum);
+                        f.Close();
+                    }
+                    else if (f is FormGroupName)
+                    {
+                        FormDriver.Get<TextBox>(f, "textBoxGroupName").Text = names.Dequeue();
+                        FormDriver.Click(f, "OK");
+                    }
+                    else if (FormDriver.MessageText(f) != null)
+                    {
+                        FormDriver.Click(f, "No");
+                    }
+                });
+            }
+        }
+
         [Fact]
         public void GroupTreeRulesForKeysDeleteAndLevels()
         {
