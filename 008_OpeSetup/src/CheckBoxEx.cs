@@ -120,7 +120,7 @@ namespace OpeSetup
 				if(this.BackColor == System.Drawing.SystemColors.Highlight)
 				{
 					this.ForeColor = System.Drawing.SystemColors.HighlightText;
-					System.Windows.Forms.ControlPaint.DrawFocusRectangle(System.Drawing.Graphics.FromHwnd(Handle), ClientRectangle);									
+					using(System.Drawing.Graphics gFocus = System.Drawing.Graphics.FromHwnd(Handle)) System.Windows.Forms.ControlPaint.DrawFocusRectangle(gFocus, ClientRectangle);
 				}
 				else
 				{					
