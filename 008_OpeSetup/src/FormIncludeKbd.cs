@@ -88,9 +88,9 @@ namespace OpeSetup
         // tree初期化
         private void InitTreeViewEx(TreeViewEx clsTreeViewEx, string strBaseDir, bool bStd)
         {
-            // Any failure here, such as a set folder with no KeyBoard subfolder, is logged and
-            // ends listing for this tree. Sets added so far stay, but they get no checkboxes and
-            // no first-node selection.
+            // A set whose KeyBoard subfolder cannot be listed is logged and skipped. Any other
+            // failure is logged and ends listing for this tree. Sets added so far stay, but they
+            // get no checkboxes and no first-node selection.
             try
             {
                 // 標準：C:\OpeNaviPlus\Set配下ディレクトリ列挙
@@ -134,7 +134,16 @@ namespace OpeSetup
                         string strPath2 = strPath + "\\KeyBoard";
                         // Every file is listed whatever its extension. The node text drops the
                         // extension, and GetCheckedKbdFile rebuilds the path with ".kbd".
-                        string[] arrayFile = Directory.GetFiles(strPath2);
+                        string[] arrayFile;
+                        try
+                        {
+                            arrayFile = Directory.GetFiles(strPath2);
+                        }
+                        catch (Exception ex)
+                        {
+                            ComApi.OutputEventLog(ex);
+                            continue;
+                        }
                         foreach (string strPath3 in arrayFile)
                         {
                             string strFile = Path.GetFileNameWithoutExtension(strPath3);
@@ -235,13 +244,14 @@ namespace OpeSetup
                 string strDir = ComApi.GetOpeAppDataPath() +
                                 "\\" + Program.s_strSetName +
                                 "\\KeyBoard";
-                // The target folder is read once, before any copy.
+                // The target folder is read again before each copy.
                 string[] arrayFile = Directory.GetFiles(strDir);
 
                 // ﾌｧｲﾙ名ﾁｪｯｸ
                 foreach (string strPath2 in arrayKbdFile)
                 {
                     bool bCopy = true;
+                    arrayFile = Directory.GetFiles(strDir);
                     string strFile2 = Path.GetFileName(strPath2);
 
                     foreach (string strPath3 in arrayFile)

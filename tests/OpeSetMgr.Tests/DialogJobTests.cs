@@ -236,6 +236,41 @@ namespace OpeSetMgr.Tests
         }
 
         [Fact]
+        public void IncludingTwoKeyboardsOfTheSameNameAsksForANewNameForTheSecond()
+        {
+            // SetB と SetC に同名 x.kbd (中身は違う)。取り込み先の SetA にはまだない
+            MakeSet("SetB", "");
+            MakeSet("SetC", "");
+            File.Copy(m_strAppData + "\\SetA\\KeyBoard\\k1.kbd", m_strAppData + "\\SetB\\KeyBoard\\x.kbd");
+            File.Copy(m_strAppData + "\\SetA\\KeyBoard\\k2.kbd", m_strAppData + "\\SetC\\KeyBoard\\x.kbd");
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.OSKBD_ENTRYNUM].Selected = true;
+            FormDriver.Run(() => FormDriver.Get<Button>(Program.s_clsFormScrKbd, "buttonInclude").PerformClick(), delegate(Form f)
+            {
+                if (f is FormIncludeKbd)
+                {
+                    TreeViewEx tv = FormDriver.Get<TreeViewEx>(f, "treeViewExRelKbd");
+                    foreach (TreeNode node in tv.Nodes.Cast<TreeNode>().Where(n => n.Text == "SetB" || n.Text == "SetC"))
+                    {
+                        ((CheckBoxEx)tv.GetEmbeddedControl(node.Nodes[0])).setChecked(true);
+                    }
+                    FormDriver.Click(f, "OK");
+                }
+                else if (f is FormSaveAs)
+                {
+                    f.Controls.OfType<RadioButton>().First(r => r.Text.StartsWith("名前を付けて")).Checked = true;
+                    f.Controls.OfType<TextBox>().First().Text = "x2";
+                    FormDriver.Click(f, "OK");
+                }
+            });
+            // どちらも上書きされずに残る
+            string strKbd = m_strAppData + "\\SetA\\KeyBoard\\";
+            Assert.True(File.Exists(strKbd + "x2.kbd"));
+            Func<string[], string[]> read = names => names.Select(n => Convert.ToBase64String(File.ReadAllBytes(strKbd + n))).OrderBy(t => t).ToArray();
+            Assert.Equal(read(new[] { "k1.kbd", "k2.kbd" }), read(new[] { "x.kbd", "x2.kbd" }));
+        }
+
+        [Fact]
         public void KeyboardNewStartsTheEditorInAFreeSlotAndFreesItWhenItEnds()
         {
             Open(m_strSetA);
