@@ -26,6 +26,11 @@ namespace OpeSetup
 		/// </summary>
 		public bool m_bLoaded = false;
 
+		/// <summary>
+		/// Scan type passed to the keyboard helper at launch; its Exited handler reads the same file.
+		/// </summary>
+		private int m_iKbdScanType = 0;
+
 		//--------------------------------------------------------------------------
 		public FormScan()
 		{
@@ -599,6 +604,7 @@ namespace OpeSetup
 				int iHWnd = (int)Program.s_clsFormSetupMain.Handle;
 				int iSwNum =Program.s_siEdit.stScanInfo.iSwNum;
 				int iType = Program.s_siEdit.stScanInfo.iScanType;
+				m_iKbdScanType = iType;
 				int iActionIni = (int)_WndMenuItemType.KBDSCAN;
 				// The file name comes from the scan-type label, so automatic and manual scanning
 				// each keep their own file.
@@ -660,10 +666,10 @@ namespace OpeSetup
 				// rather than touching the button directly.
 				UpdateCtrlSetSwKbdScan();
 
-				int iType = Program.s_siEdit.stScanInfo.iScanType;
+				int iType = m_iKbdScanType;
 				int iSwNum = Program.s_siEdit.stScanInfo.iSwNum;
-				// The path must match the one passed to OpeSetSw at launch. If the scan type
-				// changed while the helper was open, this reads the file for the new type instead.
+				// The path must match the one passed to OpeSetSw at launch, so the type recorded
+				// at launch is used even if the scan type changed while the helper was open.
 				string bkupFilePath = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + "\\" + ComStrs.strsScanType[iType] + ".ini";
 				// A missing file leaves the stored switch assignments untouched.
 				if(File.Exists(bkupFilePath)) {

@@ -161,6 +161,36 @@ namespace OpeSetMgr.Tests
         }
 
         [Fact]
+        public void SwitchEditorResultIsReadBackForTheScanTypeItWasStartedWith()
+        {
+            Open(m_strSetA);
+            Program.s_clssTLVI[(int)TI.SCAN_KBD].Selected = true;
+            string strIni = m_strAppData + "\\SetA\\ｵｰﾄｷｰﾎﾞｰﾄﾞｽｷｬﾝ.ini";
+            string strJumpList = m_strAppData + "\\SetA\\JumpPosList.ini";
+            string[] strsArgs;
+            using (Process child = StartChild(FormDriver.Get<Button>(Program.s_clsFormScan, "buttonSetSwKbdScan"), (int)_WndMenuItemType.KBDSCAN, out strsArgs))
+            {
+                try
+                {
+                    // 自動で起動した OpeSetSw が開いている間に手動へ切り替え、OpeSetSw は自動のﾌｧｲﾙを書いて終わる
+                    FormDriver.Get<RadioButton>(Program.s_clsFormScan, "radioButtonHandScan").Checked = true;
+                    SetSwInfo ssi = new SetSwInfo();
+                    ComApi.AllocSetSwInfo(ref ssi);
+                    ComApi.InitSetSwInfo(ref ssi, strIni, 0, 3);
+                    ssi.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix = "K(\"A\")";
+                    ComApi.SaveSetSwInfo(ref ssi, strIni, 0, 3, false);
+                }
+                finally
+                {
+                    child.Kill();
+                }
+            }
+            Assert.True(FormDriver.WaitFor(() => !File.Exists(strJumpList), 30000, 100));
+            Assert.Equal("K(\"A\")", Program.s_siEdit.stScanInfo.stAutoKbdScanSwInfo.stsSwInfo[0].stsActionInfo[0].stsFuncInfo[0].strMix);
+            Assert.False(File.Exists(strIni));
+        }
+
+        [Fact]
         public void KeyboardPageTakesTheReportedTitleDeletesAfterTheReferenceCheckExportsImportsAndIncludes()
         {
             Open(m_strSetA);
