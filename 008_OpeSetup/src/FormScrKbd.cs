@@ -984,6 +984,10 @@ namespace OpeSetup
 												break;
 										}
 								}
+								if (iIndex > (Int32)_WndMenuItemType.KBD5)
+								{
+										return;
+								}
 
 								// s_iSetKb counts running editors; once it reaches SETKB5, New and
 								// Edit are turned off so no further editor can be started while
@@ -1028,6 +1032,7 @@ namespace OpeSetup
 								Process procSetKb = Process.Start(startInfo);
 								// Without EnableRaisingEvents the Exited event would never fire
 								// and the slot would never be freed.
+								procSetKb.SynchronizingObject = this;
 								procSetKb.EnableRaisingEvents = true;
 
 								switch ((_WndMenuItemType)iIndex)
@@ -1083,8 +1088,8 @@ namespace OpeSetup
 				}
 
 				/// <summary>
-				/// Exited is raised on a thread-pool thread, so the button changes are sent to the
-				/// UI thread through Invoke before the slot's handle and title are cleared and the
+				/// Exited is delivered to the UI thread through the process's SynchronizingObject;
+				/// the button changes go through Invoke before the slot's handle and title are cleared and the
 				/// window menu information is refreshed.
 				/// </summary>
 				private void SetKbProcess_Exited(Int32 iIndex)
