@@ -16,6 +16,8 @@ namespace OpeSetup
         {
             InitializeComponent();
 
+            this.m_iEditIndex = -1;
+
             this.m_stSapiWordInfo.strWord = string.Empty;
             this.m_stSapiWordInfo.strRead = string.Empty;
             this.m_stSapiWordInfo.iPartOfSpeech = (int)CS_SPPARTOFSPEECH.SPPS_Unknown;
@@ -158,7 +160,7 @@ namespace OpeSetup
                 }
 
                 // 重複チェック
-                for (int i = 0; i < this.m_arraySapiWordInfo.Count; i++) {
+                for (int i = 0; this.m_arraySapiWordInfo != null && i < this.m_arraySapiWordInfo.Count; i++) {
                     if (i != this.m_iEditIndex) {
                         if (string.Compare(this.textBoxWord.Text, ((SapiWordInfo)this.m_arraySapiWordInfo[i]).strWord, false) == 0) {
                             string strPartOfSpeech = string.Empty;
