@@ -184,8 +184,9 @@ namespace OpeSetup
                             if (dialogResult == DialogResult.OK)
                             {
                                 SapiWordInfo[] array = new SapiWordInfo[1];
-                                array[0] = formUserDicEdit.m_stSapiWordInfo;
+                                array[0] = (SapiWordInfo)this.m_arraySapiWordInfo[i];
                                 ComApi.DelSapiWordList(1, array);
+                                array[0] = formUserDicEdit.m_stSapiWordInfo;
                                 ComApi.AddSapiWordList(1, array);
                                 this.m_arraySapiWordInfo[i] = array[0];
                                 this.listViewExReadWord.Items[index].Text = array[0].strWord;
@@ -228,6 +229,10 @@ namespace OpeSetup
                     if (dialogResult == DialogResult.OK)
                     {
                         ComApi.DelSapiWordList(arrayList2.Count, (SapiWordInfo[])arrayList2.ToArray(typeof(SapiWordInfo)));
+                        foreach (object deleted in arrayList2)
+                        {
+                            this.m_arraySapiWordInfo.Remove(deleted);
+                        }
                         // Rows are removed from the last collected position to the first; with
                         // positions in ascending order, each stays valid after the removals before
                         // it.
