@@ -171,10 +171,10 @@ namespace OSK
                 KbdGrp.Dispose();
                 KbdBmp.Dispose();
             }
-            // A zero client width or height makes this constructor throw.
+            // A zero client width or height is raised to one pixel, since the constructor rejects zero.
             KbdBmp = new Bitmap(
-                pct_Kbd.ClientSize.Width,
-                pct_Kbd.ClientSize.Height,
+                Math.Max(1, pct_Kbd.ClientSize.Width),
+                Math.Max(1, pct_Kbd.ClientSize.Height),
                 System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             KbdGrp = Graphics.FromImage(KbdBmp);
         }
