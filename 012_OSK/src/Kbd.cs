@@ -323,7 +323,7 @@ namespace OSK
 				RowY[i] = ypos;
 				ypos += mBtnH + AdvPad;
 			}
-			mKbdW = mBtnW * mKbd.iKeyNumX;
+			mKbdW = mBtnW * mKbd.iKeyNumX + sum;
 			// The full height is the top of the last candidate row plus one key and padding.
 			mKbdH_Adv = (RowY[RowY.Length-1] + AdvPad+mBtnH);
 			int x,y,w,h;
