@@ -28,7 +28,7 @@ namespace SetupLib
         }
 
         /// <summary>
-        /// フルアクセス許可
+        /// 変更アクセス許可
         /// </summary>
         /// <param name="path"></param>
         private void AddAccess(string path)
@@ -50,7 +50,7 @@ namespace SetupLib
                 {
                     FileSystemAccessRule rule = new FileSystemAccessRule(
                     new NTAccount(strUserName),      //ここに許可したいユーザー名を入れる
-                    FileSystemRights.FullControl, //ここにアクセス権を入れる。権限の種類は以下で定義している
+                    FileSystemRights.Modify, //ここにアクセス権を入れる。権限の種類は以下で定義している
                     InheritanceFlags.ContainerInherit |
                     InheritanceFlags.ObjectInherit,              //このあたりがコンテナ継承、オブジェクト継承の設定項目
                     PropagationFlags.None,
