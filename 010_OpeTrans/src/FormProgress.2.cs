@@ -164,11 +164,18 @@ namespace OpeTrans
                                                     // する
                                                     m_arraySoundFile.Add(strTmp);
                                                     break;
+                                                // Mouse, key, string, pause and repeat parts carry no
+                                                // layout.
+                                                case "M":
+                                                case "K":
+                                                case "S":
+                                                case "P":
+                                                case "R":
+                                                    break;
                                                 // それ以外の場合
                                                 default:
-                                                    // In V10 any part that is neither "F" nor "W" is
-                                                    // taken as a keyboard file path as it stands and
-                                                    // followed recursively.
+                                                    // In V10 any other part is taken as a keyboard
+                                                    // file path as it stands and followed recursively.
                                                     strEvent = s;
 
                                                     if (String.IsNullOrEmpty(strEvent) || IsArrayContainsFile(ref m_arrayKbdFile, strEvent))
