@@ -261,6 +261,15 @@ namespace OpeTrans
             catch (Exception ex)
             {
                 ComApi.OutputEventLog(ex);
+
+                // A failure closes the window too, or it would stay open.
+                try
+                {
+                    this.Invoke(dSetFormCloseDelegate, new object[] { });
+                }
+                catch (Exception)
+                {
+                }
             }
 		}
 
