@@ -234,15 +234,15 @@ namespace OpeTrans
 							for (int i = 1; i < stsInfoSetKbd.iGrpNum + 1; i++) {
 
 								//グループ位置
-								strTmp = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + (i - 1), string.Empty, 256u, strOldKbdFile);
+								strTmp = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + (i - 1), "0,0,自動生成", 256u, strOldKbdFile);
 								string strScanTmp = ComApi.GetPrivateProfileStringWrapper("通常", "ScanGroup" + (i - 1), string.Empty, 256u, strOldKbdFile);
 								strTmpBuf = strTmp.Split(',');
 								string[] strScanTmpBuf = strScanTmp.Split(',');
 								// Slot i of the new group array comes from old entry i-1, because
 								// slot 0 is the root. The first entry whose name field contains
-								// 自動生成 stops all later groups from being read. The name is taken
-								// from the third field, so every entry read here needs at least
-								// three comma-separated fields.
+								// 自動生成 stops all later groups from being read; a missing entry
+								// reads as the 自動生成 default and stops them too. The name is
+								// taken from the third field.
 								if (strTmpBuf[2].Contains("自動生成")) {
 									break;
 								}
@@ -562,7 +562,7 @@ namespace OpeTrans
 							for (int i = 1; i < stsInfoSetKbd.iGrpNum + 1; i++) {
 
 								//グループ位置
-								strTmp = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + (i - 1), string.Empty, 256u, strOldKbdFile);
+								strTmp = ComApi.GetPrivateProfileStringWrapper("通常", "Group" + (i - 1), "0,0,自動生成", 256u, strOldKbdFile);
 								string strScanTmp = ComApi.GetPrivateProfileStringWrapper("通常", "ScanGroup" + (i - 1), string.Empty, 256u, strOldKbdFile);
 								strTmpBuf = strTmp.Split(',');
 								string[] strScanTmpBuf = strScanTmp.Split(',');
