@@ -798,8 +798,11 @@ namespace OpeSetSw
 					{
 						// The list box always ends with this add entry. Event i in m_arrayEvent is
 						// shown as list item i, so the list box holds one more item than
-						// m_arrayEvent. Only this entry is added here, so the two stay
-						// index-aligned only if the list passed in starts empty.
+						// m_arrayEvent.
+						foreach (string strEvent in m_arrayEvent)
+						{
+							listBoxExMouseEvent.Items.Add(ComApi.GetEventViewString(strEvent));
+						}
 						listBoxExMouseEvent.Items.Add(Program.s_strAdd);
 						listBoxExMouseEvent.SelectedIndex = 0;
 					}
