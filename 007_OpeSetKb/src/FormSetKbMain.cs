@@ -1571,7 +1571,7 @@ namespace OpeSetKb
                                 // between its first pair of double quotes (saPath[1]).
                                 string strSndFile = OpeLib.ComStrs.strsMixEventMngType[4];
                                 strSndFile = strSndFile.Substring(0, 2);
-                                if (saDiv[i].Substring(0, 2).Equals(strSndFile))
+                                if (saDiv[i].StartsWith(strSndFile, StringComparison.Ordinal))
                                 {
                                     string[] saPath = saDiv[i].Split('"');
                                     string strPath = System.IO.Path.GetDirectoryName(saPath[1]);
