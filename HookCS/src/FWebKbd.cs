@@ -141,7 +141,7 @@ namespace HookCS
             }       
             foreach (IHTMLElement ele_i in ec)
             {
-                ele = (IHTMLElement)ele_i;
+                ele = ele_i;
                 sca2= new TScanKbd(ele);
                 sca1.ChildScan.Add(sca2);
                 DmpScanKbd(nest + 1, sca2);
@@ -307,9 +307,9 @@ namespace HookCS
         void SetCurScanKbd(TScanKbd scan1) {
 
             CurScan = scan1;
-            IHTMLElement ele1 = ((IHTMLElement)CurScan.EleScan);
+            IHTMLElement ele1 = CurScan.EleScan;
             IHTMLElement2 ele2 = ((IHTMLElement2)ele1);
-            IHTMLStyle style = (IHTMLStyle)CurScan.EleScan.style;
+            IHTMLStyle style = CurScan.EleScan.style;
 
             IHTMLRect rect=ele2.getBoundingClientRect();
             if (rect == null)

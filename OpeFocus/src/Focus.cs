@@ -224,8 +224,8 @@ namespace OpeFocus
                 // takes activation from the target.
                 bool bRet = UnmanagedClass.SetWindowPos( this.Handle,
                         s_hWnd,
-                        (int)(rcTarget.Left - (double)iFrameSize),
-                        (int)(rcTarget.Top - (double)iFrameSize),
+                        (int)(rcTarget.Left - iFrameSize),
+                        (int)(rcTarget.Top - iFrameSize),
                         (int)(m_dbFocusWidth + (double)iFrameSize * 2),
                         (int)(m_dbFocusHeight + (double)iFrameSize * 2),
                         0x0010u );

@@ -4928,7 +4928,7 @@ namespace OpeLib
                         string strArg1 = String.Empty;
                         for (int i = 0; i < strTargetFile.Length; i++)
                         {
-                            switch ((char)strTargetFile[i])
+                            switch (strTargetFile[i])
                             {
                                 case '"':
                                     if (bInLiteral == true && String.IsNullOrEmpty(strLnkTargetFile))
@@ -4953,12 +4953,12 @@ namespace OpeLib
                                     }
                                     else
                                     {
-                                        strArg1 += (char)strTargetFile[i];
+                                        strArg1 += strTargetFile[i];
                                     }
                                     break;
 
                                 default:
-                                    strArg1 += (char)strTargetFile[i];
+                                    strArg1 += strTargetFile[i];
                                     break;
                             }
 

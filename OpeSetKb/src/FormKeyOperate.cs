@@ -727,7 +727,7 @@ namespace OpeSetKb
 							SetButtonExFocus(iGetIndex);
 
 							// スクロールバー処理のためのインデックス取得
-							int iIndex = (int)(iGetIndex / s_iKeyWidthNum);
+							int iIndex = iGetIndex / s_iKeyWidthNum;
 							// スクロールバー処理
 							if (iIndex > 0)
 							{
@@ -748,7 +748,7 @@ namespace OpeSetKb
 							SetButtonExFocus(iGetIndex);
 
 							// スクロールバー処理のためのインデックス取得
-							int iIndex = (int)(iGetIndex / s_iKeyWidthNum);
+							int iIndex = iGetIndex / s_iKeyWidthNum;
 							// スクロールバー処理
 							if (iIndex + 1 < m_buttonKey.Length / s_iKeyWidthNum)
 							{

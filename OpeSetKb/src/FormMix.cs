@@ -476,8 +476,8 @@ namespace OpeSetKb
 		private void FormMix_Load(object sender, System.EventArgs e)
 		{
 			try {
-                AcceptButton = buttonOK as IButtonControl;
-                CancelButton = buttonCancel as IButtonControl;
+                AcceptButton = buttonOK;
+                CancelButton = buttonCancel;
 
                 // ｷｰﾎﾞｰﾄﾞﾃﾞｰﾀﾌｧｲﾙの読込み
                 comboBoxKb.Items.Clear();

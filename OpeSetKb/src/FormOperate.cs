@@ -70,25 +70,25 @@ namespace OpeSetKb {
                 // Combo index i shows table entry i+1, so every combo index is the event id minus
                 // one.
                 for (int index = 1; index < 5; ++index)
-                    this.comboBoxLockKey.Items.Add((object)ComStrs.strsLockKeyEventType[index]);
+                    this.comboBoxLockKey.Items.Add(ComStrs.strsLockKeyEventType[index]);
                 this.comboBoxLockKey.SelectedIndex = 0;
                 this.comboBoxAdv.Items.Clear();
                 // Adv items start at table entry 2, not 1, which gives this combo an offset of 2
                 // where the others use 1.
                 for (int index = 2; index <= 7; ++index)
-                    this.comboBoxAdv.Items.Add((object)ComStrs.strsAdvEventType[index]);
+                    this.comboBoxAdv.Items.Add(ComStrs.strsAdvEventType[index]);
                 this.comboBoxAdv.SelectedIndex = 0;
                 this.comboBoxRead.Items.Clear();
                 for (int index = 1; index < 24; ++index)
-                    this.comboBoxRead.Items.Add((object)ComStrs.strsReadEventType[index]);
+                    this.comboBoxRead.Items.Add(ComStrs.strsReadEventType[index]);
                 this.comboBoxRead.SelectedIndex = 0;
                 this.comboBoxExOpnv.Items.Clear();
                 for (int index = 1; index < 74; ++index)
-                    this.comboBoxExOpnv.Items.Add((object)ComStrs.strsOpnvEventType[index]);
+                    this.comboBoxExOpnv.Items.Add(ComStrs.strsOpnvEventType[index]);
                 this.comboBoxExOpnv.SelectedIndex = 0;
                 this.comboBoxSys.Items.Clear();
                 for (int index = 1; index < 18; ++index)
-                    this.comboBoxSys.Items.Add((object)ComStrs.strsSystemEventType[index]);
+                    this.comboBoxSys.Items.Add(ComStrs.strsSystemEventType[index]);
                 this.comboBoxSys.SelectedIndex = 0;
             }
             catch (Exception ex) {
@@ -104,9 +104,9 @@ namespace OpeSetKb {
 
         private void FormOperate_Load(object sender, EventArgs e) {
             try {
-                this.AcceptButton = (IButtonControl)this.buttonOK;
+                this.AcceptButton = this.buttonOK;
                 // CancelButton makes Esc run buttonCancel_Click.
-                this.CancelButton = (IButtonControl)this.buttonCancel;
+                this.CancelButton = this.buttonCancel;
                 this.DispKeyInfo();
             }
             catch (Exception ex) {
@@ -124,7 +124,7 @@ namespace OpeSetKb {
                 this.m_arrayEvent.Clear();
                 // Mix entries are split out only for type 1 keys with a non-empty event string.
                 if (this.m_KeyInfo.iEventType == 1 && !stKeyInfo.strEvent.Equals(""))
-                    this.m_arrayEvent.AddRange((ICollection)ComApi.DivMixEvent(stKeyInfo.strEvent));
+                    this.m_arrayEvent.AddRange(ComApi.DivMixEvent(stKeyInfo.strEvent));
                 this.m_KeyXYName = sKeyXYName;
                 this.textBoxMix.Text = "";
                 // The combos are reset so a previous key's choice does not show for a type that
@@ -154,7 +154,7 @@ namespace OpeSetKb {
                 ArrayList arrayList = new ArrayList();
                 // If no handler is attached, the list starts empty.
                 if (this.ChangeKeyList != null)
-                    arrayList = this.ChangeKeyList((object)this);
+                    arrayList = this.ChangeKeyList(this);
                 if (this.buttonApplication.Enabled) {
                     bool flag = false;
                     foreach (string strB in arrayList) {
@@ -164,7 +164,7 @@ namespace OpeSetKb {
                         }
                     }
                     if (!flag)
-                        arrayList.Add((object)this.m_KeyXYName);
+                        arrayList.Add(this.m_KeyXYName);
                 }
                 // The list holds every key with unapplied edits, including this one. A single
                 // pending key is discarded without asking. Two or more keys bring up the
@@ -185,13 +185,13 @@ namespace OpeSetKb {
             // in the prompt keeps the current key.
             if (!this.CheckApprication() || this.KeyMoveRequest == null)
                 return;
-            this.KeyMoveRequest((object)this, FormOperate._OperateMoveType.PREVIOUS);
+            this.KeyMoveRequest(this, FormOperate._OperateMoveType.PREVIOUS);
         }
 
         private void buttonNextKey_Click(object sender, EventArgs e) {
             if (!this.CheckApprication() || this.KeyMoveRequest == null)
                 return;
-            this.KeyMoveRequest((object)this, FormOperate._OperateMoveType.NEXT);
+            this.KeyMoveRequest(this, FormOperate._OperateMoveType.NEXT);
         }
 
         private void buttonApplication_Click(object sender, EventArgs e) {
@@ -240,10 +240,10 @@ namespace OpeSetKb {
             try {
                 ArrayList eventInfoEvent = new ArrayList();
                 // FormMix edits a copy, so cancelling it leaves m_arrayEvent unchanged.
-                eventInfoEvent.AddRange((ICollection)this.m_arrayEvent);
+                eventInfoEvent.AddRange(this.m_arrayEvent);
                 if (new FormMix(ref eventInfoEvent).ShowDialog() == DialogResult.OK) {
                     this.m_arrayEvent.Clear();
-                    this.m_arrayEvent.AddRange((ICollection)eventInfoEvent);
+                    this.m_arrayEvent.AddRange(eventInfoEvent);
                     this.textBoxMix.Text = this.MakeDispMixStr();
                 }
                 this.AppBtnControl();
@@ -427,7 +427,7 @@ namespace OpeSetKb {
                 // Listeners receive the applied KeyInfo. Apply is then disabled because controls
                 // and m_KeyInfo match again.
                 if (this.ChangeApplication != null)
-                    this.ChangeApplication((object)this, this.m_KeyInfo);
+                    this.ChangeApplication(this, this.m_KeyInfo);
                 this.buttonApplication.Enabled = false;
             }
             catch (Exception ex) {
@@ -437,7 +437,7 @@ namespace OpeSetKb {
 
         private void DispKeyInfo() {
             try {
-                this.Text = string.Format("操作列設定[{0}] - ｷｰﾎﾞｰﾄﾞ編集", (object)this.m_KeyXYName);
+                this.Text = string.Format("操作列設定[{0}] - ｷｰﾎﾞｰﾄﾞ編集", this.m_KeyXYName);
                 // The previous bitmap handle is released before a new one is fetched. m_hImage
                 // always holds at most one live handle.
                 ComApi.ReleaseBmpHandle(this.m_hImage);
@@ -568,7 +568,7 @@ namespace OpeSetKb {
             this.comboBoxExec_Ap.Items.Clear();
             try {
                 foreach (FileInfo file in new DirectoryInfo(Program.s_SetRootPath + "\\Application").GetFiles("*.lnk"))
-                    this.comboBoxExec_Ap.Items.Add((object)Path.GetFileNameWithoutExtension(file.Name));
+                    this.comboBoxExec_Ap.Items.Add(Path.GetFileNameWithoutExtension(file.Name));
             }
             catch (Exception ex) {
                 ComApi.OutputEventLog(ex);

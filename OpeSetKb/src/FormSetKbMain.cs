@@ -983,7 +983,7 @@ namespace OpeSetKb
                                 strKbdFilePath = fns.RefKbdPath;
                                 strTitlePath = System.IO.Path.GetFileNameWithoutExtension(strKbdFilePath);
                                 Program.s_CurrKbdFile = System.IO.Path.GetFileName(strKbdFilePath);
-                                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
+                                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                             }
                             else
                             {
@@ -1940,7 +1940,7 @@ namespace OpeSetKb
                 fmnk.Dispose();
                 Program.s_CurrKbdFile = "";
                 NewSetKbdInfo(iYSize, iXSize, "無題");
-                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
+                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_CHG_EDIT);
             }
             catch (Exception ex)
             {
@@ -1968,7 +1968,7 @@ namespace OpeSetKb
                 fmsk.Dispose();
                 Program.s_CurrKbdFile = "";
                 LoadSetKbdInfo(strPath, "無題");
-                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
+                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_CHG_EDIT);
             }
             catch (Exception ex)
             {
@@ -2024,7 +2024,7 @@ namespace OpeSetKb
                 }
                 strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                 LoadSetKbdInfo(strFileName, strTitleName);
-                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
+                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_CHG_EDIT);
                 SetEnableMenuItem();
             }
             catch (Exception ex)
@@ -2116,7 +2116,7 @@ namespace OpeSetKb
                     this.Text = strTitleName + " - ｷｰﾎﾞｰﾄﾞ編集";
                 }
                 // The parent is notified even when the write failed.
-                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
+                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                 BackupKbdInfo(false);
                 SetEnableMenuItem();
                 return bRet;
@@ -2166,7 +2166,7 @@ namespace OpeSetKb
                     Program.s_CurrKbdFile = System.IO.Path.GetFileName(strKbdPath);
                     string strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                     LoadSetKbdInfo(strKbdPath, strTitleName);
-                    SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_SAVE_NEW);
+                    SendMsgFileChange(OpeLib.ComMsg.MSG_SET_SAVE_NEW);
                     BackupKbdInfo(false);
                     SetEnableMenuItem();
                 }
@@ -2263,7 +2263,7 @@ namespace OpeSetKb
                 strFileName = Program.s_SetRootPath + @"\KeyBoard\" + Program.s_CurrKbdFile;
                 strTitleName = System.IO.Path.GetFileNameWithoutExtension(Program.s_CurrKbdFile);
                 LoadSetKbdInfo(strFileName, strTitleName);
-                SendMsgFileChange((int)OpeLib.ComMsg.MSG_SET_CHG_EDIT);
+                SendMsgFileChange(OpeLib.ComMsg.MSG_SET_CHG_EDIT);
                 SetEnableMenuItem();
             }
             catch (Exception ex)

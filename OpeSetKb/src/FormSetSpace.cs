@@ -161,7 +161,7 @@ namespace OpeSetKb
 
                 // A value outside the control's range 0 to 8 throws here. The error is logged and
                 // the dialog closes with Cancel.
-                this.numericUpDownInterval.Value = (decimal)m_iSpaceValue;
+                this.numericUpDownInterval.Value = m_iSpaceValue;
             }
             catch (Exception ex)
             {

@@ -118,7 +118,7 @@ namespace OpeSetKb
 
             // Index 0 with scrolling enabled colours the whole matrix for the all-groups selection
             // after every rebuild.
-            SetImageIndex((int)(0), false);
+            SetImageIndex(0, false);
         }
 
         // Setup1 : Undo

@@ -1070,7 +1070,7 @@ namespace OpeSetSw
             // 16 bits.
             swp = ( iScrollPos << 16 ) | SB_THUMBTRACK;
 
-            ComWin32.SendMessage( ( IntPtr )panelSw.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
+            ComWin32.SendMessage( panelSw.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
         }
 
         /// <summary>
@@ -1090,7 +1090,7 @@ namespace OpeSetSw
 
             swp = ( iScrollPos << 16 ) | SB_THUMBTRACK;
 
-            ComWin32.SendMessage( ( IntPtr )panelFunc.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
+            ComWin32.SendMessage( panelFunc.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
         }
 
         /// <summary>
@@ -1285,7 +1285,7 @@ namespace OpeSetSw
                     // SB_THUMBTRACK in the low word.
                     swp = ( e.NewValue << 16 ) | SB_THUMBTRACK;
                     
-                    ComWin32.SendMessage( ( IntPtr )( ( Panel )panelSw ).Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
+                    ComWin32.SendMessage( panelSw.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
                     break;
 
                 default:
@@ -1318,7 +1318,7 @@ namespace OpeSetSw
 
             int swp = ( iVertScrollPos << 16 ) | SB_THUMBTRACK;
 
-            ComWin32.SendMessage( ( IntPtr )panelSw.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
+            ComWin32.SendMessage( panelSw.Handle, WM_VSCROLL, ( IntPtr )swp, ( IntPtr )0 );
 
 
             // ﾘｽﾄﾋﾞｭｰを機能登録ﾊﾟﾈﾙに合わせる
@@ -2409,7 +2409,7 @@ namespace OpeSetSw
                             DialogResult result = DialogResult.None;
 
                             // ﾀﾞｲｱﾛｸﾞの表示
-                            result = ( ( Form )fjlWork ).ShowDialog();
+                            result = fjlWork.ShowDialog();
 
                             // OKで帰ってきたら
                             if( result == DialogResult.OK )

@@ -778,7 +778,7 @@ namespace OpeSetup
                 }
                 // Throws if the stored size lies outside 8..96. The exception is caught below, so
                 // the remaining controls keep their previous state.
-                this.numericUpDownFontSize.Value = (decimal)Program.s_siEdit.stKbdColorInfo.iFontSize;
+                this.numericUpDownFontSize.Value = Program.s_siEdit.stKbdColorInfo.iFontSize;
                 this.checkBoxBold.Checked = Program.s_siEdit.stKbdColorInfo.bBold;
                 this.checkBoxShare.Checked = Program.s_siEdit.stKbdColorInfo.bNormalTextShare;
 
@@ -884,7 +884,7 @@ namespace OpeSetup
             } else {
                 strEnable = "使用しない";
             }
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_FONTNAME]).SubItems[1].Text = strEnable;
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_FONTNAME].SubItems[1].Text = strEnable;
         }
 
         private void UpdateTreeFontSize() {
@@ -895,7 +895,7 @@ namespace OpeSetup
                 } else {
                     strEnable = "使用しない";
                 }
-                ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_FONTSIZE]).SubItems[1].Text = strEnable;
+                Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_FONTSIZE].SubItems[1].Text = strEnable;
             } catch (Exception e) {
                 OpeLib.ComApi.OutputEventLog(e);
             }
@@ -912,7 +912,7 @@ namespace OpeSetup
             } else {
                 strEnable = "使用しない";
             }
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_BOLD]).SubItems[1].Text = strEnable;
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_BOLD].SubItems[1].Text = strEnable;
         }
         /// <summary>
         /// Writes one colour row of the summary list. The cell takes the effective text and back
@@ -991,9 +991,9 @@ namespace OpeSetup
             } else {
                 strEnable = "使用しない";
             }
-            ((ListViewItem)Program.s_clssTLVI[(int)eTreeItemIndex]).SubItems[1].Text = strEnable;
-            ((ListViewItem)Program.s_clssTLVI[(int)eTreeItemIndex]).SubItems[1].ForeColor = cText;
-            ((ListViewItem)Program.s_clssTLVI[(int)eTreeItemIndex]).SubItems[1].BackColor = cBack;
+            Program.s_clssTLVI[(int)eTreeItemIndex].SubItems[1].Text = strEnable;
+            Program.s_clssTLVI[(int)eTreeItemIndex].SubItems[1].ForeColor = cText;
+            Program.s_clssTLVI[(int)eTreeItemIndex].SubItems[1].BackColor = cBack;
         }
         private void UpdateTreeNormal() {
             this.UpdateTreeColor(Program._TreeItemIndex.KBDCOL_NORMAL);
@@ -1033,7 +1033,7 @@ namespace OpeSetup
             } else {
                 strEnable = "使用しない";
             }
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_SHARE]).SubItems[1].Text = strEnable;
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.KBDCOL_SHARE].SubItems[1].Text = strEnable;
         }
         #endregion
 

@@ -770,7 +770,7 @@ namespace OpeSetup
 					(Decimal)Program.s_siEdit.stPointerInfo.iDirectionChangeTime/1000,2);
 				// 方向切替回数
 				this.numericUpDownDirectionChangeNum.Value = 
-					(Decimal)Program.s_siEdit.stPointerInfo.iDirectionChangeNum;
+					Program.s_siEdit.stPointerInfo.iDirectionChangeNum;
 				// ﾏｳｽﾎﾟｲﾝﾀを強調する
 				this.checkBoxHighlight.Checked = 
 					Program.s_siEdit.stPointerInfo.bHighlight;
@@ -790,7 +790,7 @@ namespace OpeSetup
 		private void UpdateSpeedLo()
 		{
 			this.numericUpDownSpeedLo.Value =
-				(Decimal)Program.s_siEdit.stPointerInfo.iSpeedLo;
+				Program.s_siEdit.stPointerInfo.iSpeedLo;
 		}
 
 		/// <summary>
@@ -799,7 +799,7 @@ namespace OpeSetup
 		private void UpdateSpeedHigh()
 		{
 			this.numericUpDownSpeedHigh.Value =
-				(Decimal)Program.s_siEdit.stPointerInfo.iSpeedHigh;
+				Program.s_siEdit.stPointerInfo.iSpeedHigh;
 		}
 		#endregion		// ﾃﾞｰﾀの初期化
 
@@ -859,7 +859,7 @@ namespace OpeSetup
 				strValue = string.Format("{0}ﾄﾞｯﾄ/秒",
 					Program.s_siEdit.stPointerInfo.iSpeedLo);
 
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SL]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SL].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -878,7 +878,7 @@ namespace OpeSetup
 				string strValue = string.Empty;
 				strValue = string.Format("{0}ﾄﾞｯﾄ/秒",
 					Program.s_siEdit.stPointerInfo.iSpeedHigh);
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SH]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SH].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -898,7 +898,7 @@ namespace OpeSetup
 				// Float division keeps the fraction. For example, 1500 gives "1.5秒".
 				strValue = string.Format("{0:0.0}秒",
 					(float)Program.s_siEdit.stPointerInfo.iSpeedChangeTime/1000);
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SC]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SC].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -918,7 +918,7 @@ namespace OpeSetup
 				// Integer division truncates. For example, 30500 ms is shown as "30秒".
 				strValue = string.Format("{0}秒",
 					Program.s_siEdit.stPointerInfo.iAutoStopTime/1000);
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SS]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_MOVE_SS].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -954,7 +954,7 @@ namespace OpeSetup
 			{
 				strValue = "×";
 			}
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_KS]).SubItems[1].Text = strValue;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_KS].SubItems[1].Text = strValue;
 
 			// 方向切替間隔
 			UpdateTreeDirectionChangeTime();
@@ -985,7 +985,7 @@ namespace OpeSetup
 				{
 					strValue = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_CT]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_CT].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -1013,7 +1013,7 @@ namespace OpeSetup
 				{
 					strValue = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_CN]).SubItems[1].Text = strValue;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_DIRECTION_CN].SubItems[1].Text = strValue;
 			}
 			catch(Exception ex)
 			{
@@ -1040,7 +1040,7 @@ namespace OpeSetup
 			{
 				strValue = "×";
 			}
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT]).SubItems[1].Text = strValue;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT].SubItems[1].Text = strValue;
 
 			// 強調色
 			UpdateTreeHighlightColor();
@@ -1066,8 +1066,8 @@ namespace OpeSetup
 				strValue = "使用しない";
 			}
 			// 背景色
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT_COL]).SubItems[1].Text = strValue;
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT_COL]).SubItems[1].BackColor = col;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT_COL].SubItems[1].Text = strValue;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_HIGHLIGHT_COL].SubItems[1].BackColor = col;
 		}
 		#endregion		// 強調
 		
@@ -1082,7 +1082,7 @@ namespace OpeSetup
 			// iScrEdgeType must be a valid index into strsPointerScreenEdgeType. A -1 from a
 			// cleared selection, or any out-of-range value, makes this line throw.
 			strValue = ComStrs.strsPointerScreenEdgeType[Program.s_siEdit.stPointerInfo.iScrEdgeType];
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_EDGE]).SubItems[1].Text = strValue;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.POINTER_EDGE].SubItems[1].Text = strValue;
 		}
 		#endregion		// 画面の端
 		

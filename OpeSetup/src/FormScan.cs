@@ -164,7 +164,7 @@ namespace OpeSetup
 				} else {
 					strData = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_SWNUM]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_SWNUM].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 			} catch(Exception ex) {
 				ComApi.OutputEventLog(ex);
 			}
@@ -185,7 +185,7 @@ namespace OpeSetup
 			} else {
 				strData = "使用しない";
 			}
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 
 			// The child rows depend on the keyboard flag, so they are refreshed with it.
 			UpdateTreeScanType();
@@ -212,7 +212,7 @@ namespace OpeSetup
 			} else {
 				strData = "使用しない";
 			}
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_TYPE]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_TYPE].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 		}
 
 		//--------------------------------------------------------------------------
@@ -225,14 +225,14 @@ namespace OpeSetup
 				if(Program.s_siEdit.stInputInfo.bUseSw == true) {
 					if(Program.s_siEdit.stScanInfo.bUseKbdScan == true) {
 						// Float division for display only, e.g. 1250 becomes "1.25秒".
-						strData = string.Format("{0:0.00}秒", (float)Program.s_siEdit.stScanInfo.iScanSpanLo / 1000f);
+						strData = string.Format("{0:0.00}秒", Program.s_siEdit.stScanInfo.iScanSpanLo / 1000f);
 					} else {
 						strData = "使用しない";
 					}
 				} else {
 					strData = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_SPANLO]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_SPANLO].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 			} catch(Exception ex) {
 				ComApi.OutputEventLog(ex);
 			}
@@ -247,14 +247,14 @@ namespace OpeSetup
 
 				if(Program.s_siEdit.stInputInfo.bUseSw == true) {
 					if(Program.s_siEdit.stScanInfo.bUseKbdScan == true) {
-						strData = string.Format("{0:0.00}秒", (float)Program.s_siEdit.stScanInfo.iScanSpanHigh / 1000f);
+						strData = string.Format("{0:0.00}秒", Program.s_siEdit.stScanInfo.iScanSpanHigh / 1000f);
 					} else {
 						strData = "使用しない";
 					}
 				} else {
 					strData = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_SPANHIGH]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_SPANHIGH].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 			} catch(Exception ex) {
 				ComApi.OutputEventLog(ex);
 			}
@@ -276,7 +276,7 @@ namespace OpeSetup
 				} else {
 					strData = "使用しない";
 				}
-				((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_REPEATNUM]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+				Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_KBD_REPEATNUM].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 			} catch(Exception ex) {
 				ComApi.OutputEventLog(ex);
 			}
@@ -304,7 +304,7 @@ namespace OpeSetup
 			} else {
 				strData = "使用しない";
 			}
-			((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_SCR]).SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
+			Program.s_clssTLVI[(int)Program._TreeItemIndex.SCAN_SCR].SubItems[(int)Program._TreeItemIndex._VALINFO].Text = strData;
 
 			UpdateTreeSetJumpPos();
 			UpdateTreeSetSwScrScan();

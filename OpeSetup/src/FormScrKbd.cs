@@ -1480,7 +1480,7 @@ namespace OpeSetup
 								// Converts the seconds back to milliseconds, e.g. 0.5 becomes 500
 								// and 30.0 becomes 30000, matching the control's 0.5 to 30.0
 								// range.
-								Program.s_siEdit.stScrKbdInfo.iWaitTime = (Int32)((Decimal)(numericUpDownWaitTime.Value *  1000));
+								Program.s_siEdit.stScrKbdInfo.iWaitTime = (Int32)(numericUpDownWaitTime.Value *  1000);
 								UpdateTreeWaitTime();
 						}
 						catch (Exception ex)

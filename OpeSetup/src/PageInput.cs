@@ -598,7 +598,7 @@ namespace OpeSetup
                 strValOne = "×";
             }
 
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN]).SubItems[1].Text
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN].SubItems[1].Text
                 = strValOne;
 
             // ｽｲｯﾁ(ｽｷｬﾝ)入力を利用する時の設定を更新する
@@ -640,7 +640,7 @@ namespace OpeSetup
                 strValOne = "使用しない";
             }
 
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_EXECTYPE]).SubItems[1].Text
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_EXECTYPE].SubItems[1].Text
                 = strValOne;
 
             // All three timing rows depend on bUseSw and iSwExecType, so they are refreshed
@@ -682,7 +682,7 @@ namespace OpeSetup
                     strValOne = "使用しない";
                 }
 
-                ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_FUNCFIXTIME]).SubItems[1].Text
+                Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_FUNCFIXTIME].SubItems[1].Text
                     = strValOne;
             }
             catch (Exception ex)
@@ -720,7 +720,7 @@ namespace OpeSetup
                     strValOne = "使用しない";
                 }
 
-                ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_INPUTFIXTIME]).SubItems[1].Text
+                Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_INPUTFIXTIME].SubItems[1].Text
                     = strValOne;
             }
             catch (Exception ex)
@@ -758,7 +758,7 @@ namespace OpeSetup
                     strValOne = "使用しない";
                 }
 
-                ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_FUNCVALIDTIME]).SubItems[1].Text
+                Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_SCAN_FUNCVALIDTIME].SubItems[1].Text
                     = strValOne;
             }
             catch (Exception ex)
@@ -785,7 +785,7 @@ namespace OpeSetup
                 strValOne = "×";
             }
 
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_TENKEY]).SubItems[1].Text
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_TENKEY].SubItems[1].Text
                 = strValOne;
 
             // ﾃﾝｷｰ入力時の情報を更新する
@@ -814,7 +814,7 @@ namespace OpeSetup
                     strValOne = "使用しない";
                 }
 
-                ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_TENKEY_INPUTFIXTIME]).SubItems[1].Text
+                Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_TENKEY_INPUTFIXTIME].SubItems[1].Text
                     = strValOne;
             }
             catch (Exception ex)
@@ -841,7 +841,7 @@ namespace OpeSetup
                 strValOne = "×";
             }
 
-            ((ListViewItem)Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_MOUSE]).SubItems[1].Text
+            Program.s_clssTLVI[(int)Program._TreeItemIndex.INPUT_MOUSE].SubItems[1].Text
                 = strValOne;
         }
 

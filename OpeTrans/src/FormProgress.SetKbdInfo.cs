@@ -729,10 +729,10 @@ namespace OpeTrans
 							for (int y = 0; y < stsInfoSetKbd.iKeyNumY; y++) {
 								for (int x = 0; x < stsInfoSetKbd.iKeyNumX; x++) {
 									//キートップタイプ
-									iKeyTopType = (Int32)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".KeytopDiv", 0, (String)strOldKbdFile);
+									iKeyTopType = (Int32)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".KeytopDiv", 0, strOldKbdFile);
 
 									//キートップキャプション透過設定
-									iTransparentCaptionDiv = (Int32)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".KeytopCaptionDiv", 0, (String)strOldKbdFile);
+									iTransparentCaptionDiv = (Int32)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".KeytopCaptionDiv", 0, strOldKbdFile);
 
 									if (iKeyTopType == 0) {
 										stsInfoSetKbd.stsKeyInfo[y, x].iKeyTopType = (int)KeyTopType.enNormal;
@@ -802,10 +802,10 @@ namespace OpeTrans
 									//キーイベント
 
 									//キーイベントタイプ
-									int iKeyEvent = (int)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".EventDiv", 0, (String)strOldKbdFile);
+									int iKeyEvent = (int)ComApi.GetPrivateProfileIntWrapper("KEY", y + "-" + x + ".EventDiv", 0, strOldKbdFile);
 
 									//キーイベントテキスト
-									string strKeyEvent = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".Event", string.Empty, 256u, ((String)strOldKbdFile));
+									string strKeyEvent = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".Event", string.Empty, 256u, strOldKbdFile);
 									int iEventId = 0;
 									TransEvent(sfv, ref iKeyEvent, ref strKeyEvent, ref iEventId, ref arrayKbdFile, ref arraySoundFile);
 

@@ -146,7 +146,7 @@ namespace Openavi
                Below = 0;
                // mUsage is the threshold percentage; it is never set here, so it stays 0 unless
                // the caller assigns it, and then no sample can be below it.
-               if(vVal[i]<(float)mUsage)
+               if(vVal[i]<mUsage)
                   Below = 1;
                IsFlat = (IsFlat && (Below != 0));
             }
@@ -167,7 +167,7 @@ namespace Openavi
             // Spreads ten points over nine gaps: with width 389, X runs 0, 43, 86 … 389.
             vPnt[i].X = XSum / 9;
             // Maps 0–100 % to bottom–top: with height 142, 75 % gives Y = 35.
-            vPnt[i].Y = (int)((100.0 - (double)vVal[i]) * Unit /100.0);
+            vPnt[i].Y = (int)((100.0 - vVal[i]) * Unit /100.0);
             i = i + 1;
             XSum = Wd + XSum;
          }
