@@ -92,8 +92,8 @@ namespace HookCS
 
             // Both events go to the centre of the bounding rectangle, truncated to int: bounds
             // 100,200 with size 50x21 give 125,210.
-            THook.SendMouse((int)(rec1.Left + rec1.Width / 2), (int)(rec1.Top + rec1.Height / 2), 16);
-            THook.SendMouse((int)(rec1.Left + rec1.Width / 2), (int)(rec1.Top + rec1.Height / 2), 3);
+            THook.SendMouse((int)(rec1.Left + rec1.Width / 2), (int)(rec1.Top + rec1.Height / 2), TUserCS.MOUSE_MOVE);
+            THook.SendMouse((int)(rec1.Left + rec1.Width / 2), (int)(rec1.Top + rec1.Height / 2), TUserCS.MOUSE_L_CLICK);
         }
 
         /// <summary>

@@ -251,8 +251,8 @@ namespace HookCS
         }
         public TAct SendKey(int key1)
         {
-            // The 3 matches F_KeyPress, meaning a key down followed by a key up.
-            return new TAct(EAct.eSendKey, key1, 3);
+            // F_KeyPress means a key down followed by a key up.
+            return new TAct(EAct.eSendKey, key1, F_KeyPress);
         }
         public TAct SendKeyUpDown(int key1, int up_down)
         {
