@@ -200,16 +200,16 @@ namespace OSK
 								if(ev_str[pos] != '+') break;
 								switch(str1){
 									case "SHIFT":
-									act.ModKey +=0x10000;
+									act.ModKey +=TCns.F_SHIFT;
 									break;
 									case "CTRL":
-									act.ModKey +=0x20000;
+									act.ModKey +=TCns.F_CONTROL;
 									break;
 									case "ALT":
-									act.ModKey +=0x40000;
+									act.ModKey +=TCns.F_ALT;
 									break;
 									case "WIN":
-									act.ModKey +=0x80000;
+									act.ModKey +=TCns.F_WIN;
 									break;
 								}
 								i = pos +1;
