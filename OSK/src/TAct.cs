@@ -27,7 +27,7 @@ namespace OSK
 		internal string mKbd= null;
 		internal int mWaitTime = 0;
 		public bool mWaitScanTime = false;
-		internal int OnFail = 1;
+		internal int OnFail = TUserCS.NEXT;
 		internal double RoundAct;
 		internal double PeriodAct;
 		internal int JumpPnt;
@@ -63,7 +63,7 @@ namespace OSK
 			mKbd = null;
 			mWaitTime = 0;
 			mWaitScanTime =false;
-			OnFail = 1;
+			OnFail = TUserCS.NEXT;
 			RoundAct = 0;
 			PeriodAct = 0;
 			JumpPnt = 0;

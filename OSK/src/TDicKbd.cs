@@ -25,7 +25,7 @@ namespace OSK
         /// Shared by every instance, so EvalScore calls on different dictionaries overwrite each
         /// other's working keys.
         /// </summary>
-        public static byte[] CurKey = new byte[3];
+        public static byte[] CurKey = new byte[GramSize];
         public TDicKbd()
         {
             dicKey = new Dictionary<int, int>[GramSize];
