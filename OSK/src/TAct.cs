@@ -170,7 +170,7 @@ namespace OSK
 								act.lData1 = int.Parse(arg[0]);
 								// A first value of 120 takes no further numbers, so M(120) is
 								// complete without the other two values.
-								if(act.lData1 != 120) 
+								if(act.lData1 != (long)_MouseEventType.MOVE_DOT) 
 								{
 									act.lData2 = int.Parse(arg[1]);
 									act.lData3 = int.Parse(arg[2]);

@@ -4744,7 +4744,7 @@ namespace OpeLib
                         strRet = OpeLib.ComStrs.strsMouseEventType[int.Parse(strKey[0])];
                         // Type 120 is the only type that gets the two coordinate fields appended,
                         // e.g. "(100,200)".
-                        if (int.Parse(strKey[0]) == 120)
+                        if (int.Parse(strKey[0]) == (int)_MouseEventType.MOVE_DOT)
                         {
                             // マウスイベントのカーソル移動の時は座標値も追加
                             strRet += string.Format(strPosFormat, strKey[1], strKey[2]);
