@@ -713,9 +713,9 @@ namespace OpeFocus
                     if (hTopWnd != IntPtr.Zero)
                     {
                         // GWL_STYLE
-                        int style = ComWin32.GetWindowLong(hTopWnd, -16);
+                        int style = ComWin32.GetWindowLong(hTopWnd, ComWin32.GWL_STYLE);
                         // WS_CHILD
-                        if ((style & 0x40000000) == 0)
+                        if ((style & ComWin32.WS_CHILD) == 0)
                         {
                             // The non-child window still becomes currernt below before the loop
                             // ends, so it is the value returned.
@@ -1305,12 +1305,12 @@ namespace OpeFocus
                 ccd.cbData = (uint)Marshal.SizeOf(vri);
                 // dwData is passed to the receiver along with the block, and cbData is the
                 // marshalled size of VoiceReadInfo.
-                ccd.dwData = (IntPtr)0x1A06;
+                ccd.dwData = (IntPtr)ComMsg.MSG_VOICE_SPEECH;
                 ccd.lpData = ipMem;
                 IntPtr ipMem2 = Marshal.AllocHGlobal(Marshal.SizeOf(ccd));
                 Marshal.StructureToPtr(ccd, ipMem2, true);
                 // 送信（WM_COPYDATA）
-                ComWin32.SendMessage(m_hVoice, 0x004A, IntPtr.Zero, ipMem2);
+                ComWin32.SendMessage(m_hVoice, ComMsg.WM_COPYDATA, IntPtr.Zero, ipMem2);
                 // SendMessage returns only after the receiver has handled WM_COPYDATA, and the
                 // data is valid to the receiver only during that call. Both blocks are therefore
                 // freed only after it returns.
@@ -1365,7 +1365,7 @@ namespace OpeFocus
             switch ((uint)m.Msg)
             {
                 //JWS開始・終了メッセージ
-                case 0x1302:
+                case ComMsg.MSG_OPEFOCUS_CLOSE:
                     try
                     {
                         //フォーカス枠を非表示にする。
@@ -1382,11 +1382,11 @@ namespace OpeFocus
                     }
                     break;
                 //音声・効果音処理停止
-                case 0x1303:
+                case ComMsg.MSG_OPEFOCUS_SNDSTOP:
                     StopFocusSound();
                     break;
                 //音声情報設定
-                case 0x1304:
+                case ComMsg.MSG_OPEFOCUS_VPRMCHG:
                     //VoiceInfoの前に音声情報を上書き
                     Program.s_stVoiceInfo.iSpeed = (int)m.WParam;
                     Program.s_stVoiceInfo.iVolume = HighOrder(m.LParam);
@@ -1394,7 +1394,7 @@ namespace OpeFocus
                     SetVoiceInfo(ref Program.s_stVoiceInfo);
                     break;
                 //効果音・音声有効処理
-                case 0x1305:
+                case ComMsg.MSG_OPEFOCUS_SETSNDMODE:
                     // Any nonzero WParam enables sound, and zero disables it.
                     Boolean bEnableKind = ((int)m.WParam) != 0 ? true : false;
                     SetSoundMode(bEnableKind);
