@@ -92,9 +92,9 @@ namespace OpeFocus
             BackColor = ColorTranslator.FromWin32( Program.s_stFocusInfo.iColor );
 
             // ウィンドウスタイルを設定（WS_POPUP | WS_DISABLED）
-            uint spi = OpeLib.ComWin32.WS_POPUP | OpeLib.ComWin32.WS_DISABLED;
+            uint uiStyle = OpeLib.ComWin32.WS_POPUP | OpeLib.ComWin32.WS_DISABLED;
             // GWL_STYLE
-            OpeLib.ComWin32.SetWindowLong( this.Handle, OpeLib.ComWin32.GWL_STYLE, (int)spi );
+            OpeLib.ComWin32.SetWindowLong( this.Handle, OpeLib.ComWin32.GWL_STYLE, (int)uiStyle );
         }
 
         /// <summary>

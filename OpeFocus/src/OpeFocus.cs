@@ -352,15 +352,15 @@ namespace OpeFocus
         {
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                 {
                     return;
             }
-                Program.DebugTrace("* OnWindowOpened Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnWindowOpened Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // ウィンドウにイベントハンドラを配置
-                AddAutomationEventForWindow(testControle);
+                AddAutomationEventForWindow(aeSender);
             }
             catch(Exception ex)
             {
@@ -377,16 +377,16 @@ namespace OpeFocus
         {
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                 {
                     return;
                 }
 
-                Program.DebugTrace("* OnWindowClosed Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnWindowClosed Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // ウィンドウからイベントハンドラを削除
-                RemoveAutomationEventForWindow(testControle);
+                RemoveAutomationEventForWindow(aeSender);
 
                 // フォーカス強調枠を非表示にする。
                 if (m_focusWindow != null)
@@ -415,20 +415,20 @@ namespace OpeFocus
         {
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                     {
                     return;
                 }
-                Program.DebugTrace("* OnBoundingRectangleChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnBoundingRectangleChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // The frame follows the change only when the sender is the target or one of its
                 // ancestors up to the target's window, so a scrolling container moves it too. Any
                 // other sender parks the frame unless it shares the native window of the frame's
                 // element.
-                if ((m_aeTarget == null) || !((CompareElement(m_aeTarget, testControle)) || (IsParent(testControle))))
+                if ((m_aeTarget == null) || !((CompareElement(m_aeTarget, aeSender)) || (IsParent(aeSender))))
                 {
-                    StopFocus(testControle);
+                    StopFocus(aeSender);
                     return;
                 }
                 // 枠の位置を再計算して表示
@@ -453,37 +453,37 @@ namespace OpeFocus
             }
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
             {
                     return;
                 }
 
-                Program.DebugTrace("* OnExpandCollapseStateChenged Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnExpandCollapseStateChenged Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // ポップアップ、及びないは除外
-                if ((testControle.Current.ControlType == ControlType.Pane) || (testControle.Current.ControlType == ControlType.Window))
+                if ((aeSender.Current.ControlType == ControlType.Pane) || (aeSender.Current.ControlType == ControlType.Window))
                 {
                     return;
                 }
                 // 操作対象以外も除外
-                if ((m_aeTarget == null) || !(IsParent(testControle) || (testControle.Current.ControlType == ControlType.TreeItem)))
+                if ((m_aeTarget == null) || !(IsParent(aeSender) || (aeSender.Current.ControlType == ControlType.TreeItem)))
                 {
                     return;
                 }
 
                 // 操作非対象はそのまま
-                if (testControle.Current.ControlType == ControlType.ComboBox)
+                if (aeSender.Current.ControlType == ControlType.ComboBox)
                 {
                     try
                     {
-                        ExpandCollapsePattern expandcollapsepattern = (ExpandCollapsePattern)testControle.GetCurrentPattern(ExpandCollapsePattern.Pattern);
+                        ExpandCollapsePattern expandcollapsepattern = (ExpandCollapsePattern)aeSender.GetCurrentPattern(ExpandCollapsePattern.Pattern);
                         // 非展開時は対象要素を更新
                         if (expandcollapsepattern.Current.ExpandCollapseState == ExpandCollapseState.Collapsed)
                         {
                             // Once a combo box collapses, it becomes the target itself, so the
                             // frame returns from the dropdown item to the combo box.
-                            m_aeTarget = testControle;
+                            m_aeTarget = aeSender;
                         }
                     }
                     catch(Exception ex)
@@ -492,7 +492,7 @@ namespace OpeFocus
                     }
                 }
 
-                Program.DebugTrace("### OnExpandCollapseStateChenged() ### : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("### OnExpandCollapseStateChenged() ### : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
                 // 枠の位置を再計算して表示
                 MoveFocusWindow();
             }
@@ -511,29 +511,29 @@ namespace OpeFocus
         {
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                 {
                     return;
                 }
 
-                Program.DebugTrace("* OnVScrollPercentChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnVScrollPercentChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // 操作対象以外は除外
-                if ((m_aeTarget == null) || !(IsParent(testControle)))
+                if ((m_aeTarget == null) || !(IsParent(aeSender)))
                 {
                     return;
                 }
 
                 //指定ツリー以外は除外
-                if ((testControle.Current.ControlType != ControlType.Tree) && (testControle.Current.ControlType != ControlType.DataGrid))
+                if ((aeSender.Current.ControlType != ControlType.Tree) && (aeSender.Current.ControlType != ControlType.DataGrid))
                 {
                     // Only a Tree or DataGrid containing the target moves the frame on vertical
                     // scroll; other scrolled containers are ignored.
                     return;
                 }
 
-                Program.DebugTrace("### OnVScrollPercentChanged() ### : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("### OnVScrollPercentChanged() ### : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
                 // 枠の位置を再計算して表示
                 MoveFocusWindow();
             }
@@ -552,29 +552,29 @@ namespace OpeFocus
         {
             try
             {
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                 {
                     return;
                 }
 
-                Program.DebugTrace("* OnHScrollPercentChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnHScrollPercentChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
 
                 // 操作対象以外は除外
-                if ((m_aeTarget == null) || !(IsParent(testControle)))
+                if ((m_aeTarget == null) || !(IsParent(aeSender)))
                 {
                     return;
                 }
 
                 //指定ツリー以外は除外
-                if ((testControle.Current.ControlType != ControlType.Tree) && (testControle.Current.ControlType != ControlType.DataGrid))
+                if ((aeSender.Current.ControlType != ControlType.Tree) && (aeSender.Current.ControlType != ControlType.DataGrid))
                 {
                     // Same rule as vertical scrolling: only a Tree or DataGrid containing the
                     // target.
                     return;
                 }
 
-                Program.DebugTrace("### OnHScrollPercentChanged() ### : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("### OnHScrollPercentChanged() ### : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
                 // 枠の位置を再計算して表示
                 MoveFocusWindow();
             }
@@ -598,31 +598,31 @@ namespace OpeFocus
                     return;
                 }
 
-                AutomationElement testControle = sender as AutomationElement;
-                if (testControle == null)
+                AutomationElement aeSender = sender as AutomationElement;
+                if (aeSender == null)
                 {
                     return;
                 }
 
-                Program.DebugTrace("* OnHasKeyboardFocusChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("* OnHasKeyboardFocusChanged Called! * : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
                 //コンボボックス変更監視すると邪魔になるのでスピナーに限る
-                if (testControle.Current.ControlType != ControlType.Spinner)
+                if (aeSender.Current.ControlType != ControlType.Spinner)
                 {
                     return;
                 }
-                if (!testControle.Current.IsEnabled)
+                if (!aeSender.Current.IsEnabled)
                 {
                     return;
                 }
 
-                Program.DebugTrace("### OnHasKeybordFocus() ### : type=[{0}], Name=[{1}], class=[{2}]", testControle.Current.LocalizedControlType, testControle.Current.Name, testControle.Current.ClassName);
+                Program.DebugTrace("### OnHasKeybordFocus() ### : type=[{0}], Name=[{1}], class=[{2}]", aeSender.Current.LocalizedControlType, aeSender.Current.Name, aeSender.Current.ClassName);
                 //フォーカス対象チェック
-                uint uiMode = CheckFocusItem(testControle);
+                uint uiMode = CheckFocusItem(aeSender);
                 // This path has no re-entrance flag and no same-target check, so every spinner
                 // focus change highlights and reads again.
                 if (uiMode != MODE_NON)
                 {
-                    GoFocus(testControle, uiMode);
+                    GoFocus(aeSender, uiMode);
                 }
             }
             catch (Exception ex)
