@@ -132,16 +132,14 @@ namespace HookCS
 
             IHTMLElementCollection ec;
             TScanKbd sca2;
-            IHTMLElement ele;
             try{
                 ec = (IHTMLElementCollection)sca1.EleScan.children;
             }catch(Exception){
                 THookSys.Log( "Can't get Child");
                 return;
             }       
-            foreach (IHTMLElement ele_i in ec)
+            foreach (IHTMLElement ele in ec)
             {
-                ele = ele_i;
                 sca2= new TScanKbd(ele);
                 sca1.ChildScan.Add(sca2);
                 DmpScanKbd(nest + 1, sca2);
