@@ -4070,8 +4070,7 @@ namespace OpeLib
                                 }
 
                                 // 末尾のコンマを削除
-                                string strTemp = strEvents;
-                                strEvents = strTemp.TrimEnd(',');
+                                strEvents = strEvents.TrimEnd(',');
                                 ski.stsKeyInfo[i, j].strEvent = strEvents;
                                 
                                 break;
