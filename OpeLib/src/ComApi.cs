@@ -4295,9 +4295,9 @@ namespace OpeLib
                                 strs = ComApi.DivMixEvent(strEvent);
 
                                 // 分割したデータを解析
-                                foreach (string str2 in strs)
+                                foreach (string strSub in strs)
                                 {
-                                    switch (str2.Substring(0, 1))
+                                    switch (strSub.Substring(0, 1))
                                     {
                                         //キーボードファイルの場合
                                         case "F":
@@ -4305,7 +4305,7 @@ namespace OpeLib
                                             //変数初期化
                                             String strEventKbdFile = string.Empty;
 
-                                            strEventKbdFile = strKbdDir + @"\" +  ComApi.GetEventFileString(str2);
+                                            strEventKbdFile = strKbdDir + @"\" +  ComApi.GetEventFileString(strSub);
                                             if (!arrayFile.Contains(strEventKbdFile))
                                             {
                                                 if (bReflex)
@@ -4321,7 +4321,7 @@ namespace OpeLib
 
                                         case "W":
                                             //wavファイルも参照できるように
-                                            string strWavFile = strSoundDir + @"\" + ComApi.GetEventFileString(str2);
+                                            string strWavFile = strSoundDir + @"\" + ComApi.GetEventFileString(strSub);
                                             if (!arrayFile.Contains(strWavFile))
                                             {
                                                 arrayFile.Add(strWavFile);
