@@ -635,9 +635,9 @@ namespace OpeLib
 		/// terminating null. A longer string is truncated when marshalled, so at most 255
 		/// characters survive.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_KEY_VIEW)]
 		public string strViewText;                                              // 表示用文字列
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_FILE_PATH)]
 		public string strImgFilePath;                                           // 画像ファイルフルパス名
 		/// <summary>
 		/// bool fields use the default marshalling as a 4-byte Win32 BOOL, so native code must
@@ -649,9 +649,9 @@ namespace OpeLib
 		/// not depend on the enum type.
 		/// </summary>
 		public int iReadType;                                                   // キートップの読み上げタイプ
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_KEY_READ)]
 		public string strReadText;                                              // 読み上げ用文字列
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_FILE_PATH)]
 		public string strWavFilePath;                                           // wavファイルフルパス名
 		public bool bContinue;                                                  // キースキャン中の入力しきい値を延長させるか？
 		public bool bFont;                                                      // フォント情報を設定するか？
@@ -670,7 +670,7 @@ namespace OpeLib
 		/// strEvent takes 4096 inline characters. This makes KeyInfo large, and the 4096-element
 		/// key array in SetKbdInfo multiplies that size.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 4096)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_MIX)]
 		public string strEvent;                                                 // イベント文字列
 		/// <summary>
 		/// iCombineType holds a _KeyCombineType value. The combine count and parent position fields
@@ -693,7 +693,7 @@ namespace OpeLib
 		/// The colour and font record is shared by SetKbdInfo and SetupInfo, so a layout change
 		/// here affects both.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_FONT_NAME)]
 		public string strFontName;                              // フォント名
 		public int iFontSize;                                   // フォントのサイズ
 		public bool bBold;                                      // フォントを太字にするか？
@@ -746,10 +746,10 @@ namespace OpeLib
 		/// Both jump position arrays must be allocated with exactly 10 PosInfo entries, indexed 0
 		/// to 9, before marshalling.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_JUMP_POS_SCR)]
 		public PosInfo[] stsScrJumpPosInfo;                     // スクリーンのジャンプ座標 0～9
 		public SetSwInfo stScrScanSwInfo;                       // スクリーンスキャンの入力設定
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_JUMP_POS_SW)]
 		public PosInfo[] stsSwJumpPosInfo;                      // スイッチのジャンプ座標 0～9
 	}
 
@@ -760,7 +760,7 @@ namespace OpeLib
 	public struct SetKbdInfo
 	{
 		//--- 全体情報
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 4)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_VERSION)]
 		public string strVersion;                               // バージョン
 		/// <summary>
 		/// Fields of this struct must stay in declaration order with their current types and
@@ -776,35 +776,35 @@ namespace OpeLib
 		/// marshalling. The same holds for every other ByValArray field; a null or shorter array
 		/// cannot fill the fixed slot.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_KEY_Y)]
 		public int[] isRowSpase;                                // Y方向の表示上のステップ数
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_KEY_X)]
 		public int[] isColSpase;                                // X方向の表示上のステップ数
 		/// <summary>
 		/// stsJumpPosInfo takes 30 entries, indexed 0 to 29.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_JUMP_POS_KBD)]
 		public PosInfo[] stsJumpPosInfo;                        // 座標情報 0～29
 		/// <summary>
 		/// stsKeyInfo is marshalled as one flat block of exactly 4096 KeyInfo records, so the
 		/// managed array must hold 4096 elements in total. For example, 64 rows by 64 columns gives
 		/// 4096. A different element count makes the copy to or from native code fail.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 4096)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_KEY_Y * ComDefine.MAX_CNT_KEY_X)]
 		public KeyInfo[,] stsKeyInfo;                           // キーサイズ情報 [y][x]
 		public int iGrpNum;                                     // グループの数
 		/// <summary>
 		/// stsGrpInfo is always 512 slots long whatever iGrpNum says, so iGrpNum is the count of
 		/// slots in use and must not exceed 512.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_GRP)]
 		public GrpInfo[] stsGrpInfo;                            // グループサイズ情報 0～511
 		/// <summary>
 		/// iRelWndNum counts the used entries in stsRelWndInfo, which has 64 slots, so it must stay
 		/// within 0 to 64.
 		/// </summary>
 		public int iRelWndNum;                                  // ブロックの数
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_REL_WND)]
 		public RelWndInfo[] stsRelWndInfo;                      // ブロック情報 0～63
 		public bool bFont;                                      // フォント情報を設定するか？
 		public bool bColor;                                     // キーボードの色を設定するか？
@@ -818,7 +818,7 @@ namespace OpeLib
 	public struct SetupInfo
 	{
 		//--- バージョン情報
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 4)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_VERSION)]
 		public string strVersion;                               // バージョン
 
 		//--- machine.opn
@@ -859,12 +859,12 @@ namespace OpeLib
 		/// </summary>
 		public int iEventType;
 		public int iEventId;
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_MIX_NAME)]
 		public string strMixName;
 		/// <summary>
 		/// strMix holds up to 4095 characters plus the terminating null inline.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 4096)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_MIX)]
 		public string strMix;
 	}
 

@@ -52,9 +52,9 @@ namespace OpeLib
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 4)]
     public struct DicWordInfo
     {
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_WORD)]
         public String strWord;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_WORD)]
         public String strRead;
         public int iScore;
         public int iDicType;
@@ -63,13 +63,13 @@ namespace OpeLib
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 4)]
     public struct GrpInfo
     {
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_GROUP_NAME)]
         public String strName;
         /// <summary>
         /// A bool marshals as a 4-byte Win32 BOOL by default.
         /// </summary>
         public bool bWavFile;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = ComDefine.MAX_LEN_FILE_PATH)]
         public String strWavFilePath;
         public int iParentGrpId;
         public int iChildGrpNum;
@@ -80,7 +80,7 @@ namespace OpeLib
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
         public int[] isChildGrpId;
         public int iChildKeyNum;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ComDefine.MAX_CNT_KEY_ALL)]
         public int[] isChildKeyId;
     }
 
