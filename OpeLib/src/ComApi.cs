@@ -560,8 +560,8 @@ namespace OpeLib
 
         public static void AllocScanInfo(ref ScanInfo si)
         {
-            si.stsScrJumpPosInfo = new PosInfo[10];
-            si.stsSwJumpPosInfo = new PosInfo[10];
+            si.stsScrJumpPosInfo = new PosInfo[ComDefine.MAX_CNT_JUMP_POS_SCR];
+            si.stsSwJumpPosInfo = new PosInfo[ComDefine.MAX_CNT_JUMP_POS_SW];
 
             AllocSetSwInfo(ref si.stAutoKbdScanSwInfo);
 
@@ -582,23 +582,23 @@ namespace OpeLib
             si.iScanSpanHigh = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanSpanHigh", 400, strPath);
             si.iScanRepeatNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanRepeatNum", 2, strPath);
 
-            InitSetSwInfo(ref si.stAutoKbdScanSwInfo, strPath, (int)_ScanType.AUTO, 5);
+            InitSetSwInfo(ref si.stAutoKbdScanSwInfo, strPath, (int)_ScanType.AUTO, ComDefine.MAX_CNT_SW);
 
-            InitSetSwInfo(ref si.stHandKbdScanSwInfo, strPath, (int)_ScanType.HAND, 5);
+            InitSetSwInfo(ref si.stHandKbdScanSwInfo, strPath, (int)_ScanType.HAND, ComDefine.MAX_CNT_SW);
 
             si.bUseScrScan = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseScrScan", 0, strPath);
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; ++i)
             {
                 ComApi.InitPosInfo(ref si.stsScrJumpPosInfo[i], strPath, "ScrScan", i);
             }
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; ++i)
             {
                 ComApi.InitPosInfo(ref si.stsSwJumpPosInfo[i], strPath, "Sw", i);
             }
 
-            InitSetSwInfo(ref si.stScrScanSwInfo, strPath, (int)_ScanType.SCR, 5);
+            InitSetSwInfo(ref si.stScrScanSwInfo, strPath, (int)_ScanType.SCR, ComDefine.MAX_CNT_SW);
         }
 
         public static void SaveScanInfo(ref ScanInfo si, string strPath, bool bMemory)
@@ -619,12 +619,12 @@ namespace OpeLib
 
             ComApi.WritePrivateProfileBool(strAppName, "UseScrScan", si.bUseScrScan, strPath, bMemory);
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; ++i)
             {
                 ComApi.SavePosInfo(ref si.stsScrJumpPosInfo[i], strPath, "ScrScan", i, bMemory);
             }
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; ++i)
             {
                 ComApi.SavePosInfo(ref si.stsSwJumpPosInfo[i], strPath, "Sw", i, bMemory);
             }
@@ -648,12 +648,12 @@ namespace OpeLib
 
             siDst.bUseScrScan = siSrc.bUseScrScan;
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; ++i)
             {
                 ComApi.CopyPosInfo(ref siSrc.stsScrJumpPosInfo[i], ref siDst.stsScrJumpPosInfo[i]);
             }
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; ++i)
             {
                 ComApi.CopyPosInfo(ref siSrc.stsSwJumpPosInfo[i], ref siDst.stsSwJumpPosInfo[i]);
             }
@@ -681,13 +681,13 @@ namespace OpeLib
 
             if (siDst.bUseScrScan != siSrc.bUseScrScan) return false;
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; ++i)
             {
                 bRet = CompPosInfo(ref siSrc.stsScrJumpPosInfo[i], ref siDst.stsScrJumpPosInfo[i]);
                 if (bRet == false) return false;
             }
 
-            for (int i = 0; i < 10; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; ++i)
             {
                 bRet = CompPosInfo(ref siSrc.stsSwJumpPosInfo[i], ref siDst.stsSwJumpPosInfo[i]);
                 if (bRet == false) return false;
@@ -705,7 +705,7 @@ namespace OpeLib
 
         public static void AllocKbdInfo(ref ScrKbdInfo ki)
         {
-            ki.stsEntryKbdInfo = new EntryKbdInfo[64];
+            ki.stsEntryKbdInfo = new EntryKbdInfo[ComDefine.MAX_CNT_ENTRY_KBD];
 
             for (int i = 0; i < ki.iEntryKbdNum; ++i)
             {
@@ -720,12 +720,12 @@ namespace OpeLib
             ki.bUseScrKbd = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseScrKbd", 0, strPath);
 
             ki.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "EntryKbdNum", 0, strPath);
-            if (ki.iEntryKbdNum > 64)
+            if (ki.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
             {
-                ki.iEntryKbdNum = 64;
+                ki.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
             }
 
-            for (int i = 0; i < 64; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_ENTRY_KBD; ++i)
             {
                 ComApi.InitEntryKbdInfo(ref ki.stsEntryKbdInfo[i], strPath, i);
             }
@@ -736,7 +736,7 @@ namespace OpeLib
 
         public static void SaveKbdInfo(ref ScrKbdInfo ki, string strPath, bool bMemory)
         {
-            if (ki.iEntryKbdNum <= 64)
+            if (ki.iEntryKbdNum <= ComDefine.MAX_CNT_ENTRY_KBD)
             {
                 string strAppName = "ScrKbd";
 
@@ -839,15 +839,15 @@ namespace OpeLib
         #region KbdPosInfo操作
         public static void AllocKbdPosInfo(ref KbdPosInfo kpi)
         {
-            kpi.bsUse = new bool[4];
-            kpi.stsViewPosInfo = new PosInfo[4];
+            kpi.bsUse = new bool[ComDefine.MAX_CNT_KBD_POS];
+            kpi.stsViewPosInfo = new PosInfo[ComDefine.MAX_CNT_KBD_POS];
         }
 
         public static void InitKbdPosInfo(ref KbdPosInfo kpi, string strPath)
         {
             string strAppName = "KbdPos";
 
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; ++i)
             {
                 kpi.bsUse[i] = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Use" + i, 0, strPath);
 
@@ -872,7 +872,7 @@ namespace OpeLib
         {
             string strAppName = "KbdPos";
 
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; ++i)
             {
                 ComApi.WritePrivateProfileBool(strAppName, "Use" + i, kpi.bsUse[i], strPath, bMemory);
 
@@ -882,7 +882,7 @@ namespace OpeLib
 
         public static void CopyKbdPosInfo(ref KbdPosInfo kpiSrc, ref KbdPosInfo kpiDst)
         {
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; ++i)
             {
                 kpiDst.bsUse[i] = kpiSrc.bsUse[i];
                 ComApi.CopyPosInfo(ref kpiSrc.stsViewPosInfo[i], ref kpiDst.stsViewPosInfo[i]);
@@ -891,7 +891,7 @@ namespace OpeLib
 
         public static bool CompKbdPosInfo(ref KbdPosInfo kpiSrc, ref KbdPosInfo kpiDst)
         {
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; ++i)
             {
                 if (kpiDst.bsUse[i] != kpiSrc.bsUse[i]) return false;
 
@@ -1058,7 +1058,7 @@ namespace OpeLib
 
         public static void AllocAppInfo(ref AppInfo ai)
         {
-            ai.stsEntryAppNameInfo = new EntryAppNameInfo[64];
+            ai.stsEntryAppNameInfo = new EntryAppNameInfo[ComDefine.MAX_CNT_ENTRY_APP];
         }
 
         public static void InitAppInfo(ref AppInfo ai, string strPath)
@@ -1067,7 +1067,7 @@ namespace OpeLib
 
             ai.iEntryNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "EntryNum", 0, strPath);
 
-            for (int i = 0; i < 64; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_ENTRY_APP; ++i)
             {
                 ComApi.InitEntryAppNameInfo(ref ai.stsEntryAppNameInfo[i], strPath, i);
             }
@@ -1623,33 +1623,33 @@ namespace OpeLib
 
         public static void AllocSetKbdInfo(ref SetKbdInfo ski)
         {
-            ski.isRowSpase = new int[64];
-            ski.isColSpase = new int[64];
+            ski.isRowSpase = new int[ComDefine.MAX_CNT_KEY_Y];
+            ski.isColSpase = new int[ComDefine.MAX_CNT_KEY_X];
 
-            ski.stsJumpPosInfo = new PosInfo[30];
-            for (int i = 0; i < 30; ++i)
+            ski.stsJumpPosInfo = new PosInfo[ComDefine.MAX_CNT_JUMP_POS_KBD];
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; ++i)
             {
                 AllocPosInfo(ref ski.stsJumpPosInfo[i]);
             }
-            ski.stsJumpPosInfo = new PosInfo[30];
+            ski.stsJumpPosInfo = new PosInfo[ComDefine.MAX_CNT_JUMP_POS_KBD];
 
-            ski.stsKeyInfo = new KeyInfo[64, 64];
-            for (int i = 0; i < 64; ++i)
+            ski.stsKeyInfo = new KeyInfo[ComDefine.MAX_CNT_KEY_Y, ComDefine.MAX_CNT_KEY_X];
+            for (int i = 0; i < ComDefine.MAX_CNT_KEY_Y; ++i)
             {
-                for (int j = 0; j < 64; ++j)
+                for (int j = 0; j < ComDefine.MAX_CNT_KEY_X; ++j)
                 {
                     AllocKeyInfo(ref ski.stsKeyInfo[i,j]);
                 }
             }
 
-            ski.stsGrpInfo = new GrpInfo[512];
-            for (int i = 0; i < 512; ++i)
+            ski.stsGrpInfo = new GrpInfo[ComDefine.MAX_CNT_GRP];
+            for (int i = 0; i < ComDefine.MAX_CNT_GRP; ++i)
             {
                 AllocGrpInfo(ref ski.stsGrpInfo[i]);
             }
 
-            ski.stsRelWndInfo = new RelWndInfo[64];
-            for (int i = 0; i < 64; ++i)
+            ski.stsRelWndInfo = new RelWndInfo[ComDefine.MAX_CNT_REL_WND];
+            for (int i = 0; i < ComDefine.MAX_CNT_REL_WND; ++i)
             {
                 AllocRelWndInfo(ref ski.stsRelWndInfo[i]);
             }
@@ -1660,8 +1660,8 @@ namespace OpeLib
         // AllocSetKbdInfo()の簡易版(オープンメニューINIT時専用)
         public static void AllocSetKbdInfoForOpenaviInit(ref SetKbdInfo ski)
         {
-            ski.stsRelWndInfo = new RelWndInfo[64];
-            for (int i = 0; i < 64; ++i)
+            ski.stsRelWndInfo = new RelWndInfo[ComDefine.MAX_CNT_REL_WND];
+            for (int i = 0; i < ComDefine.MAX_CNT_REL_WND; ++i)
             {
                 AllocRelWndInfo(ref ski.stsRelWndInfo[i]);
             }
@@ -1678,15 +1678,15 @@ namespace OpeLib
 
 
             ski.iKeyNumY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumY", 4, strPath);
-            if (ski.iKeyNumY > 64)
+            if (ski.iKeyNumY > ComDefine.MAX_CNT_KEY_Y)
             {
-                ski.iKeyNumY = 64;
+                ski.iKeyNumY = ComDefine.MAX_CNT_KEY_Y;
             }
 
             ski.iKeyNumX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumX", 8, strPath);
-            if (ski.iKeyNumX > 64)
+            if (ski.iKeyNumX > ComDefine.MAX_CNT_KEY_X)
             {
-                ski.iKeyNumX = 64;
+                ski.iKeyNumX = ComDefine.MAX_CNT_KEY_X;
             }
 
 
@@ -1699,7 +1699,7 @@ namespace OpeLib
                 ski.isColSpase[x] = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ColSpase" + x, 0, strPath);
             }
 
-            for (int i = 0; i < 30; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; ++i)
             {
                 ComApi.InitPosInfo(ref ski.stsJumpPosInfo[i], strPath, "KbdScan", i);
             }
@@ -1766,7 +1766,7 @@ namespace OpeLib
                 ComApi.WritePrivateProfileStringWrapper(strAppName, "ColSpase" + x, ski.isColSpase[x].ToString(), strPath, bMemory);
             }
 
-            for (int i = 0; i < 30; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; ++i)
             {
                 ComApi.SavePosInfo(ref ski.stsJumpPosInfo[i], strPath, "KbdScan", i, bMemory);
             }
@@ -1841,7 +1841,7 @@ namespace OpeLib
                 skiDst.isColSpase[i] = skiSrc.isColSpase[i];
             }
 
-            for (int i = 0; i < 30; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; ++i)
             {
                 ComApi.CopyPosInfo(ref skiSrc.stsJumpPosInfo[i], ref skiDst.stsJumpPosInfo[i]);
             }
@@ -1890,7 +1890,7 @@ namespace OpeLib
                 if (skiDst.isColSpase[i] != skiSrc.isColSpase[i]) return false;
             }
 
-            for (int i = 0; i < 30; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; ++i)
             {
                 bool bRetJmpPos = ComApi.CompPosInfo(ref skiSrc.stsJumpPosInfo[i], ref skiDst.stsJumpPosInfo[i]);
                 if (bRetJmpPos == false) return false;
@@ -2150,7 +2150,7 @@ namespace OpeLib
         public static void AllocGrpInfo(ref GrpInfo gi)
         {
             gi.isChildGrpId = new int[256];
-            gi.isChildKeyId = new int[256];
+            gi.isChildKeyId = new int[ComDefine.MAX_CNT_KEY_ALL];
         }
 
         public static void InitGrpInfo(ref GrpInfo gi, string strPath, int iGrpIndex)
@@ -2389,14 +2389,14 @@ namespace OpeLib
 
         public static void AllocSetSwInfo(ref SetSwInfo ssi)
         {
-            ssi.stsSwInfo = new SwInfo[5];
+            ssi.stsSwInfo = new SwInfo[ComDefine.MAX_CNT_SW];
 
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_SW; ++i)
             {
-                ssi.stsSwInfo[i].stsActionInfo = new SwActionInfo[2];
-                for (int j = 0; j < 2; ++j)
+                ssi.stsSwInfo[i].stsActionInfo = new SwActionInfo[ComDefine.MAX_CNT_SW_ACTION];
+                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; ++j)
                 {
-                    ssi.stsSwInfo[i].stsActionInfo[j].stsFuncInfo = new SwFuncInfo[5];
+                    ssi.stsSwInfo[i].stsActionInfo[j].stsFuncInfo = new SwFuncInfo[ComDefine.MAX_CNT_SW_FUNC];
                 }
             }
         }
@@ -2406,9 +2406,9 @@ namespace OpeLib
         {
             for (int i = 0; i < iSwNum; ++i)
             {
-                for (int j = 0; j < 2; ++j)
+                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; ++j)
                 {
-                    for (int k = 0; k < 5; ++k)
+                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; ++k)
                     {
                         string strAppName = String.Empty;
                         switch ((_ScanType)iScanType)
@@ -2451,9 +2451,9 @@ namespace OpeLib
         {
             for (int i = 0; i < iSwNum; ++i)
             {
-                for (int j = 0; j < 2; ++j)
+                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; ++j)
                 {
-                    for (int k = 0; k < 5; ++k)
+                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; ++k)
                     {
                         string strAppName = String.Empty;
                         switch ((_ScanType)iScanType)
@@ -2495,11 +2495,11 @@ namespace OpeLib
 
         public static void CopySetSwInfo(ref SetSwInfo ssiSrc, ref SetSwInfo ssiDst)
         {
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_SW; ++i)
             {
-                for (int j = 0; j < 2; ++j)
+                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; ++j)
                 {
-                    for (int k = 0; k < 5; ++k)
+                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; ++k)
                     {
                         ssiDst.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].iEventType = 
                                     ssiSrc.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].iEventType;
@@ -2519,11 +2519,11 @@ namespace OpeLib
 
         public static bool CompSetSwInfo(ref SetSwInfo ssiSrc, ref SetSwInfo ssiDst)
         {
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < ComDefine.MAX_CNT_SW; ++i)
             {
-                for (int j = 0; j < 2; ++j)
+                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; ++j)
                 {
-                    for (int k = 0; k < 5; ++k)
+                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; ++k)
                     {
                         if (ssiDst.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].iEventType !=
                                     ssiSrc.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].iEventType)
@@ -2557,8 +2557,8 @@ namespace OpeLib
 
         public static void AllocWndMenuInfo(ref WndMenuInfo wmi)
         {
-            wmi.stsWndMenuItemInfo = new WndMenuItemInfo[8];
-            for (int i = 0; i < 8; ++i)
+            wmi.stsWndMenuItemInfo = new WndMenuItemInfo[(int)_WndMenuItemType.MAX_VALUE];
+            for (int i = 0; i < (int)_WndMenuItemType.MAX_VALUE; ++i)
             {
                 AllocWndMenuItemInfo(ref wmi.stsWndMenuItemInfo[i]);
             }
@@ -3134,7 +3134,7 @@ namespace OpeLib
                 strRet += "[ｷｰﾎﾞｰﾄﾞ位置指定]\r\n";
 
                 String[] strsView = { "表示位置A  ", "表示位置B  ", "表示位置C  ", "表示位置D  " };
-                for (int i = 0; i < 4; ++i)
+                for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; ++i)
                 {
                     if (kpi.bsUse[i])
                     {
@@ -5076,7 +5076,7 @@ namespace OpeLib
             try
             {
                 bool bDefault = false;
-                bool[,] bKey = new bool[64, 64];
+                bool[,] bKey = new bool[ComDefine.MAX_CNT_KEY_Y, ComDefine.MAX_CNT_KEY_X];
 
                 // SetKbdInfoから状態を取得
                 SetKbdInfo setKbd = new SetKbdInfo();
