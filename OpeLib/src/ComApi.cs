@@ -498,12 +498,12 @@ namespace OpeLib
 
             ii.bUseSw = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseSw", 0, strPath);
             ii.iSwExecType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwExecType", 0, strPath);
-            ii.iSwFuncFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwFuncFixTime", 800, strPath);
-            ii.iSwInputFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwInputFixTime", 1500, strPath);
-            ii.iSwFuncValidTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwFuncValidTime", 2500, strPath);
+            ii.iSwFuncFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwFuncFixTime", ComDefine.DEF_SW_FUNC_FIX_TIME, strPath);
+            ii.iSwInputFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwInputFixTime", ComDefine.DEF_SW_INPUT_FIX_TIME, strPath);
+            ii.iSwFuncValidTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwFuncValidTime", ComDefine.DEF_SW_FUNC_VALID_TIME, strPath);
 
             ii.bUseTenkey = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseTenkey", 0, strPath);
-            ii.iKeyInputFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyInputFixTime", 0, strPath);
+            ii.iKeyInputFixTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyInputFixTime", ComDefine.DEF_KEY_INPUT_FIX_TIME, strPath);
 
             ii.bUseMouse = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseMouse", 0, strPath);
         }
@@ -574,13 +574,13 @@ namespace OpeLib
         {
             string strAppName = "Scan";
 
-            si.iSwNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwNum", 1, strPath);
+            si.iSwNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SwNum", ComDefine.DEF_SW_NUM, strPath);
 
             si.bUseKbdScan = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseKbdScan", 1, strPath);
             si.iScanType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanType", 0, strPath);
-            si.iScanSpanLo = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanSpanLo", 1000, strPath);
-            si.iScanSpanHigh = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanSpanHigh", 400, strPath);
-            si.iScanRepeatNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanRepeatNum", 2, strPath);
+            si.iScanSpanLo = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanSpanLo", ComDefine.DEF_SCAN_SPAN_LO, strPath);
+            si.iScanSpanHigh = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanSpanHigh", ComDefine.DEF_SCAN_SPAN_HIGH, strPath);
+            si.iScanRepeatNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanRepeatNum", ComDefine.DEF_SCAN_REPEAT_NUM, strPath);
 
             InitSetSwInfo(ref si.stAutoKbdScanSwInfo, strPath, (int)_ScanType.AUTO, ComDefine.MAX_CNT_SW);
 
@@ -731,7 +731,7 @@ namespace OpeLib
             }
 
             ki.bAutoHideKbd = ComApi.GetPrivateProfileBoolWrapper(strAppName, "AutoHideKbd", 0, strPath);
-            ki.iWaitTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "WaitTime", 500, strPath);
+            ki.iWaitTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "WaitTime", ComDefine.DEF_WAIT_TIME, strPath);
         }
 
         public static void SaveKbdInfo(ref ScrKbdInfo ki, string strPath, bool bMemory)
@@ -915,33 +915,33 @@ namespace OpeLib
             string strAppName = "KbdColor";
 
             kci.strFontName = ComApi.GetPrivateProfileStringWrapper(strAppName, "FontName", "ＭＳ Ｐゴシック", 256, strPath);
-            kci.iFontSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "FontSize", 18, strPath);
+            kci.iFontSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "FontSize", ComDefine.DEF_SIZE_FONT, strPath);
             kci.bBold = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Bold", 0, strPath);
 
-            kci.iNormalText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "NormalText", 0x00ffffff, strPath);
-            kci.iNormalBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "NormalBack", 0x00800000, strPath);
+            kci.iNormalText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "NormalText", ComDefine.DEF_COLOR_KEY_TEXT, strPath);
+            kci.iNormalBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "NormalBack", ComDefine.DEF_COLOR_KEY_BACK, strPath);
 
-            kci.iExecText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ExecText", 0x000a2000, strPath);
-            kci.iExecBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ExecBack", 0x000000ff, strPath);
+            kci.iExecText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ExecText", ComDefine.DEF_COLOR_KEY_EXEC_TEXT, strPath);
+            kci.iExecBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ExecBack", ComDefine.DEF_COLOR_KEY_EXEC_BACK, strPath);
 
-            kci.iInvalidText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "InvalidText", 0x00ffffff, strPath);
-            kci.iInvalidBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "InvalidBack", 0x000a2000, strPath);
+            kci.iInvalidText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "InvalidText", ComDefine.DEF_COLOR_KEY_INVALID_TEXT, strPath);
+            kci.iInvalidBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "InvalidBack", ComDefine.DEF_COLOR_KEY_INVALID_BACK, strPath);
 
-            kci.iLock1Text = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock1Text", 0x00ffffff, strPath);
-            kci.iLock1Back = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock1Back", 0x0080ff80, strPath);
+            kci.iLock1Text = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock1Text", ComDefine.DEF_COLOR_KEY_LOCK1_TEXT, strPath);
+            kci.iLock1Back = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock1Back", ComDefine.DEF_COLOR_KEY_LOCK1_BACK, strPath);
 
-            kci.iLock2Text = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock2Text", 0x00ffffff, strPath);
-            kci.iLock2Back = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock2Back", 0x00ffff80, strPath);
+            kci.iLock2Text = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock2Text", ComDefine.DEF_COLOR_KEY_LOCK2_TEXT, strPath);
+            kci.iLock2Back = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Lock2Back", ComDefine.DEF_COLOR_KEY_LOCK2_BACK, strPath);
 
-            kci.iGrpText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "GrpText", 0x00ffffff, strPath);
-            kci.iGrpBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "GrpBack", 0x00c60000, strPath);
+            kci.iGrpText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "GrpText", ComDefine.DEF_COLOR_KEY_GRP_TEXT, strPath);
+            kci.iGrpBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "GrpBack", ComDefine.DEF_COLOR_KEY_GRP_BACK, strPath);
 
-            kci.iScanText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanText", 0x000a2000, strPath);
-            kci.iScanBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanBack", 0x0080ffff, strPath);
+            kci.iScanText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanText", ComDefine.DEF_COLOR_KEY_SCAN_TEXT, strPath);
+            kci.iScanBack = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScanBack", ComDefine.DEF_COLOR_KEY_SCAN_BACK, strPath);
 
-            kci.iContinueMark = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ContinueMark", 0x00ff0000, strPath);
+            kci.iContinueMark = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ContinueMark", ComDefine.DEF_COLOR_KEY_CONTINUE_MARK, strPath);
 
-            kci.iKbdFrame = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdFrame", 0x00c0c0c0, strPath);
+            kci.iKbdFrame = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdFrame", ComDefine.DEF_COLOR_KBD_FRAME, strPath);
 
             kci.bNormalTextShare = ComApi.GetPrivateProfileBoolWrapper(strAppName, "NormalTextShare", 0, strPath);
         }
@@ -1208,7 +1208,7 @@ namespace OpeLib
 
             ComApi.InitFontInfo(ref ii.stFontInfo, strPath, strAppName, "", (int)_FontInfoType.INDICATOR);
 
-            ii.iViewTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ViewTime", 2000, strPath);
+            ii.iViewTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ViewTime", ComDefine.DEF_VIEW_TIME, strPath);
         }
 
         public static void SaveIndicatorInfo(ref IndicatorInfo ii, string strPath, bool bMemory)
@@ -1265,9 +1265,9 @@ namespace OpeLib
             vi.bUseVoice = ComApi.GetPrivateProfileBoolWrapper(strAppName, "UseVoice", 0, strPath);
 
             vi.iVoiceType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "VoiceType", 0, strPath);
-            vi.iSpeed = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Speed", 3, strPath);
-            vi.iTune = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Tune", 5, strPath);
-            vi.iVolume = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Volume", 7, strPath);
+            vi.iSpeed = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Speed", ComDefine.DEF_VOICE_SPEED, strPath);
+            vi.iTune = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Tune", ComDefine.DEF_VOICE_TUNE, strPath);
+            vi.iVolume = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Volume", ComDefine.DEF_VOICE_VOLUME, strPath);
             vi.iAccent = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Accent", 0, strPath);
 
             vi.bInterval = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Interval", 1, strPath);
@@ -1349,7 +1349,7 @@ namespace OpeLib
             fi.bLinkHighlight = ComApi.GetPrivateProfileBoolWrapper(strAppName, "LinkHighlight", 0, strPath);
             fi.bLinkVoice = ComApi.GetPrivateProfileBoolWrapper(strAppName, "LinkVoice", 0, strPath);
 
-            fi.iColor = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Color", 0x00ff, strPath);
+            fi.iColor = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Color", ComDefine.DEF_COLOR_FOCUS, strPath);
             fi.iVolume = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "Volume", 7, strPath);
         }
 
@@ -1551,17 +1551,17 @@ namespace OpeLib
         {
             string strAppName = "Pointer";
 
-            pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedLo", 10, strPath);
-            pi.iSpeedHigh = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedHigh", 70, strPath);
-            pi.iSpeedChangeTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedChangeTime", 3000, strPath);
-            pi.iAutoStopTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "AutoStopTime", 60000, strPath);
+            pi.iSpeedLo = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedLo", ComDefine.DEF_POINTER_SPEED_LO, strPath);
+            pi.iSpeedHigh = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedHigh", ComDefine.DEF_POINTER_SPEED_HIGH, strPath);
+            pi.iSpeedChangeTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "SpeedChangeTime", ComDefine.DEF_POINTER_SPEED_CHANGE_TIME, strPath);
+            pi.iAutoStopTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "AutoStopTime", ComDefine.DEF_POINTER_AUTO_STOP_TIME, strPath);
 
             pi.bFollowKbdScan = ComApi.GetPrivateProfileBoolWrapper(strAppName, "FollowKbdScan", 0, strPath);
-            pi.iDirectionChangeTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "DirectionChangeTime", 1000, strPath);
-            pi.iDirectionChangeNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "DirectionChangeNum", 2, strPath);
+            pi.iDirectionChangeTime = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "DirectionChangeTime", ComDefine.DEF_POINTER_DIRECTION_CHANGE_TIME, strPath);
+            pi.iDirectionChangeNum = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "DirectionChangeNum", ComDefine.DEF_POINTER_DIRECTION_CHANGE_NUM, strPath);
 
             pi.bHighlight = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Highlight", 0, strPath);
-            pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "HighlightColor", 0x00ff00, strPath);
+            pi.iHighlightColor = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "HighlightColor", ComDefine.DEF_COLOR_POINTER, strPath);
             pi.iScrEdgeType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "ScrEdgeType", (int)_PointerScreenEdgeType.RETURN, strPath);
         }
 
@@ -1673,17 +1673,17 @@ namespace OpeLib
 
             string strAppName = "Matrix";
 
-            ski.iKbdSizeY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdSizeY", 200, strPath);
-            ski.iKbdSizeX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdSizeX", 300, strPath);
+            ski.iKbdSizeY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdSizeY", ComDefine.DEF_SIZE_KBD_Y, strPath);
+            ski.iKbdSizeX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KbdSizeX", ComDefine.DEF_SIZE_KBD_X, strPath);
 
 
-            ski.iKeyNumY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumY", 4, strPath);
+            ski.iKeyNumY = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumY", ComDefine.DEF_CNT_KEY_Y, strPath);
             if (ski.iKeyNumY > ComDefine.MAX_CNT_KEY_Y)
             {
                 ski.iKeyNumY = ComDefine.MAX_CNT_KEY_Y;
             }
 
-            ski.iKeyNumX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumX", 8, strPath);
+            ski.iKeyNumX = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "KeyNumX", ComDefine.DEF_CNT_KEY_X, strPath);
             if (ski.iKeyNumX > ComDefine.MAX_CNT_KEY_X)
             {
                 ski.iKeyNumX = ComDefine.MAX_CNT_KEY_X;
@@ -2325,24 +2325,24 @@ namespace OpeLib
             switch (iFontInfoType)
             {
                 case (int)_FontInfoType.INDICATOR:
-                    iTextDefVal = 0x00000000;
-                    iBackDefVal = 0x00ffff80;
+                    iTextDefVal = ComDefine.DEF_COLOR_INDICATOR_TEXT;
+                    iBackDefVal = ComDefine.DEF_COLOR_INDICATOR_BACK;
                     break;
 
                 case (int)_FontInfoType.READ:
-                    iTextDefVal = 0x00000000;
-                    iBackDefVal = 0x00ffff80;
+                    iTextDefVal = ComDefine.DEF_COLOR_READ_TEXT;
+                    iBackDefVal = ComDefine.DEF_COLOR_READ_BACK;
                     break;
 
                 case (int)_FontInfoType.KEY:
-                    iTextDefVal = 0x00ffffff;
-                    iBackDefVal = 0x00800000;
+                    iTextDefVal = ComDefine.DEF_COLOR_KEY_TEXT;
+                    iBackDefVal = ComDefine.DEF_COLOR_KEY_BACK;
                     break;
             }
 
             fi.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, strPreKeyName + "Name",
                                 "ＭＳ Ｐゴシック", 256, strPath);
-            fi.iSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPreKeyName + "Size", 18, strPath);
+            fi.iSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPreKeyName + "Size", ComDefine.DEF_SIZE_FONT, strPath);
             fi.bBold = ComApi.GetPrivateProfileBoolWrapper(strAppName, strPreKeyName + "Bold", 0, strPath);
 
             fi.iText = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPreKeyName + "Text", iTextDefVal, strPath);
