@@ -349,7 +349,7 @@ namespace OpeLib
 
         public static void InitSetupInfo(ref SetupInfo si, string strPath)
         {
-            si.strVersion = GetPrivateProfileStringWrapper("VERSION", "VersionNo", "5.0", 4, strPath);
+            si.strVersion = GetPrivateProfileStringWrapper("VERSION", "VersionNo", "5.0", ComDefine.MAX_LEN_VERSION, strPath);
 
             InitInputInfo(ref si.stInputInfo, strPath);
 
@@ -798,7 +798,7 @@ namespace OpeLib
             string strAppName = "EntryKbd";
 
             eki.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, "Name" + iIndex,
-                                string.Empty, 256, strPath);
+                                string.Empty, ComDefine.MAX_LEN_FILE_NAME, strPath);
 
             eki.bView = ComApi.GetPrivateProfileBoolWrapper(strAppName, "View" + iIndex, 1, strPath);
 
@@ -914,7 +914,7 @@ namespace OpeLib
         {
             string strAppName = "KbdColor";
 
-            kci.strFontName = ComApi.GetPrivateProfileStringWrapper(strAppName, "FontName", "ＭＳ Ｐゴシック", 256, strPath);
+            kci.strFontName = ComApi.GetPrivateProfileStringWrapper(strAppName, "FontName", "ＭＳ Ｐゴシック", ComDefine.MAX_LEN_FONT_NAME, strPath);
             kci.iFontSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, "FontSize", ComDefine.DEF_SIZE_FONT, strPath);
             kci.bBold = ComApi.GetPrivateProfileBoolWrapper(strAppName, "Bold", 0, strPath);
 
@@ -1126,7 +1126,7 @@ namespace OpeLib
         {
             string strAppName = "App";
 
-            eani.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, "Name" + iIndex, string.Empty, 256, strPath);
+            eani.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, "Name" + iIndex, string.Empty, ComDefine.MAX_LEN_FILE_NAME, strPath);
         }
 
         public static void SaveEntryAppNameInfo(ref EntryAppNameInfo eani, string strPath, int iIndex, bool bMemory)
@@ -1669,7 +1669,7 @@ namespace OpeLib
 
         public static void InitSetKbdInfo(ref SetKbdInfo ski, string strPath)
         {
-            ski.strVersion = ComApi.GetPrivateProfileStringWrapper("VERSION", "VersionNo", "5.0", 4, strPath);
+            ski.strVersion = ComApi.GetPrivateProfileStringWrapper("VERSION", "VersionNo", "5.0", ComDefine.MAX_LEN_VERSION, strPath);
 
             string strAppName = "Matrix";
 
@@ -2013,10 +2013,10 @@ namespace OpeLib
                                 (int)_KeyTopViewType.STRONLY, strPath);
 
             ki.strViewText = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "ViewText",
-                                String.Empty, 256, strPath);
+                                String.Empty, ComDefine.MAX_LEN_KEY_VIEW, strPath);
 
             ki.strImgFilePath = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "ImgFilePath",
-                                String.Empty, 256, strPath);
+                                String.Empty, ComDefine.MAX_LEN_FILE_PATH, strPath);
 
             ki.bEdging = ComApi.GetPrivateProfileBoolWrapper(strAppName, strPre + "Edging", 0, strPath);
 
@@ -2024,10 +2024,10 @@ namespace OpeLib
             ki.iReadType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "ReadType", 1, strPath);
 
             ki.strReadText = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "ReadText",
-                                String.Empty, 256, strPath);
+                                String.Empty, ComDefine.MAX_LEN_KEY_READ, strPath);
 
             ki.strWavFilePath = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "WavFilePath",
-                                String.Empty, 256, strPath);
+                                String.Empty, ComDefine.MAX_LEN_FILE_PATH, strPath);
 
 
             ki.bContinue = ComApi.GetPrivateProfileBoolWrapper(strAppName, strPre + "Continue", 0, strPath);
@@ -2044,7 +2044,7 @@ namespace OpeLib
             ki.iEventId = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "EventId", 0, strPath);
 
             ki.strEvent = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "Event",
-                                String.Empty, 4096, strPath);
+                                String.Empty, ComDefine.MAX_LEN_MIX, strPath);
 
 
             ki.iCombineType = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "CombineType",
@@ -2160,11 +2160,11 @@ namespace OpeLib
             string strPre = "Grp" + iGrpIndex + ".";
 
             gi.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "Name",
-                            String.Empty, 256, strPath);
+                            String.Empty, ComDefine.MAX_LEN_GROUP_NAME, strPath);
 
             gi.bWavFile = ComApi.GetPrivateProfileBoolWrapper(strAppName, strPre + "WavFile", 0, strPath);
             gi.strWavFilePath = ComApi.GetPrivateProfileStringWrapper(strAppName, strPre + "WavFilePath",
-                            String.Empty, 256, strPath);
+                            String.Empty, ComDefine.MAX_LEN_FILE_PATH, strPath);
 
             gi.iParentGrpId = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPre + "ParentGrpId", 0, strPath);
 
@@ -2341,7 +2341,7 @@ namespace OpeLib
             }
 
             fi.strName = ComApi.GetPrivateProfileStringWrapper(strAppName, strPreKeyName + "Name",
-                                "ＭＳ Ｐゴシック", 256, strPath);
+                                "ＭＳ Ｐゴシック", ComDefine.MAX_LEN_FONT_NAME, strPath);
             fi.iSize = (int)ComApi.GetPrivateProfileIntWrapper(strAppName, strPreKeyName + "Size", ComDefine.DEF_SIZE_FONT, strPath);
             fi.bBold = ComApi.GetPrivateProfileBoolWrapper(strAppName, strPreKeyName + "Bold", 0, strPath);
 
@@ -2437,11 +2437,11 @@ namespace OpeLib
 
                         ssi.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].strMixName = ComApi.GetPrivateProfileStringWrapper(strAppName,
                             strPre + "MixName",
-                            String.Empty, 256, strPath);
+                            String.Empty, ComDefine.MAX_LEN_MIX_NAME, strPath);
 
                         ssi.stsSwInfo[i].stsActionInfo[j].stsFuncInfo[k].strMix = ComApi.GetPrivateProfileStringWrapper(strAppName,
                             strPre + "Mix",
-                            String.Empty, 4096, strPath);
+                            String.Empty, ComDefine.MAX_LEN_MIX, strPath);
                     }
                 }
             }
