@@ -4515,7 +4515,7 @@ namespace OpeLib
             if (hWnd != System.IntPtr.Zero)
             {
                 ComWin32.SendMessage(ComWin32.ImmGetDefaultIMEWnd(hWnd), ComWin32.WM_IME_CONTROL,
-                            (IntPtr)6, (IntPtr)iFep);
+                            (IntPtr)ComWin32.IMC_SETFEPSTATE, (IntPtr)iFep);
             }
         }
 
