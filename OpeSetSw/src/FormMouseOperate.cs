@@ -723,11 +723,11 @@ namespace OpeSetSw
 			{
 				AcceptButton = buttonOK;
 				CancelButton = buttonCancel;
-				bool flag = true;
-				flag = InitForm();
+				bool bInit = true;
+				bInit = InitForm();
 				// If the lists could not be filled, the dialog closes instead of showing
 				// half-built controls.
-				if (!flag)
+				if (!bInit)
 				{
 					Close();
 				}
@@ -748,51 +748,51 @@ namespace OpeSetSw
 		/// </summary>
 		private void UpdateCtrlOperate()
 		{
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			bool flag4 = false;
-			bool flag5 = false;
+			bool moveValid = false;
+			bool buttonValid = false;
+			bool pointMoveValid = false;
+			bool jumpValid = false;
+			bool anotherValid = false;
 			if (radioButtonMove.Checked)
 			{
-				flag = true;
+				moveValid = true;
 			}
 			else if (radioButtonButton.Checked)
 			{
-				flag2 = true;
+				buttonValid = true;
 			}
 			else if (radioButtonPointMove.Checked)
 			{
-				flag3 = true;
+				pointMoveValid = true;
 			}
 			else if (radioButtonJump.Checked)
 			{
-				flag4 = true;
+				jumpValid = true;
 			}
 			else if (radioButtonAnother.Checked)
 			{
-				flag5 = true;
+				anotherValid = true;
 			}
 
-			comboBoxExMove.Enabled = flag;
-			comboBoxButton.Enabled = flag2;
+			comboBoxExMove.Enabled = moveValid;
+			comboBoxButton.Enabled = buttonValid;
 			// A distance move needs both a vertical and a horizontal value, so the two boxes are
 			// enabled together.
-			numericUpDownPointX.Enabled = flag3;
-			numericUpDownPointY.Enabled = flag3;
-			comboBoxExJump.Enabled = flag4;
-			comboBoxAnother.Enabled = flag5;
+			numericUpDownPointX.Enabled = pointMoveValid;
+			numericUpDownPointY.Enabled = pointMoveValid;
+			comboBoxExJump.Enabled = jumpValid;
+			comboBoxAnother.Enabled = anotherValid;
 		}
 
 		private bool InitForm()
 		{
-			bool flag = true;
+			bool bInit = true;
 			try
 			{
 				// The list box is filled only when all combos were filled without error. The
 				// screen ranges below are set either way.
-				flag = SetComandListItem();
-				if (flag)
+				bInit = SetComandListItem();
+				if (bInit)
 				{
 					try
 					{
@@ -809,7 +809,7 @@ namespace OpeSetSw
 					catch (SystemException ex)
 					{
 						MessageBox.Show(ex.Message, Program.TITLE, MessageBoxButtons.OK);
-						flag = false;
+						bInit = false;
 					}
 				}
 				// Each distance may be negative, up to the full size of the combined screen area.
@@ -824,7 +824,7 @@ namespace OpeSetSw
 			{
 				ComApi.OutputEventLog(e);
 			}
-			return flag;
+			return bInit;
 		}
 
 		public bool SetComandListItem()
@@ -909,9 +909,9 @@ namespace OpeSetSw
 				listBoxExMouseEvent.EnsureVisible(selectedIndex + 1);
 				UpdateCtrlListButton();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				ComApi.OutputEventLog(e2);
+				ComApi.OutputEventLog(ex);
 			}
 		}
 
@@ -927,9 +927,9 @@ namespace OpeSetSw
 				listBoxExMouseEvent.SelectedIndex = selectedIndex;
 				UpdateCtrlListButton();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				ComApi.OutputEventLog(e2);
+				ComApi.OutputEventLog(ex);
 			}
 		}
 
@@ -945,9 +945,9 @@ namespace OpeSetSw
 				listBoxExMouseEvent.SelectedIndex = 0;
 				UpdateCtrlListButton();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				ComApi.OutputEventLog(e2);
+				ComApi.OutputEventLog(ex);
 			}
 		}
 
@@ -1012,26 +1012,26 @@ namespace OpeSetSw
 
 		private void UpdateCtrlListButton()
 		{
-			bool enabled = true;
-			bool enabled2 = true;
-			bool enabled3 = true;
+			bool insBtnValid = true;
+			bool delBtnValid = true;
+			bool clrBtnValid = true;
 			// Clear is enabled only while at least one event exists.
 			if (m_arrayEvent.Count == 0)
 			{
-				enabled3 = false;
+				clrBtnValid = false;
 			}
 			if (listBoxExMouseEvent.SelectedItems.Count == 0)
 			{
-				enabled = false;
-				enabled2 = false;
+				insBtnValid = false;
+				delBtnValid = false;
 			}
 			else if (listBoxExMouseEvent.SelectedIndex == listBoxExMouseEvent.Items.Count - 1)
 			{
-				enabled2 = false;
+				delBtnValid = false;
 			}
-			buttonInsert.Enabled = enabled;
-			buttonDelete.Enabled = enabled2;
-			buttonClear.Enabled = enabled3;
+			buttonInsert.Enabled = insBtnValid;
+			buttonDelete.Enabled = delBtnValid;
+			buttonClear.Enabled = clrBtnValid;
 		}
 	}
 }
