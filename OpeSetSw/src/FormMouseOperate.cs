@@ -982,7 +982,7 @@ namespace OpeSetSw
 				{
 					// A distance move has no table entry and uses this fixed event index. Only
 					// this branch sets iX and iY. Every other kind sends 0 for both.
-					mouseEventInfo.iEventIndex = 120;
+					mouseEventInfo.iEventIndex = (int)_MouseEventType.MOVE_DOT;
 					mouseEventInfo.iX = (int)numericUpDownPointX.Value;
 					mouseEventInfo.iY = (int)numericUpDownPointY.Value;
 				}
@@ -996,7 +996,7 @@ namespace OpeSetSw
 				}
 				// Builds the stored event string from the event index and the X and Y values, in
 				// that argument order. If anything throws, the method returns string.Empty.
-				result = string.Format(ComStrs.strsMixEventMngType[5], mouseEventInfo.iEventIndex, mouseEventInfo.iX, mouseEventInfo.iY);
+				result = string.Format(ComStrs.strsMixEventMngType[(int)_MixEventType.MOUSE], mouseEventInfo.iEventIndex, mouseEventInfo.iX, mouseEventInfo.iY);
 			}
 			catch (Exception e)
 			{
