@@ -151,27 +151,27 @@ namespace OpeSetKb {
                 // default. OK and key-top (Retry) closes skip it.
                 if (this.DialogResult != DialogResult.Cancel)
                     return;
-                ArrayList arrayList = new ArrayList();
+                ArrayList alKeyNameList = new ArrayList();
                 // If no handler is attached, the list starts empty.
                 if (this.ChangeKeyList != null)
-                    arrayList = this.ChangeKeyList(this);
+                    alKeyNameList = this.ChangeKeyList(this);
                 if (this.buttonApplication.Enabled) {
-                    bool flag = false;
-                    foreach (string strB in arrayList) {
-                        if (strB.Equals(this.m_KeyXYName)) {
-                            flag = true;
+                    bool bListadd = false;
+                    foreach (string sKeyName in alKeyNameList) {
+                        if (sKeyName.Equals(this.m_KeyXYName)) {
+                            bListadd = true;
                             break;
                         }
                     }
-                    if (!flag)
-                        arrayList.Add(this.m_KeyXYName);
+                    if (!bListadd)
+                        alKeyNameList.Add(this.m_KeyXYName);
                 }
                 // The list holds every key with unapplied edits, including this one. A single
                 // pending key is discarded without asking. Two or more keys bring up the
                 // confirmation, and choosing Cancel there keeps the form open.
-                if (arrayList.Count <= 1)
+                if (alKeyNameList.Count <= 1)
                     return;
-                if (new FormCancelConfirm(arrayList, "ｷｬﾝｾﾙ確認", "以下のｷｰの編集内容がｷｬﾝｾﾙされます。").ShowDialog() != DialogResult.Cancel)
+                if (new FormCancelConfirm(alKeyNameList, "ｷｬﾝｾﾙ確認", "以下のｷｰの編集内容がｷｬﾝｾﾙされます。").ShowDialog() != DialogResult.Cancel)
                     return;
                 e.Cancel = true;
             }
@@ -238,12 +238,12 @@ namespace OpeSetKb {
 
         private void buttonMixEdit_Click(object sender, EventArgs e) {
             try {
-                ArrayList eventInfoEvent = new ArrayList();
+                ArrayList arrayEvent = new ArrayList();
                 // FormMix edits a copy, so cancelling it leaves m_arrayEvent unchanged.
-                eventInfoEvent.AddRange(this.m_arrayEvent);
-                if (new FormMix(ref eventInfoEvent).ShowDialog() == DialogResult.OK) {
+                arrayEvent.AddRange(this.m_arrayEvent);
+                if (new FormMix(ref arrayEvent).ShowDialog() == DialogResult.OK) {
                     this.m_arrayEvent.Clear();
-                    this.m_arrayEvent.AddRange(eventInfoEvent);
+                    this.m_arrayEvent.AddRange(arrayEvent);
                     this.textBoxMix.Text = this.MakeDispMixStr();
                 }
                 this.AppBtnControl();
@@ -343,7 +343,7 @@ namespace OpeSetKb {
             try {
                 string strSubDirName = string.Empty;
                 SubDirListInfo stSubDirListInfo = new SubDirListInfo();
-                bool flag = false;
+                bool bRet = false;
                 // Sound references are processed only when the mix sequence differs from the
                 // stored one.
                 if (this.radioButtonMix.Checked && !this.m_KeyInfo.strEvent.Equals(this.MakeInternalMixStr())) {
@@ -351,35 +351,35 @@ namespace OpeSetKb {
                         // An entry counts as a sound reference when its first two characters match
                         // the first two of strsMixEventMngType[4]. The text between the first pair
                         // of double quotes is taken as the file path.
-                        string str = ComStrs.strsMixEventMngType[4].Substring(0, 2);
-                        if (((string)this.m_arrayEvent[index]).StartsWith(str, StringComparison.Ordinal)) {
+                        string strSndFile = ComStrs.strsMixEventMngType[4].Substring(0, 2);
+                        if (((string)this.m_arrayEvent[index]).StartsWith(strSndFile, StringComparison.Ordinal)) {
                             char[] chArray = new char[1] { '"' };
-                            string[] strArray = ((string)this.m_arrayEvent[index]).Split(chArray);
-                            string directoryName = Path.GetDirectoryName(strArray[1]);
+                            string[] saPath = ((string)this.m_arrayEvent[index]).Split(chArray);
+                            string strPath = Path.GetDirectoryName(saPath[1]);
                             // Only paths with a directory part get registered under the Sound
                             // folder. A bare file name is left as it is.
-                            if (!directoryName.Equals(string.Empty)) {
-                                stSubDirListInfo.strFile = strArray[1];
-                                flag = ComApi.GetSubDirListInfo(Program.s_SetRootPath + "\\Sound", ref stSubDirListInfo);
-                                if (!flag) {
+                            if (!strPath.Equals(string.Empty)) {
+                                stSubDirListInfo.strFile = saPath[1];
+                                bRet = ComApi.GetSubDirListInfo(Program.s_SetRootPath + "\\Sound", ref stSubDirListInfo);
+                                if (!bRet) {
                                     // If the Sound folder already holds a file with this name, the
                                     // user picks a new name. Cancelling returns before m_KeyInfo
                                     // is touched, so nothing is applied and Apply stays enabled.
-                                    if (File.Exists(Program.s_SetRootPath + "\\Sound\\" + Path.GetFileName(strArray[1]))) {
+                                    if (File.Exists(Program.s_SetRootPath + "\\Sound\\" + Path.GetFileName(saPath[1]))) {
                                         FormConfirmCopy formConfirmCopy = new FormConfirmCopy();
-                                        formConfirmCopy.SrcFilePath = strArray[1];
+                                        formConfirmCopy.SrcFilePath = saPath[1];
                                         formConfirmCopy.FolderPath = Program.s_SetRootPath + "\\Sound";
-                                        formConfirmCopy.DefFileName = Path.GetFileName(strArray[1]);
+                                        formConfirmCopy.DefFileName = Path.GetFileName(saPath[1]);
                                         if (formConfirmCopy.ShowDialog() == DialogResult.Cancel)
                                             return;
                                         strSubDirName = formConfirmCopy.NewFileName;
                                         formConfirmCopy.Dispose();
                                     }
                                     else
-                                        strSubDirName = Path.GetFileName(strArray[1]);
+                                        strSubDirName = Path.GetFileName(saPath[1]);
                                     stSubDirListInfo.strFileName = strSubDirName;
                                     stSubDirListInfo.bCopy = false;
-                                    flag = ComApi.SetSubDirListInfo(Program.s_SetRootPath + "\\Sound", ref stSubDirListInfo);
+                                    bRet = ComApi.SetSubDirListInfo(Program.s_SetRootPath + "\\Sound", ref stSubDirListInfo);
                                 }
                             }
                         }
@@ -527,8 +527,8 @@ namespace OpeSetKb {
             try {
                 if (this.m_KeyInfo.iEventType == 0 && !this.radioButtonNone.Checked)
                     return true;
-                string strB1 = this.MakeInternalMixStr();
-                if (this.m_KeyInfo.iEventType == 1 && (!this.radioButtonMix.Checked || !this.m_KeyInfo.strEvent.Equals(strB1)))
+                string strMixEvent = this.MakeInternalMixStr();
+                if (this.m_KeyInfo.iEventType == 1 && (!this.radioButtonMix.Checked || !this.m_KeyInfo.strEvent.Equals(strMixEvent)))
                     return true;
                 if (this.m_KeyInfo.iEventType == 2) {
                     if (!this.radioButtonLockKey.Checked || this.comboBoxLockKey.SelectedIndex != this.m_KeyInfo.iEventId - 1)
@@ -599,16 +599,16 @@ namespace OpeSetKb {
         /// result is for display only.
         /// </summary>
         private string MakeDispMixStr() {
-            string str1 = "";
-            foreach (string str2 in this.m_arrayEvent) {
-                if (str2 != string.Empty) {
-                    string str3 = ComApi.GetEventViewString(str2);
-                    if (str1 != string.Empty)
-                        str1 += ",";
-                    str1 += str3;
+            string strDisp = "";
+            foreach (string strEvent in this.m_arrayEvent) {
+                if (strEvent != string.Empty) {
+                    string strEventView = ComApi.GetEventViewString(strEvent);
+                    if (strDisp != string.Empty)
+                        strDisp += ",";
+                    strDisp += strEventView;
                 }
             }
-            return str1;
+            return strDisp;
         }
     }
 }
