@@ -353,8 +353,7 @@ namespace OpeSetKb {
                         // of double quotes is taken as the file path.
                         string strSndFile = ComStrs.strsMixEventMngType[4].Substring(0, 2);
                         if (((string)this.m_arrayEvent[index]).StartsWith(strSndFile, StringComparison.Ordinal)) {
-                            char[] chArray = new char[1] { '"' };
-                            string[] saPath = ((string)this.m_arrayEvent[index]).Split(chArray);
+                            string[] saPath = ((string)this.m_arrayEvent[index]).Split('"');
                             string strPath = Path.GetDirectoryName(saPath[1]);
                             // Only paths with a directory part get registered under the Sound
                             // folder. A bare file name is left as it is.
