@@ -1234,7 +1234,7 @@ namespace OpeSetKb
                     }
                 }
             }
-            bool flag = false;
+            bool bCopyCombine = false;
             for (int i = 0; i < m_CopyKeyInfo.GetLength(0); i++)
             {
                 for (int j = 0; j < m_CopyKeyInfo.GetLength(1); j++)
@@ -1242,16 +1242,16 @@ namespace OpeSetKb
                     KeyInfo stInfo = m_CopyKeyInfo[i, j];
                     if (stInfo.iCombineType != 0)
                     {
-                        flag = true;
+                        bCopyCombine = true;
                         break;
                     }
                 }
-                if (flag)
+                if (bCopyCombine)
                 {
                     break;
                 }
             }
-            if (flag == false)
+            if (bCopyCombine == false)
             {
                 return true;
             }
@@ -1464,12 +1464,12 @@ namespace OpeSetKb
                 (selInfo.rcSelect.X > 1 || selInfo.rcSelect.Width > 1));
 
             // A row selection starting at row 1 must span at least two rows to touch a gap.
-            bool flag2 = selInfo.rcSelect.Y <= 1 ? selInfo.rcSelect.Height > 1 : true;
+            bool bRowSpan = selInfo.rcSelect.Y <= 1 ? selInfo.rcSelect.Height > 1 : true;
 
-            bool flag3 = selInfo.eType == _SelectRangeType.SEL_TYPE_ROWS && 
-                (selInfo.rcSelect.Height > 1 || !selInfo.bNewRow) && flag2;
+            bool bRowEnable = selInfo.eType == _SelectRangeType.SEL_TYPE_ROWS && 
+                (selInfo.rcSelect.Height > 1 || !selInfo.bNewRow) && bRowSpan;
 
-            if (!bEnable && !flag3) 
+            if (!bEnable && !bRowEnable) 
             {
                 return false;
             }
