@@ -40,11 +40,11 @@ namespace OpeSetKb
 				this.CancelButton = this.buttonCancel;
 				// Maximum is raised before Value is set, since a Value above Maximum throws. This
 				// also lifts the designer's limit of 48 down-keys to 64.
-				this.numericUpDownKeyNumY.Maximum = 64;
-				this.numericUpDownKeyNumX.Maximum = 64;
+				this.numericUpDownKeyNumY.Maximum = ComDefine.MAX_CNT_KEY_Y;
+				this.numericUpDownKeyNumX.Maximum = ComDefine.MAX_CNT_KEY_X;
 				// The defaults of 4 down by 8 across give 32 keys, inside the 256 total.
-				this.numericUpDownKeyNumY.Value = 4;
-				this.numericUpDownKeyNumX.Value = 8;
+				this.numericUpDownKeyNumY.Value = ComDefine.DEF_CNT_KEY_Y;
+				this.numericUpDownKeyNumX.Value = ComDefine.DEF_CNT_KEY_X;
 			}
 			catch (Exception ex)
 			{
@@ -124,7 +124,7 @@ namespace OpeSetKb
 				}
 				// Each side may reach 64, but the product may not: 64×4 = 256 passes, while 64×5 =
 				// 320 is refused.
-				if (this.numericUpDownKeyNumY.Value * this.numericUpDownKeyNumX.Value > 256)
+				if (this.numericUpDownKeyNumY.Value * this.numericUpDownKeyNumX.Value > ComDefine.MAX_CNT_KEY_ALL)
 				{
 					ShowErrMsg();
 					this.numericUpDownKeyNumY.Focus();
@@ -145,7 +145,7 @@ namespace OpeSetKb
 		{
 			// The limits shown here must match those set at load and in CheckValue.
 			MessageBox.Show("ｷｰの数が不正です。以下の範囲で設定してください。" + "\r\n"
-					  + "縦:1～" + 64.ToString() + " 横:1～" + 64.ToString() + " (但し、縦×横は" + 256.ToString() + "以下)"
+					  + "縦:1～" + ComDefine.MAX_CNT_KEY_Y.ToString() + " 横:1～" + ComDefine.MAX_CNT_KEY_X.ToString() + " (但し、縦×横は" + ComDefine.MAX_CNT_KEY_ALL.ToString() + "以下)"
 					  , "ｷｰﾎﾞｰﾄﾞ編集", MessageBoxButtons.OK);
 		}
 		#endregion

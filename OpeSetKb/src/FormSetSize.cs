@@ -148,13 +148,12 @@ namespace OpeSetKb {
 				this.numericUpDownSizeX.Minimum = SystemInformation.CaptionButtonSize.Width;
 				this.numericUpDownSizeX.Maximum = rectScreenBounds.Width;
 				this.numericUpDownSizeX.Value = iInitKbdSizeX;
-				// Each key axis allows 1 to 64. ShowKeyErrMsg repeats these numbers as literals,
-				// so change both places together.
+				// Each key axis allows 1 to 64.
 				this.numericUpDownKeyNumY.Minimum = 1;
-				this.numericUpDownKeyNumY.Maximum = 64;
+				this.numericUpDownKeyNumY.Maximum = ComDefine.MAX_CNT_KEY_Y;
 				this.numericUpDownKeyNumY.Value = iInitKeyNumY;
 				this.numericUpDownKeyNumX.Minimum = 1;
-				this.numericUpDownKeyNumX.Maximum = 64;
+				this.numericUpDownKeyNumX.Maximum = ComDefine.MAX_CNT_KEY_X;
 				this.numericUpDownKeyNumX.Value = iInitKeyNumX;
 			} catch (Exception ex) {
 				ComApi.OutputEventLog(ex);
@@ -230,7 +229,7 @@ namespace OpeSetKb {
 				}
 				// Each axis fits in 64, but the product is capped at 256. For example, 16×16=256
 				// passes and 17×16=272 is refused.
-				if (this.numericUpDownKeyNumY.Value * this.numericUpDownKeyNumX.Value > 256) {
+				if (this.numericUpDownKeyNumY.Value * this.numericUpDownKeyNumX.Value > ComDefine.MAX_CNT_KEY_ALL) {
 					ShowKeyErrMsg();
 					this.numericUpDownKeyNumY.Focus();
 					return false;
@@ -281,7 +280,7 @@ namespace OpeSetKb {
 			// This method has no try/catch of its own, so exceptions reach the caller's catch in
 			// CheckValue.
 			string strMsg = "ｷｰの数が不正です。以下の範囲で設定してください。\r\n" +
-				"縦:1～" + 64.ToString() + " 横:1～" + 64.ToString() + " (但し、縦×横は" + 256.ToString() + "以下)";
+				"縦:1～" + ComDefine.MAX_CNT_KEY_Y.ToString() + " 横:1～" + ComDefine.MAX_CNT_KEY_X.ToString() + " (但し、縦×横は" + ComDefine.MAX_CNT_KEY_ALL.ToString() + "以下)";
 
 			System.Windows.Forms.MessageBox.Show(strMsg, "ｷｰﾎﾞｰﾄﾞ編集",
 				System.Windows.Forms.MessageBoxButtons.OK);
