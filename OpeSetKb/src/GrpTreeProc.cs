@@ -88,7 +88,7 @@ namespace OpeSetKb
         {
             // Key IDs are used directly as indices here, so a matrix of more than 256 keys
             // (iKeyNumX * iKeyNumY) would not fit.
-            m_GrpOfKey = new int[256];
+            m_GrpOfKey = new int[ComDefine.MAX_CNT_KEY_ALL];
             m_clssTLVI = new TreeListViewItem[m_GrpInfo.Length];
             m_GrpEntryUsed = new bool[m_GrpInfo.Length];
 
@@ -422,7 +422,7 @@ namespace OpeSetKb
                     Point p = GetLeftTopKey(SelectedGrpIndex);
                     // GetLeftTopKey returns 65 per axis when the group and its descendants have no
                     // keys, so this skips scrolling in that case.
-                    if (p.X <= 64 && p.Y <= 64)
+                    if (p.X <= ComDefine.MAX_CNT_KEY_X && p.Y <= ComDefine.MAX_CNT_KEY_Y)
                     {
                         m_Matrix.ScrollToTargetKeyIsTop(ref p);
                     }

@@ -1359,7 +1359,7 @@ namespace OpeSetKb
                 stSelectInfo.eType == _SelectRangeType.SEL_TYPE_ROWS)
             {
                 // Each dimension is capped at 64 keys, and the total at 256 keys.
-                if (m_KeyArray.GetLength(0) - 2 + stSelectInfo.rcSelect.Height > 64)
+                if (m_KeyArray.GetLength(0) - 2 + stSelectInfo.rcSelect.Height > ComDefine.MAX_CNT_KEY_Y)
                     return false;
 
                 // Width includes the "new" column, so 1 is taken away to count real keys.
@@ -1367,12 +1367,12 @@ namespace OpeSetKb
             }
             else
             {
-                if (m_KeyArray.GetLength(1) - 2 + stSelectInfo.rcSelect.Width > 64)
+                if (m_KeyArray.GetLength(1) - 2 + stSelectInfo.rcSelect.Width > ComDefine.MAX_CNT_KEY_X)
                     return false;
                 iNewKeyNum = (stSelectInfo.rcSelect.Height - 1) * stSelectInfo.rcSelect.Width;
             }
 
-            if ((m_KeyArray.GetLength(0) - 2) * (m_KeyArray.GetLength(1) - 2) + iNewKeyNum > 256)
+            if ((m_KeyArray.GetLength(0) - 2) * (m_KeyArray.GetLength(1) - 2) + iNewKeyNum > ComDefine.MAX_CNT_KEY_ALL)
                 return false;
 
             return true;
