@@ -80,8 +80,8 @@ namespace OpeSetKb
         {
             m_BasePanel = new Panel();
             m_BasePanel.BorderStyle = BorderStyle.Fixed3D;
-            m_BasePanel.Left = 5;
-            m_BasePanel.Top = 5;
+            m_BasePanel.Left = MARGIN_LEFT;
+            m_BasePanel.Top = MARGIN_TOP;
 
             m_KeyPanel = new PictureBox();
             m_KeyPanel.BorderStyle = BorderStyle.None;
@@ -120,8 +120,8 @@ namespace OpeSetKb
         private void m_KeyPanel_Paint(object sender, PaintEventArgs e)
         {
             //キー表示位置基準点(スクロールして隠れている行列分)
-            Point pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - 16, 
-                m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - 16);
+            Point pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - ROW_HEADER_WIDTH, 
+                m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - COL_HEADER_HEIGHT);
 
 			//キー(行ヘッタ-,列ヘッダ-除く)
             for (int iRow = 1; iRow < m_KeyArray.GetLength(0); iRow++)
@@ -140,14 +140,14 @@ namespace OpeSetKb
 			m_KeyArray[0, 0].RePaint(e.Graphics, pntDispOrgn);
 
 			//列ヘッダ-
-			pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - 16, 0);
+			pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - ROW_HEADER_WIDTH, 0);
 			for (int iCol = m_ScrollOrgn.X; iCol < m_KeyArray.GetLength(1); iCol++)
 			{
 				m_KeyArray[0, iCol].RePaint(e.Graphics, pntDispOrgn);
 			}
 
 			//行ヘッタ-
-			pntDispOrgn = new Point(0, m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - 16);
+			pntDispOrgn = new Point(0, m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - COL_HEADER_HEIGHT);
 			for (int iRow = m_ScrollOrgn.Y; iRow < m_KeyArray.GetLength(0); iRow++)
 			{
 				m_KeyArray[iRow, 0].RePaint(e.Graphics, pntDispOrgn);
@@ -164,7 +164,7 @@ namespace OpeSetKb
 				{
 					rc = new Rectangle(m_KeyArray[0,0].Width,
 						m_KeyArray[iRow, 0].Top + m_KeyArray[iRow, 0].Height - pntDispOrgn.Y,
-						m_Ski.iKbdSizeX - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left + 16,
+						m_Ski.iKbdSizeX - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left + ROW_HEADER_WIDTH,
 						m_Ski.isRowSpase[iRow - 1]);
                     // Each fill replaces the clip, so only the current gap rectangle is painted.
                     e.Graphics.SetClip(rc);
@@ -174,7 +174,7 @@ namespace OpeSetKb
 
 			//スペース(最下行下)
 			if (m_KeyArray[m_Ski.iKeyNumY + 1, 0].Top + 
-                m_KeyArray[m_Ski.iKeyNumY + 1, 0].Height - 16 < 
+                m_KeyArray[m_Ski.iKeyNumY + 1, 0].Height - COL_HEADER_HEIGHT < 
                 m_Ski.iKbdSizeY)
 			{
 				rc = new Rectangle(m_KeyArray[0, 0].Width,
@@ -182,7 +182,7 @@ namespace OpeSetKb
                     m_KeyArray[m_Ski.iKeyNumY + 1, 0].Height - pntDispOrgn.Y,
 					m_Ski.iKbdSizeX - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left,
 					m_Ski.iKbdSizeY - m_KeyArray[m_Ski.iKeyNumY + 1, 0].Top + 
-                    m_KeyArray[m_Ski.iKeyNumY + 1, 0].Height - 16);
+                    m_KeyArray[m_Ski.iKeyNumY + 1, 0].Height - COL_HEADER_HEIGHT);
                 e.Graphics.SetClip(rc);
                 e.Graphics.FillRectangle(sb,  rc);
 			}
@@ -194,7 +194,7 @@ namespace OpeSetKb
 				{
 					rc = new Rectangle(m_KeyArray[0, iCol].Left + m_KeyArray[0, iCol].Width - pntDispOrgn.X,
 						m_KeyArray[0,0].Height, m_Ski.isColSpase[iCol - 1],
-						m_Ski.iKbdSizeY - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top + 16);
+						m_Ski.iKbdSizeY - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top + COL_HEADER_HEIGHT);
                     e.Graphics.SetClip(rc);
                     e.Graphics.FillRectangle(sb,  rc);
 				}
@@ -202,14 +202,14 @@ namespace OpeSetKb
 
 			//スペース(最右列右)
 			if (m_KeyArray[0, m_Ski.iKeyNumX + 1].Left +
-                m_KeyArray[0, m_Ski.iKeyNumX + 1].Width - 16 < 
+                m_KeyArray[0, m_Ski.iKeyNumX + 1].Width - ROW_HEADER_WIDTH < 
                 m_Ski.iKbdSizeX)
 			{
 				rc = new Rectangle(m_KeyArray[0, m_Ski.iKeyNumX + 1].Left + 
                     m_KeyArray[0, m_Ski.iKeyNumX + 1].Width - pntDispOrgn.X,
 					m_KeyArray[0, 0].Height,
 					m_Ski.iKbdSizeX - m_KeyArray[0, m_Ski.iKeyNumX + 1].Left + 
-                    m_KeyArray[0, m_Ski.iKeyNumX + 1].Width - 16,
+                    m_KeyArray[0, m_Ski.iKeyNumX + 1].Width - ROW_HEADER_WIDTH,
 					m_Ski.iKbdSizeY - m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top);
                 e.Graphics.SetClip(rc);
                 e.Graphics.FillRectangle(sb, rc);
@@ -1952,14 +1952,14 @@ namespace OpeSetKb
                 }
                 else if (m_KeyArray[pntKey.Y, pntKey.X].Left +
                     m_KeyArray[pntKey.Y, pntKey.X].Width - 1 -
-                    m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left >= m_KeyPanel.Width - 16)
+                    m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left >= m_KeyPanel.Width - ROW_HEADER_WIDTH)
                 {
                     m_HScrollBar.Value += 1;
                     m_HScrollBar_Scroll(null, null);
                 }
                 else if (m_KeyArray[pntKey.Y, pntKey.X].Top +
                     m_KeyArray[pntKey.Y, pntKey.X].Height - 1 -
-                    m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top >= m_KeyPanel.Height - 16)
+                    m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top >= m_KeyPanel.Height - COL_HEADER_HEIGHT)
                 {
                     m_VScrollBar.Value += 1;
                     m_VScrollBar_Scroll(null, null);
@@ -2963,7 +2963,7 @@ namespace OpeSetKb
             rectRect = new Rectangle();
             // Uses the same origin as painting. Headers keep their fixed 0 position on the axis
             // they are pinned to.
-            Point pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - 16, m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - 16);
+            Point pntDispOrgn = new Point(m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Left - ROW_HEADER_WIDTH, m_KeyArray[m_ScrollOrgn.Y, m_ScrollOrgn.X].Top - COL_HEADER_HEIGHT);
 
             if (iRow == 0)
             {
