@@ -66,7 +66,7 @@ namespace OpeSetKb {
         /// <summary>
         /// 対応ウィンドウ情報リスト
         /// </summary>
-        public OpeLib.RelWndInfo[] RelWndInfo = new OpeLib.RelWndInfo[64];
+        public OpeLib.RelWndInfo[] RelWndInfo = new OpeLib.RelWndInfo[ComDefine.MAX_CNT_REL_WND];
 
         /// <summary>
         /// コンストラクタ
@@ -77,7 +77,7 @@ namespace OpeSetKb {
             InitializeComponent();
             // Always copies 64 entries, so stRelWndInfo needs at least 64 elements; RelWndNum
             // tells how many leading entries are in use.
-            for (int i = 0; i < 64; i++) {
+            for (int i = 0; i < ComDefine.MAX_CNT_REL_WND; i++) {
                 ComApi.CopyRelWndInfo(ref stRelWndInfo[i],ref RelWndInfo[i]);
             }
             this.RelWndNum = iRelWndNum;
@@ -174,8 +174,8 @@ namespace OpeSetKb {
                 ListBox listBoxExStartingWnd = (ListBox)Control.FromHandle(lParam);
                 RECT winRect;
                 // Class names and titles longer than 255 characters are truncated.
-                StringBuilder className = new StringBuilder(256);
-                StringBuilder wndText = new StringBuilder(256);
+                StringBuilder className = new StringBuilder(ComDefine.MAX_LEN_CLASS);
+                StringBuilder wndText = new StringBuilder(ComDefine.MAX_LEN_TITLE);
 
                 // クラス名を取得する
                 GetClassName(hwnd, className, className.Capacity);
@@ -339,7 +339,7 @@ namespace OpeSetKb {
             // Writes the list back in display order and clears the unused slots to null.
             // RelWndInfo and RelWndNum change only here after the constructor, so Cancel leaves
             // them as loaded. The button's DialogResult closes the form after this handler runs.
-            for (int i=0; i<64; i++) {
+            for (int i=0; i<ComDefine.MAX_CNT_REL_WND; i++) {
                 if (i < this.listBoxExRelationWnd.Items.Count) {
                     this.RelWndInfo[i].strName = this.listBoxExRelationWnd.Items[i].ToString();
                 }
