@@ -1339,8 +1339,8 @@ namespace OpeSetKb
         /// </summary>
         private void InitNewSetKbdInfo(ref OpeLib.SetKbdInfo ski, int iRows, int iCols)
         {
-            ski.iKbdSizeY = 200;
-            ski.iKbdSizeX = 300;
+            ski.iKbdSizeY = ComDefine.DEF_SIZE_KBD_Y;
+            ski.iKbdSizeX = ComDefine.DEF_SIZE_KBD_X;
             ski.iKeyNumY = iRows;
             ski.iKeyNumX = iCols;
             int i;
@@ -1738,7 +1738,7 @@ namespace OpeSetKb
         {
             // Missing keys give empty strings. If an exception stops the loop, the entries not yet
             // read stay null.
-            string[] saNames = new string[3];
+            string[] saNames = new string[HISTRY_MAX_COUNT];
             Microsoft.Win32.RegistryKey regstSubKey;
             try
             {
