@@ -127,7 +127,7 @@ namespace OpeSetKb
 				// first.
 				if (m_FontInfo.iSize < numericUpDownFontSize.Minimum || m_FontInfo.iSize > numericUpDownFontSize.Maximum)
 				{
-					m_FontInfo.iSize = 18;
+					m_FontInfo.iSize = ComDefine.DEF_SIZE_FONT;
 				}
 				numericUpDownFontSize.Value = m_FontInfo.iSize;
 				checkBoxBold.Checked = m_FontInfo.bBold;
