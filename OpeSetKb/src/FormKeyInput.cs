@@ -315,7 +315,7 @@ namespace OpeSetKb
 				
 				//フックをセットする（13 = 低レベルキーボードフック）
 				s_hHook = OpeLib.ComWin32.SetWindowsHookEx(
-					13,
+					OpeLib.ComWin32.WH_KEYBOARD_LL,
 					LowLevelKeyboardHookProcedure,
 					OpeLib.ComWin32.GetModuleHandle(
 									System.Diagnostics.Process.GetCurrentProcess().MainModule.ModuleName),
