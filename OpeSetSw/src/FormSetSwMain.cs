@@ -99,7 +99,7 @@ namespace OpeSetSw
 
             // Reading Handle creates the window handle, so the setup window has a handle to answer
             // to. SendMessage waits until the setup window has handled the request.
-            ComWin32.SendMessage( Program.s_hSetupWnd, 0x1D01, Handle, ( IntPtr )Program.s_iWndMenuItemType );
+            ComWin32.SendMessage( Program.s_hSetupWnd, ComMsg.MSG_SET_COMPLETE_EXEC, Handle, ( IntPtr )Program.s_iWndMenuItemType );
         }
 
         /// <summary>
@@ -708,7 +708,7 @@ namespace OpeSetSw
             ComApi.ChangeWindow( Program.s_hSetupWnd );
             // PostMessage returns without waiting. wParam 0 comes from the item for the normally
             // used set file, and 1 from the item for the set file being edited.
-            ComWin32.PostMessage( Program.s_hSetupWnd, 0x1D03, ( IntPtr )0, Handle );
+            ComWin32.PostMessage( Program.s_hSetupWnd, ComMsg.MSG_SET_RERUN_OPENAVI, ( IntPtr )0, Handle );
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace OpeSetSw
         private void ToolStripMenuItemOpeRerunEdit_Click( object sender, EventArgs e )
         {
             ComApi.ChangeWindow( Program.s_hSetupWnd );
-            ComWin32.PostMessage( Program.s_hSetupWnd, 0x1D03, ( IntPtr )1, Handle );
+            ComWin32.PostMessage( Program.s_hSetupWnd, ComMsg.MSG_SET_RERUN_OPENAVI, ( IntPtr )1, Handle );
         }
 
 
@@ -811,7 +811,7 @@ namespace OpeSetSw
         private void ToolStripMenuItemAllClose_Click( object sender, EventArgs e )
         {
             // SendMessage blocks until the setup window has handled the request.
-            ComWin32.SendMessage( Program.s_hSetupWnd, 0x1D04, ( IntPtr )0, ( IntPtr )0 );
+            ComWin32.SendMessage( Program.s_hSetupWnd, ComMsg.MSG_SET_CLOSE_ALL, ( IntPtr )0, ( IntPtr )0 );
         }
 
         /// <summary>
@@ -2003,7 +2003,7 @@ namespace OpeSetSw
                     CS_COPYDATASTRUCT copyData = ( CS_COPYDATASTRUCT )Marshal.PtrToStructure( m.LParam, typeof( CS_COPYDATASTRUCT ) );
 
                     uint responseType = ( uint )( int )copyData.dwData;
-                    if( responseType == 0x1D02 )
+                    if( responseType == ComMsg.MSG_SET_CHG_WNDMENUINFO )
                     {
                         // This replaces the whole struct, including entry 0 set in the
                         // constructor.
@@ -2012,7 +2012,7 @@ namespace OpeSetSw
                     break;
 
                 // ｺﾝﾀｸﾄﾌｧｲﾙの保存
-                case 0x1D07:
+                case ComMsg.MSG_SET_SAVE_SELF:
 
                     // SAVE is set before the check. Its message box runs a modal loop, so a 0x1D08
                     // query arriving meanwhile sees SAVE, not END.
@@ -2036,7 +2036,7 @@ namespace OpeSetSw
                     break;
 
                 // 編集中ﾃﾞｰﾀ保存結果の取得
-                case 0x1D08:
+                case ComMsg.MSG_SET_GET_SAVESTATE:
 
                     m.Result = ( IntPtr )( int )m_SaveState;
 
@@ -2048,7 +2048,7 @@ namespace OpeSetSw
                     break;
 
                 // 終了
-                case 0x1D05:
+                case ComMsg.MSG_SET_CLOSE_SELF:
 
                     // 終了結果を初期化しておく
                     m_CloseState = _CloseState.NONE;
@@ -2082,7 +2082,7 @@ namespace OpeSetSw
                     break;
 
                     // 終了結果要求
-                case 0x1D06:
+                case ComMsg.MSG_SET_GET_CLOSESTATE:
 
                     // A CANCEL is reported once and then reset to OK, so a later close request
                     // starts from OK.
