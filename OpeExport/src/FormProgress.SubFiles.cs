@@ -56,29 +56,25 @@ namespace OpeExport
                             for ( int j = 0; j < iY; j++ )
                             {
                                     //キートップ画像
-                                    string str1 = i.ToString() + "-" + j.ToString() + ".KeytopBmp";
-                                    strImgFile = ComApi.GetPrivateProfileStringWrapper( "通常", str1, "", 256, strOldKbdFile );
+                                    strImgFile = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".KeytopBmp", "", 256, strOldKbdFile );
                                     if ( !string.IsNullOrEmpty( strImgFile ) && IsArrayContainsFile( ref m_arrayImgFile, strImgFile ) == false )
                                     {
                                         m_arrayImgFile.Add( strImgFile );
                                     }
 
                                     //キートップサウンド
-                                    string str2 = i.ToString() + "-" + j.ToString() + ".KeytopWav";
-                                    strSndFile = ComApi.GetPrivateProfileStringWrapper( "通常", str2, "", 256, strOldKbdFile );
+                                    strSndFile = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".KeytopWav", "", 256, strOldKbdFile );
                                     if ( !string.IsNullOrEmpty( strSndFile ) && IsArrayContainsFile( ref m_arraySoundFile, strSndFile ) == false )
                                     {
                                         m_arraySoundFile.Add( strSndFile );
                                     }
 
                                     //イベント内容(アプリケーション、キーボード)
-                                    string str3 = i.ToString() + "-" + j.ToString() + ".EventDiv";
-                                    iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "通常", str3, 0, strOldKbdFile );
-                                    string str4 = i.ToString() + "-" + j.ToString() + ".Event";
+                                    iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "通常", i.ToString() + "-" + j.ToString() + ".EventDiv", 0, strOldKbdFile );
                                     // Events are read with a 4096-character buffer, larger than
                                     // the 256 used for file names, because a mixed event packs
                                     // several items into one value.
-                                    strEvent = ComApi.GetPrivateProfileStringWrapper( "通常", str4, "", 4096, strOldKbdFile );
+                                    strEvent = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".Event", "", 4096, strOldKbdFile );
                                     strKbdFile = string.Empty;
                                     switch ( iEventDiv )
                                     {
@@ -162,8 +158,7 @@ namespace OpeExport
                         //サウンドファイル名をリストに追加
                         for ( int i = 0; i < iGroupCnt; i++ )
                         {
-                            string s = "Group" + i + ".Wav";
-                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", s, "", 256, strOldKbdFile );
+                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", "Group" + i + ".Wav", "", 256, strOldKbdFile );
                             if ( !string.IsNullOrEmpty( wavFile ) && IsArrayContainsFile( ref m_arraySoundFile, wavFile ) == false )
                             {
                                 m_arraySoundFile.Add( wavFile );
@@ -188,26 +183,22 @@ namespace OpeExport
                             for ( int j = 0; j < iY; j++ )
                             {
                                 //キートップ画像
-                                string s1 = i.ToString() + "-" + j.ToString() + ".KeytopBmp";
-                                strImgFile = ComApi.GetPrivateProfileStringWrapper( "通常", s1, "", 256, strOldKbdFile );
+                                strImgFile = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".KeytopBmp", "", 256, strOldKbdFile );
                                 if ( !string.IsNullOrEmpty( strImgFile ) && IsArrayContainsFile( ref m_arrayImgFile, strImgFile ) == false )
                                 {
                                     m_arrayImgFile.Add( strImgFile );
                                 }
 
                                 //キートップサウンド
-                                string s2 = i.ToString() + "-" + j.ToString() + ".KeytopWav";
-                                strSndFile = ComApi.GetPrivateProfileStringWrapper( "通常", s2, "", 256, strOldKbdFile );
+                                strSndFile = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".KeytopWav", "", 256, strOldKbdFile );
                                 if ( !string.IsNullOrEmpty( strSndFile ) && IsArrayContainsFile( ref m_arraySoundFile, strSndFile ) == false )
                                 {
                                     m_arraySoundFile.Add( strSndFile );
                                 }
 
                                 //イベント内容(アプリケーション、キーボード)
-                                string s3 = i.ToString() + "-" + j.ToString() + ".EventDiv";
-                                iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "通常", s3, 0, strOldKbdFile );
-                                string s4 = i.ToString() + "-" + j.ToString() + ".Event";
-                                strEvent = ComApi.GetPrivateProfileStringWrapper( "通常", s4, "", 4096, strOldKbdFile );
+                                iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "通常", i.ToString() + "-" + j.ToString() + ".EventDiv", 0, strOldKbdFile );
+                                strEvent = ComApi.GetPrivateProfileStringWrapper( "通常", i.ToString() + "-" + j.ToString() + ".Event", "", 4096, strOldKbdFile );
                                 strKbdFile = string.Empty;
                                 switch ( iEventDiv )
                                 {
@@ -280,8 +271,7 @@ namespace OpeExport
                         //サウンドファイル名をリストに追加
                         for ( int i = 0; i < iGroupCnt; i++ )
                         {
-                            string s = "Group" + i + ".Wav";
-                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", s, "", 256, strOldKbdFile );
+                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", "Group" + i + ".Wav", "", 256, strOldKbdFile );
                             if ( !string.IsNullOrEmpty( wavFile ) && IsArrayContainsFile( ref m_arraySoundFile, wavFile ) == false )
                             {
                                 m_arraySoundFile.Add( wavFile );
@@ -307,28 +297,24 @@ namespace OpeExport
                             for ( int j = 0; j < iX; j++ )
                             {
                                 //キートップ画像
-                                string s = i.ToString() + "-" + j.ToString() + ".KeytopBmp";
                                 // FIVE/SIX layouts keep key data in section "KEY", while PRO/FOUR
                                 // use "通常".
-                                strImgFile = ComApi.GetPrivateProfileStringWrapper( "KEY",s , "", 256, strOldKbdFile );
+                                strImgFile = ComApi.GetPrivateProfileStringWrapper( "KEY", i.ToString() + "-" + j.ToString() + ".KeytopBmp", "", 256, strOldKbdFile );
                                 if ( !string.IsNullOrEmpty( strImgFile ) && IsArrayContainsFile( ref m_arrayImgFile, strImgFile ) == false )
                                 {
                                     m_arrayImgFile.Add( strImgFile );
                                 }
 
                                 //キートップサウンド
-                                string s2 = i.ToString() + "-" + j.ToString() + ".KeytopWav";
-                                strSndFile = ComApi.GetPrivateProfileStringWrapper( "KEY", s2, "", 256, strOldKbdFile );
+                                strSndFile = ComApi.GetPrivateProfileStringWrapper( "KEY", i.ToString() + "-" + j.ToString() + ".KeytopWav", "", 256, strOldKbdFile );
                                 if ( !string.IsNullOrEmpty( strSndFile ) && IsArrayContainsFile( ref m_arraySoundFile, strSndFile ) == false )
                                 {
                                     m_arraySoundFile.Add( strSndFile );
                                 }
 
                                 //イベント内容(アプリケーション、キーボード)
-                                string s3 = i.ToString() + "-" + j.ToString() + ".EventDiv";
-                                iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "KEY", s3, 0, strOldKbdFile );
-                                string s4 = i.ToString() + "-" + j.ToString() + ".Event";
-                                strEvent = ComApi.GetPrivateProfileStringWrapper( "KEY", s4, "", 4096, strOldKbdFile );
+                                iEventDiv = (int)ComApi.GetPrivateProfileIntWrapper( "KEY", i.ToString() + "-" + j.ToString() + ".EventDiv", 0, strOldKbdFile );
+                                strEvent = ComApi.GetPrivateProfileStringWrapper( "KEY", i.ToString() + "-" + j.ToString() + ".Event", "", 4096, strOldKbdFile );
                                 switch ( iEventDiv )
                                 {
                                     //キーボード
@@ -388,8 +374,7 @@ namespace OpeExport
                         //サウンドファイル名をリストに追加
                         for ( int i = 0; i < iGroupCnt; i++ )
                         {
-                            string s = "Group" + i + ".Wav";
-                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", s, "", 256, strOldKbdFile );
+                            string wavFile = ComApi.GetPrivateProfileStringWrapper( "GROUP", "Group" + i + ".Wav", "", 256, strOldKbdFile );
                             if ( !string.IsNullOrEmpty( wavFile ) && IsArrayContainsFile( ref m_arraySoundFile, wavFile ) == false )
                             {
                                 m_arraySoundFile.Add( wavFile );
