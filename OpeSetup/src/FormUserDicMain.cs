@@ -34,11 +34,11 @@ namespace OpeSetup
                 this.UpdateCtrlButton();	//'ﾎﾞﾀﾝ制御の更新
 
                 this.m_lic = new ListViewItemComparer();	//'ﾘｽﾄﾋﾞｭｰのｿｰﾄ用
-                ArrayList arrayList = new ArrayList();
+                ArrayList arraySortOrder = new ArrayList();
                 // One ascending default per column: word, then reading.
-                arrayList.Add(SortOrder.Ascending);
-                arrayList.Add(SortOrder.Ascending);
-                this.m_lic.DefaultSortOrder = arrayList;
+                arraySortOrder.Add(SortOrder.Ascending);
+                arraySortOrder.Add(SortOrder.Ascending);
+                this.m_lic.DefaultSortOrder = arraySortOrder;
                 this.m_lic.Column = 0;
                 this.listViewExReadWord.ListViewItemSorter = this.m_lic;
             }
@@ -57,24 +57,24 @@ namespace OpeSetup
 
                 // Two-call pattern: get the count, allocate, then fill. A result of -1 from either
                 // call leaves the list and cache as they were.
-                int num = ComApi.GetSapiWordNum();	//'SapiWordInfoの必要数の取得
-                if (num == -1)
+                int iWordNum = ComApi.GetSapiWordNum();	//'SapiWordInfoの必要数の取得
+                if (iWordNum == -1)
                 {
                     return;
                 }
 
-                SapiWordInfo[] array = new SapiWordInfo[num];
-                num = ComApi.GetSapiWordList(num, array);	//'SapiWordInfoの配列
-                if (num == -1)
+                SapiWordInfo[] stsSapiWordInfo = new SapiWordInfo[iWordNum];
+                iWordNum = ComApi.GetSapiWordList(iWordNum, stsSapiWordInfo);	//'SapiWordInfoの配列
+                if (iWordNum == -1)
                 {
                     return;
                 }
 
                 this.m_arraySapiWordInfo.Clear();
-                this.m_arraySapiWordInfo.AddRange(array);
+                this.m_arraySapiWordInfo.AddRange(stsSapiWordInfo);
                 this.listViewExReadWord.Items.Clear();	//'ﾘｽﾄｱｲﾃﾑのｸﾘｱ
                 // Only the number of entries returned by the fill call are shown.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < iWordNum; i++)
                 {
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.Text = ((SapiWordInfo)this.m_arraySapiWordInfo[i]).strWord;
@@ -91,19 +91,19 @@ namespace OpeSetup
         ///'ﾎﾞﾀﾝ制御の更新
         private void UpdateCtrlButton()
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool bEdit = false;
+            bool bDelete = false;
             if (this.listViewExReadWord.SelectedItems.Count > 0)
             {
-                flag2 = true;
+                bDelete = true;
                 // Editing needs exactly one selected row; deleting accepts one or more.
                 if (this.listViewExReadWord.SelectedItems.Count == 1)
                 {
-                    flag = true;
+                    bEdit = true;
                 }
             }
-            this.buttonEdit.Enabled = flag;
-            this.buttonDelete.Enabled = flag2;
+            this.buttonEdit.Enabled = bEdit;
+            this.buttonDelete.Enabled = bDelete;
         }
 
         ///'ﾘｽﾄﾋﾞｭｰｶﾗﾑｸﾘｯｸ
@@ -146,16 +146,16 @@ namespace OpeSetup
                     DialogResult dialogResult = formUserDicEdit.ShowDialog();
                     if (dialogResult == DialogResult.OK)
                     {
-                        SapiWordInfo[] array = new SapiWordInfo[1];
-                        array[0] = formUserDicEdit.m_stSapiWordInfo;
+                        SapiWordInfo[] stsSapiWordInfo = new SapiWordInfo[1];
+                        stsSapiWordInfo[0] = formUserDicEdit.m_stSapiWordInfo;
                         // The entry is deleted before it is added, so the add always follows a
                         // delete of the same word.
-                        ComApi.DelSapiWordList(1, array);
-                        ComApi.AddSapiWordList(1, array);
-                        this.m_arraySapiWordInfo.Add(array[0]);
+                        ComApi.DelSapiWordList(1, stsSapiWordInfo);
+                        ComApi.AddSapiWordList(1, stsSapiWordInfo);
+                        this.m_arraySapiWordInfo.Add(stsSapiWordInfo[0]);
                         ListViewItem listViewItem = new ListViewItem();
-                        listViewItem.Text = array[0].strWord;
-                        listViewItem.SubItems.Add(array[0].strRead);
+                        listViewItem.Text = stsSapiWordInfo[0].strWord;
+                        listViewItem.SubItems.Add(stsSapiWordInfo[0].strRead);
                         this.listViewExReadWord.Items.Add(listViewItem);
                     }
                 }
@@ -183,14 +183,14 @@ namespace OpeSetup
                             DialogResult dialogResult = formUserDicEdit.ShowDialog();
                             if (dialogResult == DialogResult.OK)
                             {
-                                SapiWordInfo[] array = new SapiWordInfo[1];
-                                array[0] = (SapiWordInfo)this.m_arraySapiWordInfo[i];
-                                ComApi.DelSapiWordList(1, array);
-                                array[0] = formUserDicEdit.m_stSapiWordInfo;
-                                ComApi.AddSapiWordList(1, array);
-                                this.m_arraySapiWordInfo[i] = array[0];
-                                this.listViewExReadWord.Items[index].Text = array[0].strWord;
-                                this.listViewExReadWord.Items[index].SubItems[1].Text = array[0].strRead;
+                                SapiWordInfo[] stsSapiWordInfo = new SapiWordInfo[1];
+                                stsSapiWordInfo[0] = (SapiWordInfo)this.m_arraySapiWordInfo[i];
+                                ComApi.DelSapiWordList(1, stsSapiWordInfo);
+                                stsSapiWordInfo[0] = formUserDicEdit.m_stSapiWordInfo;
+                                ComApi.AddSapiWordList(1, stsSapiWordInfo);
+                                this.m_arraySapiWordInfo[i] = stsSapiWordInfo[0];
+                                this.listViewExReadWord.Items[index].Text = stsSapiWordInfo[0].strWord;
+                                this.listViewExReadWord.Items[index].SubItems[1].Text = stsSapiWordInfo[0].strRead;
                             }
                         }
                     }
@@ -207,8 +207,8 @@ namespace OpeSetup
         {
             try
             {
-                ArrayList arrayList = new ArrayList();
-                ArrayList arrayList2 = new ArrayList();
+                ArrayList arrayDelIndex = new ArrayList();
+                ArrayList arrayDelSapiWordInfo = new ArrayList();
                 // Each pairing of a selected row and a cache entry with the same word adds one row
                 // position and one entry.
                 for (int i = 0; i < this.listViewExReadWord.SelectedItems.Count; i++)
@@ -217,28 +217,28 @@ namespace OpeSetup
                     {
                         if (this.listViewExReadWord.SelectedItems[i].Text == ((SapiWordInfo)this.m_arraySapiWordInfo[j]).strWord)
                         {
-                            arrayList.Add(this.listViewExReadWord.SelectedItems[i].Index);
-                            arrayList2.Add(this.m_arraySapiWordInfo[j]);
+                            arrayDelIndex.Add(this.listViewExReadWord.SelectedItems[i].Index);
+                            arrayDelSapiWordInfo.Add(this.m_arraySapiWordInfo[j]);
                         }
                     }
                 }
 
-                using (FormUserDicDel formUserDicDel = new FormUserDicDel((SapiWordInfo[])arrayList2.ToArray(typeof(SapiWordInfo))))
+                using (FormUserDicDel formUserDicDel = new FormUserDicDel((SapiWordInfo[])arrayDelSapiWordInfo.ToArray(typeof(SapiWordInfo))))
                 {
                     DialogResult dialogResult = formUserDicDel.ShowDialog();
                     if (dialogResult == DialogResult.OK)
                     {
-                        ComApi.DelSapiWordList(arrayList2.Count, (SapiWordInfo[])arrayList2.ToArray(typeof(SapiWordInfo)));
-                        foreach (object deleted in arrayList2)
+                        ComApi.DelSapiWordList(arrayDelSapiWordInfo.Count, (SapiWordInfo[])arrayDelSapiWordInfo.ToArray(typeof(SapiWordInfo)));
+                        foreach (object deleted in arrayDelSapiWordInfo)
                         {
                             this.m_arraySapiWordInfo.Remove(deleted);
                         }
                         // Rows are removed from the last collected position to the first; with
                         // positions in ascending order, each stays valid after the removals before
                         // it.
-                        for (int k = arrayList.Count - 1; k >= 0; k--)
+                        for (int k = arrayDelIndex.Count - 1; k >= 0; k--)
                         {
-                            this.listViewExReadWord.Items.RemoveAt((int)arrayList[k]);
+                            this.listViewExReadWord.Items.RemoveAt((int)arrayDelIndex[k]);
                         }
                     }
                 }
@@ -324,7 +324,7 @@ namespace OpeSetup
         {
             try
             {
-                ArrayList arrayList = new ArrayList();
+                ArrayList arrayExportSapiWordInfo = new ArrayList();
                 // Entries are written in on-screen order, so the export follows the current sort;
                 // each row takes the first cache entry with the same word.
                 for (int i = 0; i < this.listViewExReadWord.Items.Count; i++)
@@ -333,12 +333,12 @@ namespace OpeSetup
                     {
                         if (this.listViewExReadWord.Items[i].Text == sapiWordInfo.strWord)
                         {
-                            arrayList.Add(sapiWordInfo);
+                            arrayExportSapiWordInfo.Add(sapiWordInfo);
                             break;
                         }
                     }
                 }
-				using (FormProgress formProgress = new FormProgress(strDctFile, (SapiWordInfo[])arrayList.ToArray(typeof(SapiWordInfo))))
+				using (FormProgress formProgress = new FormProgress(strDctFile, (SapiWordInfo[])arrayExportSapiWordInfo.ToArray(typeof(SapiWordInfo))))
                 {
                     formProgress.ShowDialog();
                 }
