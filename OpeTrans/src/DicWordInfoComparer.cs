@@ -11,7 +11,7 @@ namespace OpeTrans
     {
         public int Compare(object x, object y)
         {
-            int num = 0;
+            int iResult = 0;
             try
             {
                 return (((DicWordInfo) y).iScore - ((DicWordInfo) x).iScore);
@@ -20,7 +20,7 @@ namespace OpeTrans
             {
                 // A null or non-DicWordInfo argument is logged and compares as equal.
                 ComApi.OutputEventLog(exception);
-                return num;
+                return iResult;
             }
         }
     }
