@@ -829,17 +829,17 @@ namespace OpeTrans
 									}
 
 									//結合元キーの大きさを取得
-									string strHoge;
-									strHoge = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".CombineSize", string.Empty, 256u, strOldKbdFile);
-									sSplitList = strHoge.Split(',');
+									string strCombine;
+									strCombine = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".CombineSize", string.Empty, 256u, strOldKbdFile);
+									sSplitList = strCombine.Split(',');
 									// The same Y,X order as 4.1 applies. A missing CombineSize or
 									// ParentPos throws.
 									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumX = int.Parse(sSplitList[1]);
 									stsInfoSetKbd.stsKeyInfo[y, x].iCombineNumY = int.Parse(sSplitList[0]);
 
 									//結合子キーの位置を取得
-									strHoge = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".ParentPos", string.Empty, 256u, strOldKbdFile);
-									sSplitList = strHoge.Split(',');
+									strCombine = ComApi.GetPrivateProfileStringWrapper("KEY", y + "-" + x + ".ParentPos", string.Empty, 256u, strOldKbdFile);
+									sSplitList = strCombine.Split(',');
 									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosX = int.Parse(sSplitList[1]);
 									stsInfoSetKbd.stsKeyInfo[y, x].iParentPosY = int.Parse(sSplitList[0]);
 								}
