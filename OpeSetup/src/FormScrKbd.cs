@@ -1096,14 +1096,14 @@ namespace OpeSetup
 				{
 						// Thred Safe からのコントロールアクセス
 						{
-								Object[] objarray1 = { buttonNew, true };
-								this.Invoke(new ControlEnableChangeDelegate(this.ControlEnableChange), objarray1);
+								Object[] objBtn = { buttonNew, true };
+								this.Invoke(new ControlEnableChangeDelegate(this.ControlEnableChange), objBtn);
 						}
 
 						// Thred Safe からのコントロールアクセス
 						{
-								Object[] objarray2 = { buttonEdit, true };
-								this.Invoke(new ControlEnableChangeDelegate(this.ControlEnableChange), objarray2);
+								Object[] objBtn = { buttonEdit, true };
+								this.Invoke(new ControlEnableChangeDelegate(this.ControlEnableChange), objBtn);
 						}
 
 						Program.s_stWndMenuInfo.stsWndMenuItemInfo[iIndex].hWnd = IntPtr.Zero;
