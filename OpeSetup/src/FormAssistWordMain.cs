@@ -855,12 +855,11 @@ namespace OpeSetup
 				CS_COPYDATASTRUCT cdsDC;
 				cdsDC = new CS_COPYDATASTRUCT();
 				cdsDC.cbData = (uint)Marshal.SizeOf(stDWUI);
-				cdsDC.dwData = (IntPtr)7437;
+				cdsDC.dwData = (IntPtr)ComMsg.MSG_SET_UPDATE_ASSISTWORD;
 				cdsDC.lpData = ipData_UU;
 				IntPtr ipData_DC = Marshal.AllocHGlobal(Marshal.SizeOf(cdsDC));
 				Marshal.StructureToPtr(cdsDC, ipData_DC, true);
-				// WM_COPYDATA = 0x4a
-				ComWin32.SendMessage(hWnd, 0x4a, IntPtr.Zero , ipData_DC);
+				ComWin32.SendMessage(hWnd, (uint)ComMsg.WM_COPYDATA, IntPtr.Zero , ipData_DC);
 				Marshal.FreeHGlobal(ipData_DC);
 				Marshal.FreeHGlobal(ipData_UU);
 

@@ -623,7 +623,7 @@ namespace OpeSetup
 			if ( hWndOpeNavi == IntPtr.Zero ) {
 				IntPtr hWnd = ComWin32.FindWindow( "#32770", "音声/効果音管理" );
 				if ( hWnd != IntPtr.Zero ) {
-					ComWin32.SendMessage( hWnd, WM_SYSCOMMAND, (IntPtr)61536, IntPtr.Zero );
+					ComWin32.SendMessage( hWnd, WM_SYSCOMMAND, (IntPtr)ComMsg.SC_CLOSE, IntPtr.Zero );
 				}
 			}
 

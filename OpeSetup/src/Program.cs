@@ -544,7 +544,7 @@ namespace OpeSetup
                 cds.cbData = (uint)Marshal.SizeOf(s_stWndMenuInfo);
                 // Receivers use this dwData value to recognise the message, so it has to match on
                 // their side.
-                cds.dwData = (IntPtr)7426;
+                cds.dwData = (IntPtr)ComMsg.MSG_SET_CHG_WNDMENUINFO;
                 cds.lpData = hInfo;
 
                 // The COPYDATASTRUCT itself is also marshalled, because the LPARAM of WM_COPYDATA
