@@ -201,7 +201,7 @@ namespace OpeSetMgr.Tests
             // ｷｰﾎﾞｰﾄﾞ編集(OpeSetKb)が枠1で新しいｷｰﾎﾞｰﾄﾞ名を知らせる
             IntPtr pName = Marshal.StringToHGlobalAuto("k3");  // OpeSetKb と同じ
             CS_COPYDATASTRUCT cds = new CS_COPYDATASTRUCT();
-            cds.dwData = (IntPtr)7433;
+            cds.dwData = (IntPtr)ComMsg.MSG_SET_SAVE_NEW;
             cds.lpData = pName;
             IntPtr pCds = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
             Marshal.StructureToPtr(cds, pCds, false);
