@@ -504,7 +504,7 @@ namespace OpeSetup
             try {
                 if (listViewExApp.Items[iListIndex].ImageIndex == 0) {
                     // 利用
-                    if (Program.s_siEdit.stAppInfo.iEntryNum < 64) {
+                    if (Program.s_siEdit.stAppInfo.iEntryNum < Ope.ComDefine.MAX_CNT_ENTRY_APP) {
                         if (iEntryIndex != Program.s_siEdit.stAppInfo.iEntryNum) {
                             // Move the entries from iEntryIndex up by one, starting from the end
                             // so nothing is overwritten, to free the slot that matches this row.

@@ -398,7 +398,7 @@ namespace OpeSetup
 		{
 			bool bEnabled = false;
 			if(Program.s_siEdit.stAssistWordInfo.bUseAssistWord == true
-				&& m_arrayDicWordInfo.Count < 3000)
+				&& m_arrayDicWordInfo.Count < ComDefine.MAX_CNT_BASEDIC_WORD)
 			{
 				bEnabled = true;
 			}

@@ -701,7 +701,7 @@ namespace OpeSetup
 					dr = fj.ShowDialog();
 					if(dr == DialogResult.OK) {
 						// Copies all ten entries, so both arrays must hold at least ten.
-						for(int i = 0; i < 10; i++) {
+						for(int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++) {
 							ComApi.CopyPosInfo(ref fj.m_stsJumpPosInfo[i], ref Program.s_siEdit.stScanInfo.stsScrJumpPosInfo[i]);
 						}
 					}
@@ -875,7 +875,7 @@ namespace OpeSetup
 			// An existing file is kept, because it may hold edits that have not yet been read
 			// back.
 			if(File.Exists(strJumpPosListFile) == false) {
-				for(int i = 0; i < 10; i++) {
+				for(int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; i++) {
 					// Entries are written under the "Sw" key with index 0 to 9; GetJumpPosListFile
 					// reads them back with the same keys.
 					ComApi.SavePosInfo(ref Program.s_siEdit.stScanInfo.stsSwJumpPosInfo[i], strJumpPosListFile, "Sw", i, false);
@@ -889,7 +889,7 @@ namespace OpeSetup
 		private void GetJumpPosListFile() {
 			string strJumpPosListFile = ComApi.GetOpeAppDataPath() + "\\" + Program.s_strSetName + @"\JumpPosList.ini";
 			if(File.Exists(strJumpPosListFile)) {
-				for(int i = 0; i < 10; i++) {
+				for(int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SW; i++) {
 					ComApi.InitPosInfo(ref Program.s_siEdit.stScanInfo.stsSwJumpPosInfo[i], strJumpPosListFile, "Sw", i);
 				}
 				//OpeSetSwが稼動していなければﾌｧｲﾙ削除

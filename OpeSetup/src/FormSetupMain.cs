@@ -475,7 +475,7 @@ namespace OpeSetup
 			if ( !string.IsNullOrEmpty( strSetFile ) ) {
 				ArrylstHistory.Add( strSetFile );
 			}
-			for( int i = 1; i <= 3; i++ ) {
+			for( int i = 1; i <= ComDefine.MAX_NUM_HISTORY; i++ ) {
 				string strTmp = ComApi.GetRegistryString(
 					Registry.CurrentUser, CUROPENAVIKEYNAME, HISTRYKEYNAME + i.ToString());
 				if ( !string.IsNullOrEmpty( strSetFile ) ) {
@@ -495,7 +495,7 @@ namespace OpeSetup
 				ArrylstHistory.Add( "" );
 			}
 
-			for ( int i = 1; i <= 3; i++ ) {
+			for ( int i = 1; i <= ComDefine.MAX_NUM_HISTORY; i++ ) {
 				ComApi.SetRegistryString( Registry.CurrentUser,
 					CUROPENAVIKEYNAME, HISTRYKEYNAME + i.ToString(), (string)ArrylstHistory[i-1] );
 			}

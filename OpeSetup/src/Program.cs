@@ -434,7 +434,7 @@ namespace OpeSetup
                         // wins. If none exists, s_strSetFile keeps the History3 value, and the
                         // name check below turns that into an untitled set only when the value is
                         // null or empty.
-                        for (int i = 1; i <= 3; i++)
+                        for (int i = 1; i <= ComDefine.MAX_NUM_HISTORY; i++)
                         {
                             s_strSetFile = ComApi.GetRegistryString
                             (Registry.CurrentUser, @"SoftWare\fentato\OpeNavi\TT", "History" + i);
