@@ -91,7 +91,7 @@ namespace OpeExport
 						if (si.bUseKbdScan == true)
 						{
 							// --- スイッチ1 : 回数やきり / 飛ばす
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								// Keys Stop1..Stop5 and Move1..Move5 each hold five
 								// comma-separated values, one for each function slot.
@@ -104,9 +104,9 @@ namespace OpeExport
 								// stpMV 0 is the stop action and stpMV 1 is the move action. The
 								// index is used both to choose the source list and as the action
 								// slot in si.
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -167,7 +167,7 @@ namespace OpeExport
 						{
 							// Screen actions are read from the screen switch file, not the panel
 							// switch file.
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								string strStopAct = ComApi.GetPrivateProfileStringWrapper("Action", "Stop" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
 								string strMoveAct = ComApi.GetPrivateProfileStringWrapper("Action", "Move" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
@@ -175,9 +175,9 @@ namespace OpeExport
 								string[] arrayStopEvent = strStopAct.Split(new char[1]{','});
 								string[] arrayMoveEvent = strMoveAct.Split(new char[1]{','});
 
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -215,7 +215,7 @@ namespace OpeExport
 						}
 
 						//----- ジャンプ位置 -----
-						for (int i = 0; i < 10; i++)
+						for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
 						{
 							// Each jump slot is parsed on its own. A bad or short entry resets
 							// only that slot to 0,0 with base type 0, and the other slots are
@@ -292,7 +292,7 @@ namespace OpeExport
 						if (si.bUseKbdScan == true)
 						{
 							// --- スイッチ1 : 回数やきり / 飛ばす
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								string strStopAct = ComApi.GetPrivateProfileStringWrapper("Action", "Stop" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile);
 								string strMoveAct = ComApi.GetPrivateProfileStringWrapper("Action", "Move" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile);
@@ -300,9 +300,9 @@ namespace OpeExport
 								string[] arrayStopEvent = strStopAct.Split(new char[1]{','});
 								string[] arrayMoveEvent = strMoveAct.Split(new char[1]{','});
 
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -352,7 +352,7 @@ namespace OpeExport
 
 						if (si.bUseScrScan== true)
 						{
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								string strStopAct = ComApi.GetPrivateProfileStringWrapper("Action", "Stop" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
 								string strMoveAct = ComApi.GetPrivateProfileStringWrapper("Action", "Move" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
@@ -360,9 +360,9 @@ namespace OpeExport
 								string[] arrayStopEvent = strStopAct.Split(new char[1]{','});
 								string[] arrayMoveEvent = strMoveAct.Split(new char[1]{','});
 
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -400,7 +400,7 @@ namespace OpeExport
 						}
 
 						//----- ジャンプ位置 -----
-						for (int i = 0; i < 10; i++)
+						for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
 						{
 							try
 							{
@@ -483,7 +483,7 @@ namespace OpeExport
 						if (si.bUseKbdScan == true)
 						{
 							// --- スイッチ1 : 回数やきり / 飛ばす
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								string strStopAct = ComApi.GetPrivateProfileStringWrapper("Action", "Stop" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile);
 								string strMoveAct = ComApi.GetPrivateProfileStringWrapper("Action", "Move" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile);
@@ -491,9 +491,9 @@ namespace OpeExport
 								string[] arrayStopEvent = strStopAct.Split(new char[1]{','});
 								string[] arrayMoveEvent = strMoveAct.Split(new char[1]{','});
 
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -536,7 +536,7 @@ namespace OpeExport
 
 						if (si.bUseScrScan== true)
 						{
-							for (int isw = 0; isw < 5; isw++)
+							for (int isw = 0; isw < ComDefine.MAX_CNT_SW; isw++)
 							{
 								string strStopAct = ComApi.GetPrivateProfileStringWrapper("Action", "Stop" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
 								string strMoveAct = ComApi.GetPrivateProfileStringWrapper("Action", "Move" + (isw + 1), "-1,-1,-1,-1,-1", 256, strSwFile_touch);
@@ -544,9 +544,9 @@ namespace OpeExport
 								string[] arrayStopEvent = strStopAct.Split(new char[1]{','});
 								string[] arrayMoveEvent = strMoveAct.Split(new char[1]{','});
 
-								for (int stpMV = 0; stpMV < 2; stpMV++)
+								for (int stpMV = 0; stpMV < ComDefine.MAX_CNT_SW_ACTION; stpMV++)
 								{
-									for (int ifunc = 0; ifunc < 5; ifunc++)
+									for (int ifunc = 0; ifunc < ComDefine.MAX_CNT_SW_FUNC; ifunc++)
 									{
 										if (stpMV == 0)
 										{
@@ -584,7 +584,7 @@ namespace OpeExport
 						}
 
 						//----- ジャンプ位置 (旧関数ログなし)-----
-						for (int i = 0; i < 10; i++)
+						for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
 						{
 							try
 							{
@@ -657,9 +657,9 @@ namespace OpeExport
 						// keyboards.
 						ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "KeyboardFileCount", 0, strOldSetFile);
 
-						if (ski.iEntryKbdNum > 64)
+						if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
 						{
-							ski.iEntryKbdNum = 64;
+							ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
 						}
 						
 						for (int ik = 0; ik < ski.iEntryKbdNum; ik++)
@@ -689,9 +689,9 @@ namespace OpeExport
 						ski.bUseScrKbd = true;			// $R フラグが無かったので true にしておく。
 						ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "KeyboardFileCount", 0, strOldSetFile);
 
-						if (ski.iEntryKbdNum > 64)
+						if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
 						{
-							ski.iEntryKbdNum = 64;
+							ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
 						}
 
 						for (int ik = 0; ik < ski.iEntryKbdNum; ik++)
@@ -721,9 +721,9 @@ namespace OpeExport
 						// ignores case, so this reads the same key as "KeyboardFileCount".
 						ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "keyboardFileCount", 0, strOldSetFile);
 
-						if (ski.iEntryKbdNum > 64)
+						if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
 						{
-							ski.iEntryKbdNum = 64;
+							ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
 						}
 
 						for (int ik = 0; ik < ski.iEntryKbdNum; ik++)
@@ -766,7 +766,7 @@ namespace OpeExport
 					case _OpeVer.VER2_0:
 					case _OpeVer.EX1_0:
 					{
-						for (int im = 0; im < 4; im++)
+						for (int im = 0; im < ComDefine.MAX_CNT_KBD_POS; im++)
 						{
 							// These versions have no count key, so the first two slots are always
 							// on and the last two are always off.
@@ -795,7 +795,7 @@ namespace OpeExport
 					{
 						int iPosCnt = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Count", 0, strOldSetFile);
 
-						for (int im = 0; im < 4; im++)
+						for (int im = 0; im < ComDefine.MAX_CNT_KBD_POS; im++)
 						{
 							// Only the first Count slots are on. For example, Count 3 turns on
 							// slots 0, 1 and 2.

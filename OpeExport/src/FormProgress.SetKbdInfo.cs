@@ -107,7 +107,7 @@ namespace OpeExport
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "ジャンプ位置情報"));
                         // Ver29 has no jump positions either, so all 30 slots are cleared to type
                         // 0 at 0,0.
-                        for (iRowLoop = 0; iRowLoop < 30; iRowLoop++)
+                        for (iRowLoop = 0; iRowLoop < ComDefine.MAX_CNT_JUMP_POS_KBD; iRowLoop++)
                         {
                             stsSetKbdInfo.stsJumpPosInfo[iRowLoop].iBasePosType = 0;
                             stsSetKbdInfo.stsJumpPosInfo[iRowLoop].iX = 0;
@@ -212,7 +212,7 @@ namespace OpeExport
                         // contains that marker too, so a missing entry also ends the list. For
                         // example, with GroupCnt=5 and Group2 absent, only Group0 and Group1 are
                         // kept, giving iKeyGrpNum 2.
-                        string[] arrayGroupInfo = new string[512];
+                        string[] arrayGroupInfo = new string[ComDefine.MAX_CNT_GRP];
                         int iKeyGrpNum = 0;
                         iKeyGrpNum = (int)ComApi.GetPrivateProfileIntWrapper("通常", "GroupCnt", 0, strOldKbdFile);
                         for (iRowLoop = 0; iRowLoop < iKeyGrpNum; iRowLoop++)
@@ -237,7 +237,7 @@ namespace OpeExport
                         }
                         // Verによっては存在しないケースがあるので考慮する
                         // ルートグループ＋グループ数を算出する
-                        if ((iKeyGrpNum + 1) > 512)
+                        if ((iKeyGrpNum + 1) > ComDefine.MAX_CNT_GRP)
                         {
                             // ルートグループのみ
                             stsSetKbdInfo.iGrpNum = 1;
@@ -419,7 +419,7 @@ namespace OpeExport
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "列間隔"));
                         for (iColLoop = 0; iColLoop < stsSetKbdInfo.iKeyNumX; iColLoop++) stsSetKbdInfo.isColSpase[iColLoop] = 0;
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "ジャンプ位置情報"));
-                        for (iRowLoop = 0; iRowLoop < 30; iRowLoop++)
+                        for (iRowLoop = 0; iRowLoop < ComDefine.MAX_CNT_JUMP_POS_KBD; iRowLoop++)
                         {
                             // Ver50 jump positions are numbered from 1 to 30, while Ver5 and Ver6
                             // use 0 to 29. Each value has the form "type,x,y".
@@ -560,7 +560,7 @@ namespace OpeExport
                         /////////////////////////////////////
                         // グループ情報
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "グループ数"));
-                        arrayGroupInfo = new string[512];
+                        arrayGroupInfo = new string[ComDefine.MAX_CNT_GRP];
                         iKeyGrpNum = (int)ComApi.GetPrivateProfileIntWrapper("通常", "GroupCnt", 0, strOldKbdFile);
                         for (iRowLoop = 0; iRowLoop < iKeyGrpNum; iRowLoop++)
                         {
@@ -581,7 +581,7 @@ namespace OpeExport
                             }
                         }
                         // ルートグループ＋グループ数を算出する
-                        if ((iKeyGrpNum + 1) > 512)
+                        if ((iKeyGrpNum + 1) > ComDefine.MAX_CNT_GRP)
                         {
                             // ルートグループのみ
                             stsSetKbdInfo.iGrpNum = 1;
@@ -725,7 +725,7 @@ namespace OpeExport
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "列間隔"));
                         for (iColLoop = 0; iColLoop < stsSetKbdInfo.iKeyNumX; iColLoop++) stsSetKbdInfo.isColSpase[iColLoop] = (int)ComApi.GetPrivateProfileIntWrapper("MATRIX", "ColumnSpace" + iColLoop.ToString(), 0, strOldKbdFile);
                         Program.OutputLog(string.Format("キーボードファイル移行中 [{0}]", "ジャンプ位置情報"));
-                        for (iRowLoop = 0; iRowLoop < 30; iRowLoop++)
+                        for (iRowLoop = 0; iRowLoop < ComDefine.MAX_CNT_JUMP_POS_KBD; iRowLoop++)
                         {
                             strTempBuf = ComApi.GetPrivateProfileStringWrapper("JUMPPOS", "Location" + iRowLoop.ToString(), "0,0,0", 256, strOldKbdFile);
                             try

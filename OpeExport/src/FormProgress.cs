@@ -654,7 +654,7 @@ namespace OpeExport
                                     // A score above 32000 only sets a flag here; halving is
                                     // applied later to the whole trimmed list so that relative
                                     // order between user and base words is kept.
-                                    if (dicWordInfo.iScore > 32000)
+                                    if (dicWordInfo.iScore > ComDefine.MAX_CNT_DIC_SCORE)
                                     {
                                         bFlag = true;
                                     }
@@ -672,7 +672,7 @@ namespace OpeExport
                                 // User words from the old dictionary are taken first, best score
                                 // first, and base words only fill whatever room is left under the
                                 // 3000-word cap.
-                                if (ownDicWordInfoAL.Count >= 3000)
+                                if (ownDicWordInfoAL.Count >= ComDefine.MAX_CNT_BASEDIC_WORD)
                                 {
                                     break;
                                 }
@@ -682,7 +682,7 @@ namespace OpeExport
 
                             for (int i = 0; i < oldDicWordInfoAL.Count; i++)
                             {
-                                if (ownDicWordInfoAL.Count >= 3000)
+                                if (ownDicWordInfoAL.Count >= ComDefine.MAX_CNT_BASEDIC_WORD)
                                 {
                                     break;
                                 }
