@@ -71,11 +71,11 @@ namespace OpeTrans
                             // field of StopN or MoveN, where N is the switch number starting at 1.
                             // A line with fewer than 5 fields throws IndexOutOfRange, and the
                             // catch block resets all of si.
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -106,11 +106,11 @@ namespace OpeTrans
                         {
                             // The screen scan tables use the same 5x2x5 layout, read from the
                             // screen-keyboard switch file instead of the panel file.
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -131,7 +131,7 @@ namespace OpeTrans
                         }
 
                         // Ten jump positions, read from keys Location1 to Location10.
-                        for (int i = 0; i < 10; i++)
+                        for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
                         {
                             // When the key is absent the default "-1,-1,-1,-1,-1" is read, so an
                             // unset jump slot converts to -1 coordinates rather than failing the
@@ -179,11 +179,11 @@ namespace OpeTrans
                         si.iScanRepeatNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelScan", "Count", 2, strOldSetFile);
                         if (si.bUseKbdScan == true)
                         {
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -208,11 +208,11 @@ namespace OpeTrans
                         si.bUseScrScan = (int.Parse(strActType.Substring(1, 1)) == 1)? true : false;
                         if (si.bUseScrScan == true)
                         {
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -232,7 +232,7 @@ namespace OpeTrans
                             }
                         }
 
-                        for (int i = 0; i < 10; i++)
+                        for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
                         {
                             string strScrPosInfo = ComApi.GetPrivateProfileStringWrapper("Jump", "Location" + (i + 1), "-1,-1,-1,-1,-1", 256, strOldSetFile);
                             string[] strScrTmpPosInfo = strScrPosInfo.Split(new Char[] { ',' });
@@ -288,11 +288,11 @@ namespace OpeTrans
 
                         if (si.bUseKbdScan == true)
                         {
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -317,11 +317,11 @@ namespace OpeTrans
                         si.bUseScrScan = ComApi.GetPrivateProfileBoolWrapper("ScanInfo", "ScreenScan", 1, strOldSetFile);
                         if (si.bUseScrScan == true)
                         {
-                            for (int i = 0; i < 5; i++)
+                            for (int i = 0; i < ComDefine.MAX_CNT_SW; i++)
                             {
-                                for (int j = 0; j < 2; j++)
+                                for (int j = 0; j < ComDefine.MAX_CNT_SW_ACTION; j++)
                                 {
-                                    for (int k = 0; k < 5; k++)
+                                    for (int k = 0; k < ComDefine.MAX_CNT_SW_FUNC; k++)
                                     {
                                         string strSwActInfo = string.Empty;
                                         if (j == 0)
@@ -341,7 +341,7 @@ namespace OpeTrans
                             }
                         }
 
-                        for (int i = 0; i < 10; i++)
+                        for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_SCR; i++)
                         {
                             string strScrPosInfo = ComApi.GetPrivateProfileStringWrapper("Jump", "Location" + (i + 1), "-1,-1,-1,-1,-1", 256, strOldSetFile);
                             string[] strScrTmpPosInfo = strScrPosInfo.Split(new Char[] { ',' });
@@ -396,8 +396,8 @@ namespace OpeTrans
                         ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "KeyboardFileCount", 64, strOldSetFile);
                         // Counts above 64 are cut to 64 so the loop stays within the 64 keyboard
                         // entries. A count of 0 or less registers no keyboards.
-                        if (ski.iEntryKbdNum > 64)
-                            ski.iEntryKbdNum = 64;
+                        if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
+                            ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
                         for (int i = 0; i < ski.iEntryKbdNum; i++) 
                         {
                             // Keyboard keys are numbered from 0 (KeyboardFile0), unlike the jump
@@ -422,8 +422,8 @@ namespace OpeTrans
                         ski.bUseScrKbd = ComApi.GetPrivateProfileBoolWrapper("ScrKbd", "UseScrKbd", 1, strOldSetFile);
                         
                         ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "KeyboardFileCount", 64, strOldSetFile);
-                        if (ski.iEntryKbdNum > 64)
-                            ski.iEntryKbdNum = 64;
+                        if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
+                            ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
                         
                         for (int i = 0; i < ski.iEntryKbdNum; i++)
                         {
@@ -447,8 +447,8 @@ namespace OpeTrans
                         // In these formats the count key is spelled "keyboardFileCount" with a
                         // lower-case k.
                         ski.iEntryKbdNum = (int)ComApi.GetPrivateProfileIntWrapper("PanelKeyboard", "keyboardFileCount", 64, strOldSetFile);
-                        if (ski.iEntryKbdNum > 64)
-                            ski.iEntryKbdNum = 64;
+                        if (ski.iEntryKbdNum > ComDefine.MAX_CNT_ENTRY_KBD)
+                            ski.iEntryKbdNum = ComDefine.MAX_CNT_ENTRY_KBD;
                         
                         for (int i = 0; i < ski.iEntryKbdNum; i++)
                         {
@@ -489,7 +489,7 @@ namespace OpeTrans
                         iPanelNum = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Count", 0, strOldSetFile);
                         // These formats always convert exactly 4 display positions and mark all 4
                         // as used, whatever Count says. iPanelNum is read but not used here.
-                        for (int i = 0; i < 4; i++)
+                        for (int i = 0; i < ComDefine.MAX_CNT_KBD_POS; i++)
                         {
                             kpi.bsUse[i] = true;
                             int iLocInfo = (int)ComApi.GetPrivateProfileIntWrapper("MainPanel", "Location" + (i + 1), 0, strOldSetFile);

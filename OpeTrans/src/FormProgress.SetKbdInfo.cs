@@ -63,7 +63,7 @@ namespace OpeTrans
 						//ジャンプ要求位置情報---
 						{
 							//ﾊﾟﾈﾙ ｽｷｬﾝﾍﾟｰｼﾞ
-							for (int i = 0; i < 30; i++) {
+							for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; i++) {
 								// Version 5.0 files carry no jump positions here, so all 30 slots
 								// get the window base at 0,0.
 								stsInfoSetKbd.stsJumpPosInfo[i].iBasePosType = (int)BasePos.enWindow;
@@ -375,7 +375,7 @@ namespace OpeTrans
 							string strPosTmp;
 
 							//ﾊﾟﾈﾙ ｽｷｬﾝﾍﾟｰｼﾞ
-							for (int i = 0; i < 30; i++) {
+							for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; i++) {
 								// Jump position keys are numbered from 1 here, unlike the 4.0 and
 								// 2.0 branch. Each value must be base,x,y, or the parse or index
 								// throws.
@@ -684,7 +684,7 @@ namespace OpeTrans
 							string strPosTmp;       //開始位置設定文字列
 
 							//ﾊﾟﾈﾙ ｽｷｬﾝﾍﾟｰｼﾞ
-							for (int i = 0; i < 30; i++) {
+							for (int i = 0; i < ComDefine.MAX_CNT_JUMP_POS_KBD; i++) {
 								// Jump position keys are numbered from 0 here. Codes 0 to 3 map to
 								// window, page, dialog and fixed, and any other code is kept as it
 								// is.

@@ -570,7 +570,7 @@ namespace OpeTrans
                                         wordInfo.iScore = int.Parse(strCols[1]) + iMaxScore;
                                         wordInfo.iDicType = 0;
                                         di_register.Add(wordInfo);
-                                        if (wordInfo.iScore > 32000)
+                                        if (wordInfo.iScore > ComDefine.MAX_CNT_DIC_SCORE)
                                         {
                                             bScore_y2 = true;
                                         }
@@ -588,7 +588,7 @@ namespace OpeTrans
                                 // Registered words fill the list first. Default words only fill
                                 // what remains of the 3000 entries, so a large registered
                                 // dictionary can push all default words out.
-                                if (di.Count >= 3000)
+                                if (di.Count >= ComDefine.MAX_CNT_BASEDIC_WORD)
                                 {
                                     break;
                                 }
@@ -596,7 +596,7 @@ namespace OpeTrans
                             }
                             for (int i = 0; i < di_default.Count; i++)
                             {
-                                if (di.Count >= 3000)
+                                if (di.Count >= ComDefine.MAX_CNT_BASEDIC_WORD)
                                 {
                                     break;
                                 }
