@@ -109,7 +109,7 @@ namespace OpeSetup {
 				this.comboBoxBasePosD.SelectedIndex	= Program.s_siEdit.stKbdPosInfo.stsViewPosInfo[3].iBasePosType;
 
 				//	エラーチェック
-				for ( int i=0; i<4; i++ ) {
+				for ( int i=0; i<OpeLib.ComDefine.MAX_CNT_KBD_POS; i++ ) {
 					// Out-of-range offsets are reset to 0 in s_siEdit itself, not only in the
 					// control, so opening the page changes the edited data. For example, on a
 					// 1920-wide screen a stored iX of 2000 becomes 0. A value exactly equal to
