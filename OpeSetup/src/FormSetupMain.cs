@@ -1069,8 +1069,8 @@ namespace OpeSetup
 									// name.
 									if ( Path.IsPathRooted( strFile ) ) {
 										stInfo.strFile = strFile;
-										bool bExit = ComApi.GetSubDirListInfo( strSndPath, ref stInfo );
-										if ( bExit ) {
+										bool bExist = ComApi.GetSubDirListInfo( strSndPath, ref stInfo );
+										if ( bExist ) {
 											if ( !stInfo.bCopy ) {
 												File.Copy( strFile, strSndPath + "\\" + stInfo.strFileName );
 												stInfo.bCopy = true;

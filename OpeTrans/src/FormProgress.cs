@@ -823,19 +823,19 @@ namespace OpeTrans
                     strOldFileName = Path.GetFileName(strOldPath);
                     if (Path.IsPathRooted(strOldPath))
                     {
-                        bool bExit = false;
+                        bool bExist = false;
                         foreach (string[] strFile in arrayNew)
                         {
                             // The match is case-sensitive, so "A.bmp" and "a.bmp" are kept as
                             // different names here.
                             if (strFile[3] == strOldFileName)
                             {
-                                bExit = true;
+                                bExist = true;
                                 break;
                             }
                         }
 
-                        if (bExit)
+                        if (bExist)
                         {
                             DateTime dt = DateTime.Now;
                             // A clashing name gets a timestamp suffix, for example "a.bmp" becomes
