@@ -1194,8 +1194,8 @@ namespace OpeFocus
                     return;
                 }
 
-                // Unlike StopFocus, this closes and discards the frame and forgets the target; it
-                // also forgets the last rectangle. The next MoveFocusWindowSub therefore creates a new frame and
+                // Unlike StopFocus, this closes and discards the frame and forgets the target. Both
+                // forget the last rectangle. The next MoveFocusWindowSub therefore creates a new frame and
                 // always moves it. When no frame exists, nothing is reset.
                 m_focusWindow.SetVisible(false);
                 m_focusWindow.Close();
