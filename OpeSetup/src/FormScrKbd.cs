@@ -967,8 +967,8 @@ namespace OpeSetup
 				}
 
 				/// <summary>
-				/// Starts the separate keyboard editor in the first editing slot from SETKB1 to
-				/// SETKB5 whose window handle is still zero, and hooks that slot's exit handler so
+				/// Starts the separate keyboard editor in the first editing slot from KBD1 to
+				/// KBD5 whose window handle is still zero, and hooks that slot's exit handler so
 				/// the slot is freed when the editor closes.
 				/// </summary>
 				private void ExecOpeSetKb(Boolean bNew)
@@ -989,7 +989,7 @@ namespace OpeSetup
 										return;
 								}
 
-								// s_iSetKb counts running editors; once it reaches SETKB5, New and
+								// s_iSetKb counts running editors; once it reaches KBD5, New and
 								// Edit are turned off so no further editor can be started while
 								// every slot may be taken.
 								Program.s_iSetKb++;
