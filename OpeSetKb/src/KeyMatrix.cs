@@ -480,6 +480,12 @@ namespace OpeSetKb
                 for (int j = 0; j < m_CopyKeyInfo.GetLength(1); j++)
                 {
                     ComApi.CopyKeyInfo(ref m_Ski.stsKeyInfo[stSelectInfo.rcSelect.Top - 1 + i, stSelectInfo.rcSelect.Left - 1 + j], ref m_CopyKeyInfo[i, j]);
+                    // 子キーの親位置はコピー範囲からの相対位置で持つ
+                    if (m_CopyKeyInfo[i, j].iCombineType == 2)
+                    {
+                        m_CopyKeyInfo[i, j].iParentPosX -= stSelectInfo.rcSelect.Left - 1;
+                        m_CopyKeyInfo[i, j].iParentPosY -= stSelectInfo.rcSelect.Top - 1;
+                    }
                 }
             }
             // The clipboard format name is the class's type name, so pastes only accept data from
@@ -552,6 +558,12 @@ namespace OpeSetKb
                 for (int j = 0; j < m_CopyKeyInfo.GetLength(1); j++)
                 {
                     ComApi.CopyKeyInfo(ref m_CopyKeyInfo[i, j], ref m_Ski.stsKeyInfo[stSelectInfo.rcSelect.Top - 1 + i, stSelectInfo.rcSelect.Left - 1 + j]);
+                    // 子キーの親位置を貼り付け先に合わせる
+                    if (m_CopyKeyInfo[i, j].iCombineType == 2)
+                    {
+                        m_Ski.stsKeyInfo[stSelectInfo.rcSelect.Top - 1 + i, stSelectInfo.rcSelect.Left - 1 + j].iParentPosX += stSelectInfo.rcSelect.Left - 1;
+                        m_Ski.stsKeyInfo[stSelectInfo.rcSelect.Top - 1 + i, stSelectInfo.rcSelect.Left - 1 + j].iParentPosY += stSelectInfo.rcSelect.Top - 1;
+                    }
                     m_KeyArray[stSelectInfo.rcSelect.Top + i, stSelectInfo.rcSelect.Left + j].SetKeyInfo(m_Ski.stsKeyInfo[stSelectInfo.rcSelect.Top - 1 + i, stSelectInfo.rcSelect.Left - 1 + j]);
                     this.KeyInvalidate(stSelectInfo.rcSelect.Top + i, stSelectInfo.rcSelect.Left + j);
                 }

@@ -95,6 +95,27 @@ namespace OpeSetKb.Tests
             }
         }
 
+        [Fact]
+        public void PastedCombinedKeyPointsAtItsNewParent()
+        {
+            MakeKbdFile("Base.kbd", 2, 3);
+            using (FormSetKbMain fm = OpenMain(KbdPath("Base.kbd")))
+            {
+                // 2列目の2キーを結合してコピーし、1列目へ貼り付ける: 子キーは貼り付け先の親を指す
+                Select(fm, 2, 1, 1, 2);
+                Menu(fm, "ToolStripMenuItemSetCombine");
+                Menu(fm, "ToolStripMenuItemCopy");
+                Select(fm, 1, 1, 1, 2);
+                Menu(fm, "ToolStripMenuItemPaste");
+                Assert.Equal(new[] { 1, 1, 2 }, new[] { Program.s_ssiBase.stsKeyInfo[0, 0].iCombineType,
+                    Program.s_ssiBase.stsKeyInfo[0, 0].iCombineNumX, Program.s_ssiBase.stsKeyInfo[0, 0].iCombineNumY });
+                Assert.Equal(new[] { 2, 0, 0 }, new[] { Program.s_ssiBase.stsKeyInfo[1, 0].iCombineType,
+                    Program.s_ssiBase.stsKeyInfo[1, 0].iParentPosX, Program.s_ssiBase.stsKeyInfo[1, 0].iParentPosY });
+                // 元の結合キーはそのまま
+                Assert.Equal(1, Program.s_ssiBase.stsKeyInfo[1, 1].iParentPosX);
+            }
+        }
+
         [Theory]
         [InlineData("\\ope\\Set1\\KeyBoard\\Kbd1.kbd", true, "\\ope\\Set1", "Set1", "Kbd1.kbd")]
         [InlineData("\\ope\\Set1\\KeyBoard", true, "\\ope\\Set1", "Set1", "")]
