@@ -105,13 +105,12 @@ namespace HookCS
 
             try {
                 Intf1 = AutoScan.GetCurrentPattern(InvokePattern.Pattern) as InvokePattern;
+                Intf1.Invoke();
             } catch (ElementNotEnabledException) {
                 return;	// must be enabled
             } catch (System.InvalidOperationException) {
                 return;	// must support requested pattern
             }
-
-            Intf1.Invoke();
         } 
     }
 }

@@ -254,6 +254,9 @@ namespace HookCS.Tests
             Assert.Contains("mouse_event flags=0x2 ", FormDriver.NativeLog());
             FormDriver.Call(cur, "ClickScr2");
             Assert.Equal(1, clicked);
+            b2.Enabled = false;
+            FormDriver.Call(cur, "ClickScr2");      // 無効な項目は何もしない
+            Assert.Equal(1, clicked);
             f.Dispose();
             form.Dispose();
         }
