@@ -11,7 +11,7 @@ namespace HookSys
         public int H;
         public int IdxAcc;      // キーへのリンク（1～）。画面の項目は0
         public int TypeAcc;     // 0:画面の項目 1:キー
-        public int ScoreAcc;    // 予測の点数
+        public long ScoreAcc;   // 予測の点数
 
         public TAcc()
         {

@@ -90,7 +90,7 @@ namespace OSK
         /// </summary>
         private static int CompareAccByScore(TAcc x, TAcc y)
         {
-            return x.ScoreAcc - y.ScoreAcc;
+            return x.ScoreAcc.CompareTo(y.ScoreAcc);
         }
         /// <summary>
         /// vkey_in[1] and vkey_in[2] become the context and each candidate's IdxAcc fills the last
@@ -123,9 +123,7 @@ namespace OSK
                             var key = KeysToInt(CurKey, i1);
                             if (dic.TryGetValue(key, out val))
                             {
-                                // Large stamps can overflow int at i1=2 once MaxTime passes about
-                                // 32767.
-                                vk.ScoreAcc = val * (int)Math.Pow(256, i1);
+                                vk.ScoreAcc = val * (long)Math.Pow(256, i1);
                                 break;
                             }
                         }

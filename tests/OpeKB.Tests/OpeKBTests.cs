@@ -353,6 +353,11 @@ namespace OpeKB.Tests
             dic.EvalScore(v, new byte[] { 0, 1, 2 });
             // 1,2 の後は 3 (3-gram) が最高、2 の後の 4 (2-gram) が次、5 は 1-gram
             Assert.Equal(new[] { 0, 5, 4, 3 }, v.ConvertAll(a => a.IdxAcc).ToArray());
+            // 押下時刻が大きくなっても、最後に押した 3-gram が最高
+            dic.MaxTime = 40000;
+            dic.Commit(new byte[] { 1, 2, 4 });
+            dic.EvalScore(v, new byte[] { 0, 1, 2 });
+            Assert.Equal(4, v[3].IdxAcc);
         }
     }
 }
