@@ -132,12 +132,12 @@ namespace OSK
         public const int MOUSE_L_DOUBLE_CLICK = 0x23;
         public const int MOUSE_R_DOUBLE_CLICK = 0x2C;
 
-        public const int MOUSE_M_DOWN = 0x20;
-        public const int MOUSE_M_UP = 0x40;
+        public const int MOUSE_M_DOWN = 0x40;
+        public const int MOUSE_M_UP = 0x80;
         /// <summary>
-        /// 0x60 is M_DOWN | M_UP.
+        /// 0xC0 is M_DOWN | M_UP.
         /// </summary>
-        public const int MOUSE_M_CLICK = 0x60;
+        public const int MOUSE_M_CLICK = 0xC0;
 
         /*-------------------- 仮想キーコード --------------------*/
         /* Virtual Keys, Standard Set */
