@@ -140,10 +140,8 @@ namespace OpeSetup
 					string[] strDicWordInfos = File.ReadAllLines(strDicFile);
 					foreach(string strDicWordInfo in strDicWordInfos)
 					{
-						// Comment lines start with '#' and are skipped. An empty line makes
-						// Substring(0, 1) throw, so the rest of the file is dropped and only the
-						// catch below logs the error.
-						if(strDicWordInfo.Substring(0, 1) != "#")
+						// Empty lines and comment lines, which start with '#', are skipped.
+						if(strDicWordInfo != string.Empty && strDicWordInfo.Substring(0, 1) != "#")
 						{
 							string[] strInfos = strDicWordInfo.Split(',');
 							// A data line must have exactly four comma-separated fields: word,
@@ -230,7 +228,7 @@ namespace OpeSetup
 						// This counts lines with the same rule as ReadDicFile but does not check
 						// the field count. Lines with other than four fields are counted here yet
 						// never listed, so the tree count can differ from the list.
-						if(strDicWordInfo.Substring(0, 1) != "#")
+						if(strDicWordInfo != string.Empty && strDicWordInfo.Substring(0, 1) != "#")
 						{
 							iRet++;
 						}

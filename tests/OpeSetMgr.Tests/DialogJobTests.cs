@@ -358,7 +358,7 @@ namespace OpeSetMgr.Tests
         public void AssistWordsNewEditAndDeleteInTheDictionaryFile()
         {
             string strDic = m_strAppData + "\\SetA\\Dictionary\\OpnvKW.dic";
-            File.WriteAllText(strDic, "#comment\r\nあい,あい,5,1\r\nかき,かき,9,1\r\n");
+            File.WriteAllText(strDic, "#comment\r\nあい,あい,5,1\r\n\r\nかき,かき,9,1\r\n");
             Open(m_strSetA);
             Program.s_clssTLVI[(int)TI.ASSISTWORD_ENTRYNUM].Selected = true;
             Assert.Equal("2個", Tree(TI.ASSISTWORD_ENTRYNUM));
