@@ -57,15 +57,15 @@ namespace OpeTrans
 						fi.iVolume			= (int)ComApi.GetPrivateProfileIntWrapper("FocusHighlight", "Volume", 7, "");			// 音量
 						break;
 					case _OpeVer.EX1_0:
+						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", 1, strOldSetFile);	// メニューハイライト
+						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", 1, strOldSetFile); // ウィンドウハイライト
+						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", 1, strOldSetFile);		// リンクハイライト
 						if((fi.bMenuHighlight || fi.bWndHighlight || fi.bLinkHighlight) == true){
 							fi.bUseFocus = true;
 						}
 						else{
 							fi.bUseFocus = false;
 						}
-						fi.bMenuHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "MenuHighlight", 1, strOldSetFile);	// メニューハイライト
-						fi.bWndHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "DialogHighlight", 1, strOldSetFile); // ウィンドウハイライト
-						fi.bLinkHighlight	= ComApi.GetPrivateProfileBoolWrapper("FocusHighlight", "IEHighlight", 1, strOldSetFile);		// リンクハイライト
 															// メニュー
 						if(fi.bMenuHighlight == true){
 							fi.bMenuVoice	= ComApi.GetPrivateProfileBoolWrapper("VoiceSound", "OpeVoice", 0, strOldSetFile);	// メニュー音声（Macとリンク）

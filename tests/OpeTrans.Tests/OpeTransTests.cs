@@ -184,6 +184,22 @@ namespace OpeTrans.Tests
             Assert.True(ComApi.IsSetDir(Path.Combine(m_strOut, "Test1b")));
         }
 
+        // Ex Ver1.0 のフォーカス機能は、旧ファイルのどれかの強調が有効なら使う
+        [Fact]
+        public void Ex1FocusIsUsedWhenAnyHighlightIsOn()
+        {
+            string strOldSet = Path.Combine(m_strDir, "Old", "Test1.ope");
+            FormDriver.WriteOld(strOldSet, "[FocusHighlight]\nMenuHighlight=0\nDialogHighlight=1\nIEHighlight=0\n");
+            object[] args = { _OpeVer.EX1_0, "", strOldSet, new FocusInfo() };
+            using (FormProgress fp = new FormProgress("", "", "", "", m_strOut))
+            {
+                FormDriver.Call(fp, "TransFocusInfo", args);
+            }
+            FocusInfo fi = (FocusInfo)args[3];
+            Assert.True(fi.bUseFocus);
+            Assert.False(fi.bMenuHighlight);
+        }
+
         // Ver2.0 と Ex Ver1.0 のキーボード ([通常] "列-行") のキーとグループ
         [Theory]
         [InlineData(_OpeVer.VER2_0)]
