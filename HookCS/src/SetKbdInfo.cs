@@ -26,10 +26,11 @@ namespace HookCS
 		[MarshalAs(UnmanagedType.ByValArray,SizeConst=TComDefine.MAX_CNT_JUMP_POS_KBD)]
 	public PosInfo[] stsJumpPosInfo;			//１，０，使用エリア
 		/// <summary>
-		/// A 2-D array is marshalled as one flat 4096-entry block; cells are read as [row, column].
+		/// One flat 4096-entry block, as by-value arrays marshal only in one dimension; cells are
+		/// read as [row * MAX_CNT_KEY_X + column].
 		/// </summary>
 		[MarshalAs(UnmanagedType.ByValArray,SizeConst=TComDefine.MAX_CNT_KEY_Y*TComDefine.MAX_CNT_KEY_X)]
-	public KeyInfo[,] stsKeyInfo;				// キー情報
+	public KeyInfo[] stsKeyInfo;				// キー情報
 		/// <summary>
 		/// Group and window counts give how many entries of the fixed arrays below are valid.
 		/// </summary>
